@@ -225,9 +225,9 @@ namespace AgrocoopServiceNetTcp
             return dataManager.GeneraAjusteInventarioConEstocCDAgrocoop(fkCentro, tipoMov, tablaCDAgrocoop, fecha);
         }
 
-        public ObjGlobal GeneraAjusteInventarioConEstocCDAlnorel(int fkCentro, string tipoMov, System.Data.DataTable tablaCDAlnorel, System.DateTime fecha)
+        public ObjGlobal GeneraAjusteInventarioConEstocCDUnio(int fkCentro, string tipoMov, System.Data.DataTable tablaCDUnio, System.DateTime fecha)
         {
-            return dataManager.GeneraAjusteInventarioConEstocCDAlnorel(fkCentro, tipoMov, tablaCDAlnorel, fecha);
+            return dataManager.GeneraAjusteInventarioConEstocCDUnio(fkCentro, tipoMov, tablaCDUnio, fecha);
         }
     }
 }

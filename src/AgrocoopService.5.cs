@@ -1,3 +1,4 @@
+using AgrocoopDataDTOs;
 using AgrocoopEntities;
 using Globales;
 using Globales.ClasesGlobales.Documentos;
@@ -10,6 +11,27 @@ namespace AgrocoopServiceNetTcp
 {
     public partial class AgrocoopService : IAgrocoopService
     {
+        /// <summary>
+        /// Dispatches one document lines query to its helper; throws ArgumentOutOfRangeException for
+        /// any operation not listed here.
+        /// </summary>
+        public ObjGlobal OperacionesEspeciales(OperacionEspecial operacion, ObjGlobal obj)
+        {
+            switch (operacion)
+            {
+                case OperacionEspecial.LineasDocumentosByFiltro:
+                    return GetLineasDocumentosByFiltro(obj.DeSerializa<LineasPreciosConsultaDTO>());
+                case OperacionEspecial.LineasDocumento:
+                    return GetLineasDocumento(obj);
+                case OperacionEspecial.LineasDocumentoPersonaByFiltro:
+                    return GetLineasDocumentoPersonaByFiltro(obj);
+                case OperacionEspecial.LineasDocumentosAsociados:
+                    return GetLineasDocumentosAsociados(obj);
+                default:
+                    throw new ArgumentOutOfRangeException("operacion");
+            }
+        }
+
         private ObjGlobal GetLineasDocumentosByFiltro(LineasPreciosConsultaDTO filter)
         {
             switch (filter.SerieTipoDoc)

@@ -90,14 +90,14 @@ namespace AgrocoopServiceNetTcp
                 case ListadosEnum.FacturasCompra:
                     {
                         var condicion = obj.DeSerializa<Condicion>();
-                        var repositorio = new FacturasCompraRepository(db, dataManager.Variables);
+                        var repositorio = new Fac_compraRepository(db, dataManager.Variables);
                         var resultado = repositorio.GetDatasetByCondiciones(condicion);
                         return resultado;
                     }
                 case ListadosEnum.FacturasVenta:
                     {
                         var condicion = obj.DeSerializa<Condicion>();
-                        var repositorio = new FacturasVentaRepository(db, dataManager.Variables);
+                        var repositorio = new Facturas_ventaRepository(db, dataManager.Variables);
                         var resultado = repositorio.GetDatasetByCondiciones(condicion);
                         return resultado;
                     }
@@ -226,7 +226,7 @@ namespace AgrocoopServiceNetTcp
                 case ListadosEnum.AlbarVentaLineas:
                     {
                         var condicion = obj.DeSerializa<Condicion>();
-                        var repositorio = new AlbaranesVentaLineaRepository(db, dataManager.Variables);
+                        var repositorio = new Alb_venta_lineasRepository(db, dataManager.Variables);
                         var resultado = repositorio.GetDatasetByCondiciones(condicion);
                         return resultado;
                     }
@@ -301,28 +301,28 @@ namespace AgrocoopServiceNetTcp
                         // Each sample report reads a list of series and number pairs that identify
                         // the documents, and asks the repository for that document type.
                         List<SerieNumero> seriesNumeros = obj.DeSerializa<List<SerieNumero>>();
-                        var repositorio = new PedidosVentaRepository(db, dataManager.Variables);
+                        var repositorio = new Ped_ventaRepository(db, dataManager.Variables);
                         var resultado = repositorio.GetDatasetActaMuestras(seriesNumeros);
                         return resultado;
                     }
                 case ListadosEnum.ActaMuestrasComprasPedidos:
                     {
                         List<SerieNumero> seriesNumeros = obj.DeSerializa<List<SerieNumero>>();
-                        var repositorio = new PedidosCompraRepository(db, dataManager.Variables);
+                        var repositorio = new Ped_compraRepository(db, dataManager.Variables);
                         var resultado = repositorio.GetDatasetActaMuestras(seriesNumeros);
                         return resultado;
                     }
                 case ListadosEnum.ActaMuestrasVentasAlbaranes:
                     {
                         List<SerieNumero> seriesNumeros = obj.DeSerializa<List<SerieNumero>>();
-                        var repositorio = new AlbaranesVentaRepository(db, dataManager.Variables);
+                        var repositorio = new Alb_ventaRepository(db, dataManager.Variables);
                         var resultado = repositorio.GetDatasetActaMuestras(seriesNumeros);
                         return resultado;
                     }
                 case ListadosEnum.ActaMuestrasComprasAlbaranes:
                     {
                         List<SerieNumero> seriesNumeros = obj.DeSerializa<List<SerieNumero>>();
-                        var repositorio = new AlbaranesCompraRepository(db, dataManager.Variables);
+                        var repositorio = new Alb_compraRepository(db, dataManager.Variables);
                         var resultado = repositorio.GetDatasetActaMuestras(seriesNumeros);
                         return resultado;
                     }
@@ -669,14 +669,14 @@ namespace AgrocoopServiceNetTcp
                 case ListadosEnum.Facturas_PedidosVentaListadoDiario:
                     {
                         List<FacturacionCondicion> condiciones = obj.DeSerializa<List<FacturacionCondicion>>();
-                        var repositorio = new PedidosVentaRepository(db, dataManager.Variables);
+                        var repositorio = new Ped_ventaRepository(db, dataManager.Variables);
                         var resultado = repositorio.GetDatasetDiario(condiciones);
                         return resultado;
                     }
                 case ListadosEnum.FacturasContratosVentaListadoDiario:
                     {
                         List<FacturacionCondicion> condiciones = obj.DeSerializa<List<FacturacionCondicion>>();
-                        var repositorio = new ContratosVentaRepository(db, dataManager.Variables);
+                        var repositorio = new Contratos_ventaRepository(db, dataManager.Variables);
                         var resultado = repositorio.GetDatasetDiario(condiciones);
                         return resultado;
 

@@ -7,7 +7,6 @@ using AgrocoopEntities;
 using System.Net.Mail;
 using AgrocoopDataDTOs;
 using System.Data.SqlClient;
-using System.Data.Entity.Validation;
 using System.Collections.Concurrent;
 
 using GlobalesServicios;

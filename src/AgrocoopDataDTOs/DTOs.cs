@@ -1,0 +1,144 @@
+using Globales;
+
+namespace AgrocoopDataDTOs
+{
+    public class ActMasiva
+    {
+        public TipoObjeto Tipo { get; set; }
+
+        public string Campo { get; set; }
+
+        public object Valor { get; set; }
+
+        public string SqlWhere { get; set; }
+
+        public int Registros { get; set; }
+    }
+
+    public class AlbaranLineaParticion
+    {
+    }
+
+    public class ArticuloLoteCantidadDTO
+    {
+    }
+
+    public class ClsEmpresa
+    {
+        public string Nombre { get; set; }
+    }
+
+    public class ColCombo
+    {
+        public object Codigo { get; set; }
+
+        public string Descripcion { get; set; }
+    }
+
+    public class ContactoViewModel
+    {
+    }
+
+    public class DescuentosDTO
+    {
+    }
+
+    public class DocumentacionElectronicaInfo
+    {
+    }
+
+    public class DocumentosEstado
+    {
+    }
+
+    public class ExistenciasArticuloFecha
+    {
+    }
+
+    public class ExistenciasArticuloFechaLote
+    {
+    }
+
+    public class ExistenciasArticuloFechaLoteMovimiento
+    {
+    }
+
+    public class ExistenciasPmpArticuloLote
+    {
+    }
+
+    public class FincasCombo
+    {
+    }
+
+    public class FincasParcelasCombo
+    {
+    }
+
+    public class InventarioStock
+    {
+    }
+
+    public class IvasPorcentajes
+    {
+    }
+
+    public class LineaBalance
+    {
+    }
+
+    public class LiquidacionCampos
+    {
+    }
+
+    public class LiquidacionImportesPendientesDTO
+    {
+    }
+
+    public class MovimientoIterativo
+    {
+    }
+
+    public class ParametroAnalisis
+    {
+    }
+
+    public class PeriodicidadClientes
+    {
+    }
+
+    public class PorcentajeTipoIRPF
+    {
+    }
+
+    public class PrecioTarifa
+    {
+    }
+
+    public class SeccionesCombo
+    {
+    }
+
+    public class SerieNumero
+    {
+        public string Serie { get; set; }
+
+        public long Numero { get; set; }
+    }
+
+    public class TarjetasPersonas
+    {
+    }
+
+    public class VEstocLote
+    {
+    }
+
+    public class VentasClienteArticulo
+    {
+    }
+
+    public class VentasInforme
+    {
+    }
+}

@@ -1,0 +1,292 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+
+namespace AgrocoopEntities
+{
+    // Datos maestros.
+
+    [DataContract(IsReference = true)]
+    public class Articulo : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Persona : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Activo : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Almacene : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Divisa : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Idioma : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Unidade : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Cat_fitosanitarios : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Asientos_cuentas_contables : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class FT_articulos : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Iva : Entidad
+    {
+        [Key]
+        [DataMember]
+        public short Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Ivas_grupos_articulos : Entidad
+    {
+        [Key]
+        [DataMember]
+        public short Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Ivas_grupos_personas : Entidad
+    {
+        [Key]
+        [DataMember]
+        public short Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Denom_origen : Entidad
+    {
+        [Key]
+        [DataMember]
+        public short Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Retencione : Entidad
+    {
+        [Key]
+        [DataMember]
+        public short Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Documentacion_tipos : Entidad
+    {
+        [Key]
+        [DataMember]
+        public short Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Asientos_codigos_reparto : Entidad
+    {
+        [Key]
+        [DataMember]
+        public short Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Plantilla_repartos : Entidad
+    {
+        [Key]
+        [DataMember]
+        public short Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Personas_direcciones : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Dtos_grupos_articulo_persona : Entidad
+    {
+        [Key]
+        [DataMember]
+        public short Fk_grupo_persona { get; set; }
+
+        [Key]
+        [DataMember]
+        public short Fk_grupo_articulo { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Denom_origen_sellos : Entidad
+    {
+        [Key]
+        [DataMember]
+        public int Codigo { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Denom_origen_variedad_limites : Entidad
+    {
+        [Key]
+        [DataMember]
+        public short Fk_denom_origen { get; set; }
+
+        [Key]
+        [DataMember]
+        public string Fk_articulo { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Formas_de_pago : Entidad
+    {
+        [Key]
+        [DataMember]
+        public int Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Municipio : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Codigos_postales : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Fk_municipio { get; set; }
+
+        [Key]
+        [DataMember]
+        public string Codigo_postal { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Campos_usuario : Entidad
+    {
+        [Key]
+        [DataMember]
+        public int Codigo { get; set; }
+    }
+}

@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+
+namespace AgrocoopEntities
+{
+    // Estoc.
+
+    [DataContract(IsReference = true)]
+    public class Inventario_cabecera : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Serie { get; set; }
+
+        [DataMember]
+        public long Numero { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Movimiento : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Movimientos_temporales : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [Key]
+        [DataMember]
+        public string E_S_N { get; set; }
+
+        [DataMember]
+        public DateTime Fecha_hora { get; set; }
+
+        [DataMember]
+        public DateTime Fecha_hora_real { get; set; }
+
+        [DataMember]
+        public string SerieTipoDoc { get; set; }
+
+        [DataMember]
+        public string Tipo_movimiento { get; set; }
+
+        [DataMember]
+        public long Movimiento { get; set; }
+
+        [DataMember]
+        public int? Linea { get; set; }
+
+        [DataMember]
+        public string Articulo { get; set; }
+
+        [DataMember]
+        public string Articulo_descripcion { get; set; }
+
+        [DataMember]
+        public string Almacen { get; set; }
+
+        [DataMember]
+        public string Lote { get; set; }
+
+        [DataMember]
+        public bool No_inventariable { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+
+        [DataMember]
+        public string Usuario { get; set; }
+
+        [DataMember]
+        public int? Fk_centro { get; set; }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Data;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class ActivoRepository : Repositorio<Activo>
+    {
+        public ActivoRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public Activo GetByIdIncludeDefault(string codigo)
+        {
+            throw new NotImplementedException();
+        }
+
+        public DataSet GetDataSetExtracto(ActivosCondicion condiciones)
+        {
+            throw new NotImplementedException();
+        }
+
+        public DataSet GetDataSetFichaActivos(ActivosCondicion condiciones)
+        {
+            throw new NotImplementedException();
+        }
+
+        public DataSet GetDataSetInventario(ActivosCondicion condiciones)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

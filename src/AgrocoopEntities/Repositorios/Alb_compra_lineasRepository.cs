@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class Alb_compra_lineasRepository : Repositorio<Alb_compra_lineas>
+    {
+        public Alb_compra_lineasRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public Alb_compra_lineas Alb_compra_linea_GetBySerieNumeroLinea(string serie, long numero, short linea)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<Alb_compra_lineas> Alb_compra_lineas_GetBySerieNumero(string Serie, long Numero)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

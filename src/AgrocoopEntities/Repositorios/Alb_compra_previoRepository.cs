@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class Alb_compra_previoRepository : Repositorio<Alb_compra_previo>
+    {
+        public Alb_compra_previoRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public List<Alb_compra_previo> GetWPagIncludes(ushort nPag, string sqlWhere, string sqlAnd)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class Alb_venta_lineasRepository : Repositorio<Alb_venta_lineas>
+    {
+        public Alb_venta_lineasRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public Alb_venta_lineas Alb_venta_linea_GetBySerieNumeroLinea(string serie, long numero, short linea)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<Alb_venta_lineas> Alb_venta_lineas_GetBySerieNumero(string Serie, long Numero)
+        {
+            throw new NotImplementedException();
+        }
+
+        public DataSet GetDatasetByCondiciones(Condicion condicion)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

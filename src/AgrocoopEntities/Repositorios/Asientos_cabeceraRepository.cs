@@ -1,0 +1,20 @@
+using System;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class Asientos_cabeceraRepository : Repositorio<Asientos_cabecera>
+    {
+        public Asientos_cabeceraRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public bool Asientos_cartera_ExistsNumAsiento(short codigoEjercicio, decimal numeroAsiento)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

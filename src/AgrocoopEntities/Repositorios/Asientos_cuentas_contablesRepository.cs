@@ -1,0 +1,15 @@
+using System;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class Asientos_cuentas_contablesRepository : Repositorio<Asientos_cuentas_contables>
+    {
+        public Asientos_cuentas_contablesRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class Campos_usuarioRepository : Repositorio<Campos_usuario>
+    {
+        public Campos_usuarioRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public List<Campos_usuario> Campos_usuario_GetAllIncludesByTipo(byte cliente_articulo)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

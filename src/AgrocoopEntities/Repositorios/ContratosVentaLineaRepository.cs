@@ -1,0 +1,21 @@
+using System;
+using System.Data;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class ContratosVentaLineaRepository : Repositorio
+    {
+        public ContratosVentaLineaRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public DataSet GetDatasetByCondiciones(Condicion condicion)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class Contratos_compraRepository : Repositorio<Contratos_compra>
+    {
+        public Contratos_compraRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public Contratos_compra Contratos_compra_GetByIdIncludeLineas(string Serie, long Numero)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class Contratos_ventaRepository : Repositorio<Contratos_venta>
+    {
+        public Contratos_ventaRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public DataSet GetDatasetDiario(List<FacturacionCondicion> condiciones)
+        {
+            throw new NotImplementedException();
+        }
+
+        public Contratos_venta Contratos_venta_GetByIdIncludeLineas(string Serie, long Numero)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

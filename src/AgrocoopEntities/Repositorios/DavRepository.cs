@@ -1,0 +1,21 @@
+using System;
+using System.Data;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class DavRepository : Repositorio
+    {
+        public DavRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public DataSet GetDataSetFichaDavs(Condicion condiciones)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class Fac_compra_lineasRepository : Repositorio<Fac_compra_lineas>
+    {
+        public Fac_compra_lineasRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public Fac_compra_lineas Fac_compra_linea_GetBySerieNumeroLinea(string serie, long numero, short linea)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<Fac_compra_lineas> Fac_compra_lineas_GetByFactura(string Serie, long Numero)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

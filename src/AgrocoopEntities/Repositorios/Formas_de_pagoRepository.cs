@@ -1,0 +1,15 @@
+using System;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class Formas_de_pagoRepository : Repositorio<Formas_de_pago>
+    {
+        public Formas_de_pagoRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class IdiomaRepository : Repositorio<Idioma>
+    {
+        public IdiomaRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+    }
+}

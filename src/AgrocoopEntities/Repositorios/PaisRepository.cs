@@ -1,0 +1,21 @@
+using System;
+using System.Data;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class PaisRepository : Repositorio
+    {
+        public PaisRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public DataSet GetDataset()
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

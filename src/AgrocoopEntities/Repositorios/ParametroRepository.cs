@@ -1,0 +1,20 @@
+using System;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class ParametroRepository : Repositorio<Parametro>
+    {
+        public ParametroRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public bool UpdateFechaIfHasToPrintAutomatico()
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class PatronRepository : Repositorio<Patron>
+    {
+        public PatronRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public int GetWNumPagesIncludeLineas(string sqlWhere, string sqlAnd)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<Patron> GetWPagIncludeLineas(ushort nPag, string sqlWhere, string sqlAnd)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<Patron> Patron_GetPatronesAFacturar(List<string> SeriesOrigen, List<string> clientes, DateTime fechaFacturacion)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

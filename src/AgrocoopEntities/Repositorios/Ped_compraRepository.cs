@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Globales.ClasesGlobales.Documentos;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class Ped_compraRepository : Repositorio<Ped_compra>
+    {
+        public Ped_compraRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public List<LineaDocumentoDTO> GetLineasAsociadasFromSerieNumero(string serie, long numero)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<LineaDocumentoDTO> GetLineasFromSerieNumero(string serie, long numero)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado)
+        {
+            throw new NotImplementedException();
+        }
+
+        public Ped_compra Ped_compra_GetByIdIncludeLineas(string Serie, long Numero)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<Ped_compra_lineas> Ped_compra_lineas_GetByIds(List<Guid> listIds)
+        {
+            throw new NotImplementedException();
+        }
+
+        public DataSet GetDatasetActaMuestras(List<SerieNumero> seriesNumeros)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

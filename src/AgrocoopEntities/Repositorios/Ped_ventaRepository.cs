@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Globales.ClasesGlobales.Documentos;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class Ped_ventaRepository : Repositorio<Ped_venta>
+    {
+        public Ped_ventaRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public DataSet GetDataSetConsultaPedVenta(List<FacturacionCondicion> condiciones)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<LineaDocumentoDTO> GetLineasAsociadasFromSerieNumero(string serie, long numero)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<LineaDocumentoDTO> GetLineasFromSerieNumero(string serie, long numero)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado)
+        {
+            throw new NotImplementedException();
+        }
+
+        public Ped_venta Ped_venta_GetByIdIncludeLineas(string Serie, long Numero)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<Ped_venta_lineas> Ped_venta_lineas_GetByIds(List<Guid> listIds)
+        {
+            throw new NotImplementedException();
+        }
+
+        public DataSet GetDatasetActaMuestras(List<SerieNumero> seriesNumeros)
+        {
+            throw new NotImplementedException();
+        }
+
+        public DataSet GetDatasetDiario(List<FacturacionCondicion> condiciones)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class PrevisioneRepository : Repositorio
+    {
+        public PrevisioneRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public DataSet GetDataSetConsultaDiarioPrevisiones(List<FacturacionCondicion> condiciones, VentaCompraEnum ventaCompra)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class ProductoreRepository : Repositorio<Productore>
+    {
+        public ProductoreRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public Productore GetByIdExterno(int idFinca, string tipoSeccion, string codigoExterno)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

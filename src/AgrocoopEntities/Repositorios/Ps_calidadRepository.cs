@@ -1,0 +1,21 @@
+using System;
+using System.Data;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class Ps_calidadRepository : Repositorio
+    {
+        public Ps_calidadRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public DataSet GetDataSetPsCalidad(Condicion condicion)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

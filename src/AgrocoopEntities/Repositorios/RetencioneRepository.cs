@@ -1,0 +1,20 @@
+using System;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class RetencioneRepository : Repositorio<Retencione>
+    {
+        public RetencioneRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public Retencione Retenciones_GetByAuxCodigo(string auxCodigo)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class V_CargaDescargaRepository : Repositorio
+    {
+        public V_CargaDescargaRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public DataSet GetDatasetActaMuestras(List<SerieNumero> seriesNumeros)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Data;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class V_DeclaracionCosechaPrimeraRepository : Repositorio
+    {
+        public V_DeclaracionCosechaPrimeraRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public DataSet GetDataSetDeclaraciones(Condicion condiciones)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Data;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class V_FincasPropuestasModificacionRepository : Repositorio
+    {
+        public V_FincasPropuestasModificacionRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public DataSet GetDataSetPropuestas()
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

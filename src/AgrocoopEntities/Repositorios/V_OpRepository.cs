@@ -1,0 +1,21 @@
+using System;
+using System.Data;
+using AgrocoopDataDTOs;
+using Globales;
+using GlobalesServicios;
+
+namespace AgrocoopEntities
+{
+    public class V_OpRepository : Repositorio
+    {
+        public V_OpRepository(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public DataSet GetDatasetByCondiciones(Condicion condicion)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

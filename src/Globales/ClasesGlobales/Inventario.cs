@@ -1,0 +1,6 @@
+namespace Globales.ClasesGlobales.Inventario
+{
+    public class FiltroInventario
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Globales.ClasesGlobales.Vencimientos
+{
+    public class VencimientoDTO
+    {
+    }
+}

@@ -1,0 +1,139 @@
+namespace Globales
+{
+    /// <summary>
+    /// Las tablas de la empresa, por el nombre de su clase (AgrocoopEntities).
+    /// </summary>
+    public enum TipoObjeto
+    {
+        Activo,
+        Alb_compra,
+        Alb_compra_lineas,
+        Alb_compra_previo,
+        Alb_liq,
+        Alb_liq_lin,
+        Alb_venta,
+        Alb_venta_lineas,
+        Alb_venta_lineas_lotes,
+        Almacene,
+        Articulo,
+        Asientos_cabecera,
+        Asientos_codigos_reparto,
+        Asientos_cuentas_contables,
+        Asientos_linea,
+        Campañas,
+        Campos_usuario,
+        Cat_fitosanitarios,
+        Cierres_caja,
+        Codigos_postales,
+        Contratos_compra,
+        Contratos_venta,
+        Control_importaciones_N43,
+        Denom_origen,
+        Denom_origen_sellos,
+        Denom_origen_variedad_limites,
+        Divisa,
+        Documentacion,
+        Documentacion_tipos,
+        Dtos_grupos_articulo_persona,
+        Escandallo_cabecera,
+        FT_articulos,
+        Fac_compra,
+        Fac_compra_lineas,
+        Facturas_simpl_cabecera,
+        Facturas_venta,
+        Facturas_venta_lineas,
+        Facturas_venta_lineas_lotes,
+        Finca,
+        Fincas_cultivos,
+        Fincas_parcelas,
+        Formas_de_pago,
+        Hoja_carga_cabecera,
+        Idioma,
+        Incidencia,
+        Inventario_cabecera,
+        Iva,
+        Ivas_grupos_articulos,
+        Ivas_grupos_personas,
+        Liquidacione,
+        Movimiento,
+        Movimientos_N43,
+        Movimientos_caja,
+        Movimientos_temporales,
+        Municipio,
+        OP_control_pesos_cabecera,
+        Op,
+        Pagos_cuenta,
+        Parametro,
+        Parametros_analisis,
+        Patron,
+        Ped_compra,
+        Ped_compra_lineas,
+        Ped_venta,
+        Ped_venta_lineas,
+        Ped_venta_previo,
+        Persona,
+        Personas_direcciones,
+        Plantilla_parametros_liq_valor,
+        Plantilla_repartos,
+        Pres_venta,
+        Pres_venta_lineas,
+        Productore,
+        Relacion_Conceptos_propios_banco,
+        Representante_visita,
+        Retencione,
+        Seccione,
+        Sepa_cabecera,
+        Series,
+        Tipo_informe_parametros,
+        Tipos_movimientos,
+        Tipos_secciones,
+        Unidade,
+        Usuario_incidencia,
+        cartera_pagos,
+        cartera_vencimientos
+    }
+
+    public enum BuscarLotesEnum
+    {
+    }
+
+    public class V_IncidenciaControl
+    {
+    }
+
+    public class InformeSegurosTotal
+    {
+    }
+
+    public class RepresentanteVisitasClienteService
+    {
+    }
+
+    public class ProduccionesMesArticulo
+    {
+    }
+
+    public class ProduccionesPrevistasArticulo
+    {
+    }
+
+    public class EscandalloLineaViewModel
+    {
+    }
+
+    public class AlmacenCantidades
+    {
+    }
+
+    public class DATISADocumentoIntegrar
+    {
+    }
+
+    public class IntegracionDatisaDTO
+    {
+    }
+
+    public class LineaLoteGenerica
+    {
+    }
+}
