@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.ServiceModel;
+using System.ServiceModel.Description;
 using System.Threading;
 using AgrocoopServiceNetTcp;
 
@@ -22,6 +23,7 @@ namespace AgrocoopHost
         {
             var host = new ServiceHost(typeof(AgrocoopService));
             host.AddServiceEndpoint(typeof(IAgrocoopService), Binding(), direccion);
+            host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 1000, MaxConcurrentInstances = 1000, MaxConcurrentCalls = 100 });
             host.Open();
             return host;
         }

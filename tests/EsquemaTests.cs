@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Linq;
 using Xunit;
@@ -25,6 +26,25 @@ namespace AgrocoopServiceNetTcp.Tests
             Assert.True(segunda.Estado);
             Assert.False(segunda.Tag);
             Assert.Equal("", segunda.Mensaje);
+        }
+
+        [Fact]
+        public void LosDatosFijosSeCreanUnaVezYLaFechaDeActualizacionSeGuarda()
+        {
+            var cliente = servicio.Empresa();
+
+            cliente.Tipos_secciones_CreaSiNoExisten();
+            cliente.Tipos_secciones_CreaSiNoExisten();
+            cliente.ParametrosAnalisisCompruebaParametrosFijos();
+            cliente.ParametrosAnalisisCompruebaParametrosFijos();
+            Assert.Equal(3L, cliente.TornaDataTableConsulta("SELECT COUNT(*) FROM `Tipos_secciones`").Rows[0][0]);
+            Assert.Equal(5L, cliente.TornaDataTableConsulta("SELECT COUNT(*) FROM `Parametros_analisis` WHERE `Fijo`").Rows[0][0]);
+
+            Assert.Null(cliente.Parametros_GetFechaActualizaBD());
+            cliente.Parametros_UpdateFechaActualizaBD(new DateTime(2026, 12, 1));
+            cliente.Parametros_UpdateFechaActualizaBD(new DateTime(2026, 12, 14));
+            Assert.Equal(new DateTime(2026, 12, 14), cliente.Parametros_GetFechaActualizaBD());
+            Assert.Equal(new DateTime(2026, 12, 14), cliente.Parametros_RefrescaParametros().Fecha_actualizacion_bd);
         }
     }
 }

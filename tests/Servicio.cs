@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Linq;
 using System.ServiceModel;
 using AgrocoopHost;
 using AgrocoopServiceNetTcp;
+using CDMelnolixEntities;
 using Xunit;
 
 namespace AgrocoopServiceNetTcp.Tests
@@ -18,6 +20,7 @@ namespace AgrocoopServiceNetTcp.Tests
         private readonly ServiceHost host;
         private readonly ChannelFactory<IAgrocoopService> canales;
         private readonly List<string> empresas = new List<string>();
+        private readonly List<IAgrocoopService> clientes = new List<IAgrocoopService>();
 
         public static readonly string Servidor = ConfigurationManager.AppSettings["Servidor"];
 
@@ -30,9 +33,28 @@ namespace AgrocoopServiceNetTcp.Tests
             canales = new ChannelFactory<IAgrocoopService>(binding, direccion);
         }
 
+        /// <summary>
+        /// Un usuario nuevo, con su contraseña, que puede usar la aplicación en las empresas dadas.
+        /// </summary>
+        public string Usuario(string password, string aplicacion, params string[] empresas)
+        {
+            var cliente = Cliente();
+            Assert.True(cliente.ActualizarBDMelnolix().Estado);
+            var usuario = "u" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            Assert.True(cliente.GuardaUsuario(new Usuario { Id_usuario = usuario, Nombre = "Usuario de prueba", Password = password }).Estado);
+            Assert.True(cliente.GuardaUsuarioEmpresas(new App_Usuario
+            {
+                Id_usuario = usuario,
+                Aplicacion = aplicacion,
+                App_Empresa = empresas.Select(e => new App_Empresa { Empresa = e }).ToList()
+            }).Estado);
+            return usuario;
+        }
+
         public IAgrocoopService Cliente()
         {
             var cliente = canales.CreateChannel();
+            clientes.Add(cliente);
             cliente.SetServer(Servidor);
             return cliente;
         }
@@ -42,13 +64,28 @@ namespace AgrocoopServiceNetTcp.Tests
         /// </summary>
         public IAgrocoopService Empresa()
         {
+            string nombre;
+            return Empresa(out nombre);
+        }
+
+        public IAgrocoopService Empresa(out string nombre)
+        {
             var cliente = Cliente();
-            var nombre = "agrocoop_test_" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            nombre = NombreEmpresa();
             Assert.True(cliente.CrearBaseDatos(nombre).Estado);
-            empresas.Add(nombre);
             cliente.SetDatabase(nombre);
             Assert.True(cliente.ActualizarEmpresa().Estado);
             return cliente;
+        }
+
+        /// <summary>
+        /// Un nombre de base de datos nuevo, que se borrará al acabar.
+        /// </summary>
+        public string NombreEmpresa()
+        {
+            var nombre = "agrocoop_test_" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            empresas.Add(nombre);
+            return nombre;
         }
 
         public void Dispose()
@@ -58,7 +95,8 @@ namespace AgrocoopServiceNetTcp.Tests
             {
                 cliente.BorrarBaseDatos(empresa);
             }
-            host.Close();
+            clientes.ForEach(c => ((ICommunicationObject)c).Close());
+            host.Close(TimeSpan.FromSeconds(10));
         }
     }
 
