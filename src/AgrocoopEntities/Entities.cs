@@ -204,9 +204,15 @@ namespace AgrocoopEntities
 
         public int NumPaginas(Type tipo, string sqlWhere, params object[] valores)
         {
-            var filas = Convert.ToInt64(Escalar(string.Format("SELECT COUNT(*) FROM `{0}`{1}", tipo.Name,
-                string.IsNullOrWhiteSpace(sqlWhere) ? "" : " WHERE " + sqlWhere), valores));
-            return (int)((filas + RegistrosPagina - 1) / RegistrosPagina);
+            return Paginas(Escalar(string.Format("SELECT COUNT(*) FROM `{0}`{1}", tipo.Name, string.IsNullOrWhiteSpace(sqlWhere) ? "" : " WHERE " + sqlWhere), valores));
+        }
+
+        /// <summary>
+        /// Cuántas páginas llenan esas filas.
+        /// </summary>
+        public static int Paginas(object filas)
+        {
+            return (int)((Convert.ToInt64(filas) + RegistrosPagina - 1) / RegistrosPagina);
         }
 
         public Entidad Busca(Type tipo, params object[] claves)

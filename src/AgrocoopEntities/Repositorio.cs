@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using Globales.ClasesGlobales.Documentos;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
@@ -43,6 +46,32 @@ namespace AgrocoopEntities
         public T GetByAuxCodigo(object auxCodigo)
         {
             return db.Lista<T>("`Aux_codigo` = @p0", auxCodigo).FirstOrDefault();
+        }
+    }
+
+    /// <summary>
+    /// Lo que sirve a todo documento de serie y número: las consultas de sus líneas.
+    /// </summary>
+    public class RepositorioDocumento<T> : Repositorio<T> where T : Entidad
+    {
+        public RepositorioDocumento(Entities db, VariablesServicio variables)
+            : base(db, variables)
+        {
+        }
+
+        public List<LineaDocumentoDTO> GetLineasFromSerieNumero(string serie, long numero)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<LineaDocumentoDTO> GetLineasAsociadasFromSerieNumero(string serie, long numero)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado)
+        {
+            throw new NotImplementedException();
         }
     }
 }

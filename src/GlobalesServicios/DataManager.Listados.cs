@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using AgrocoopDataDTOs;
 using AgrocoopEntities;
-using Globales;
 
 namespace GlobalesServicios
 {

@@ -302,7 +302,7 @@ namespace GlobalesServicios
         /// </summary>
         public ClsEstado<DateTime> Fecha_impresion_update(TipoObjeto tipo, string Serie, long Numero, DateTime fecha)
         {
-            var resultado = ClsEstado<DateTime>.Intenta(() =>
+            return ClsEstado<DateTime>.Intenta(() =>
             {
                 if (db.Ejecuta(string.Format("UPDATE `{0}` SET `Fecha_impresion` = @p0 WHERE `Serie` = @p1 AND `Numero` = @p2", tipo), fecha, Serie, Numero) == 0)
                 {
@@ -310,7 +310,6 @@ namespace GlobalesServicios
                 }
                 return fecha;
             });
-            return resultado;
         }
 
         public bool Fecha_impresion_existe(TipoObjeto tipo, string Serie, long Numero)

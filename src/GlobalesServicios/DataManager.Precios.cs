@@ -1,7 +1,6 @@
 using System;
 using AgrocoopDataDTOs;
 using AgrocoopEntities;
-using Globales;
 
 namespace GlobalesServicios
 {

@@ -146,8 +146,7 @@ namespace GlobalesServicios
         public int TornaDataSetBusquedaGeneralNPags(string BusquedaGeneral, string NombreTabla, string SqlAND)
         {
             var datos = db;
-            var filas = Convert.ToInt64(datos.Escalar(string.Format("SELECT COUNT(*) FROM `{0}` WHERE {1}", NombreTabla, Busqueda(datos, NombreTabla, BusquedaGeneral, SqlAND)), "%" + BusquedaGeneral + "%"));
-            return (int)((filas + Entities.RegistrosPagina - 1) / Entities.RegistrosPagina);
+            return Entities.Paginas(datos.Escalar(string.Format("SELECT COUNT(*) FROM `{0}` WHERE {1}", NombreTabla, Busqueda(datos, NombreTabla, BusquedaGeneral, SqlAND)), "%" + BusquedaGeneral + "%"));
         }
 
         public DataSet TornaDataSetCamposTabla(string NombreTabla)

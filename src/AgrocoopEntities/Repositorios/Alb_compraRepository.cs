@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Globales.ClasesGlobales.Documentos;
 using AgrocoopDataDTOs;
-using Globales;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
 {
-    public class Alb_compraRepository : Repositorio<Alb_compra>
+    public class Alb_compraRepository : RepositorioDocumento<Alb_compra>
     {
         public Alb_compraRepository(Entities db, VariablesServicio variables)
             : base(db, variables)
@@ -36,21 +34,6 @@ namespace AgrocoopEntities
         }
 
         public DataSet GetDataSetConsultaAlbCompra(List<FacturacionCondicion> condiciones)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasAsociadasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado)
         {
             throw new NotImplementedException();
         }

@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Globales.ClasesGlobales.Documentos;
 using AgrocoopDataDTOs;
 using Globales;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
 {
-    public class Alb_liqRepository : Repositorio<Alb_liq>
+    public class Alb_liqRepository : RepositorioDocumento<Alb_liq>
     {
         public Alb_liqRepository(Entities db, VariablesServicio variables)
             : base(db, variables)
@@ -106,21 +105,6 @@ namespace AgrocoopEntities
         }
 
         public List<ColCombo> Campañas_GetColComboBySeccion(int codigoSeccion)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasAsociadasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado)
         {
             throw new NotImplementedException();
         }

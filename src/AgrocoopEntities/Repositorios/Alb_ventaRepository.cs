@@ -8,7 +8,7 @@ using GlobalesServicios;
 
 namespace AgrocoopEntities
 {
-    public class Alb_ventaRepository : Repositorio<Alb_venta>
+    public class Alb_ventaRepository : RepositorioDocumento<Alb_venta>
     {
         public Alb_ventaRepository(Entities db, VariablesServicio variables)
             : base(db, variables)
@@ -50,22 +50,7 @@ namespace AgrocoopEntities
             throw new NotImplementedException();
         }
 
-        public List<LineaDocumentoDTO> GetLineasAsociadasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
         public List<LineaDocumentoDTO> GetLineasFromFiltro(LineasPreciosConsultaDTO filter)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado)
         {
             throw new NotImplementedException();
         }

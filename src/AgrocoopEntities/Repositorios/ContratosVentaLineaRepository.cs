@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using AgrocoopDataDTOs;
-using Globales;
 using GlobalesServicios;
 
 namespace AgrocoopEntities

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using AgrocoopDataDTOs;
-using Globales;
 using GlobalesServicios;
 
 namespace AgrocoopEntities

@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Globales.ClasesGlobales.Documentos;
 using AgrocoopDataDTOs;
 using Globales;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
 {
-    public class Fac_compraRepository : Repositorio<Fac_compra>
+    public class Fac_compraRepository : RepositorioDocumento<Fac_compra>
     {
         public Fac_compraRepository(Entities db, VariablesServicio variables)
             : base(db, variables)
@@ -41,21 +40,6 @@ namespace AgrocoopEntities
         }
 
         public DataSet GetDataSetAbc(ObjGlobal obj)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasAsociadasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado)
         {
             throw new NotImplementedException();
         }

@@ -8,7 +8,7 @@ using GlobalesServicios;
 
 namespace AgrocoopEntities
 {
-    public class Facturas_ventaRepository : Repositorio<Facturas_venta>
+    public class Facturas_ventaRepository : RepositorioDocumento<Facturas_venta>
     {
         public Facturas_ventaRepository(Entities db, VariablesServicio variables)
             : base(db, variables)
@@ -65,22 +65,7 @@ namespace AgrocoopEntities
             throw new NotImplementedException();
         }
 
-        public List<LineaDocumentoDTO> GetLineasAsociadasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
         public List<LineaDocumentoDTO> GetLineasFromFiltro(LineasPreciosConsultaDTO filter)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado)
         {
             throw new NotImplementedException();
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Globales.ClasesGlobales.Documentos;
-using AgrocoopDataDTOs;
 using Globales;
 using GlobalesServicios;
 

@@ -1,6 +1,4 @@
 using System;
-using AgrocoopDataDTOs;
-using Globales;
 using GlobalesServicios;
 
 namespace AgrocoopEntities

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using AgrocoopDataDTOs;
-using Globales;
 using GlobalesServicios;
 
 namespace AgrocoopEntities

@@ -1,33 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Globales.ClasesGlobales.Documentos;
 using AgrocoopDataDTOs;
-using Globales;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
 {
-    public class Ped_compraRepository : Repositorio<Ped_compra>
+    public class Ped_compraRepository : RepositorioDocumento<Ped_compra>
     {
         public Ped_compraRepository(Entities db, VariablesServicio variables)
             : base(db, variables)
         {
-        }
-
-        public List<LineaDocumentoDTO> GetLineasAsociadasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado)
-        {
-            throw new NotImplementedException();
         }
 
         public Ped_compra Ped_compra_GetByIdIncludeLineas(string Serie, long Numero)

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Globales.ClasesGlobales.Documentos;
 using AgrocoopDataDTOs;
-using Globales;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
 {
-    public class Ped_ventaRepository : Repositorio<Ped_venta>
+    public class Ped_ventaRepository : RepositorioDocumento<Ped_venta>
     {
         public Ped_ventaRepository(Entities db, VariablesServicio variables)
             : base(db, variables)
@@ -16,21 +14,6 @@ namespace AgrocoopEntities
         }
 
         public DataSet GetDataSetConsultaPedVenta(List<FacturacionCondicion> condiciones)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasAsociadasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado)
         {
             throw new NotImplementedException();
         }

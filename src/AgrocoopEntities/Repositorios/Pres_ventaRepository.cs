@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Globales.ClasesGlobales.Documentos;
 using AgrocoopDataDTOs;
-using Globales;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
 {
-    public class Pres_ventaRepository : Repositorio<Pres_venta>
+    public class Pres_ventaRepository : RepositorioDocumento<Pres_venta>
     {
         public Pres_ventaRepository(Entities db, VariablesServicio variables)
             : base(db, variables)
@@ -16,21 +14,6 @@ namespace AgrocoopEntities
         }
 
         public DataSet GetDataSetConsultaDiarioPresVenta(List<FacturacionCondicion> condiciones)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasAsociadasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasFromSerieNumero(string serie, long numero)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado)
         {
             throw new NotImplementedException();
         }

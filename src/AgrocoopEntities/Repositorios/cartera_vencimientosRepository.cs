@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Globales.ClasesGlobales.Vencimientos;
-using AgrocoopDataDTOs;
-using Globales;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
