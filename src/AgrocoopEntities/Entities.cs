@@ -21,7 +21,7 @@ namespace AgrocoopEntities
         private MySqlConnection conexion;
         private MySqlTransaction transaccion;
 
-        public string CadenaConexion { get; private set; }
+        private readonly string cadenaConexion;
 
         public Entities(string cadenaConexion)
         {
@@ -29,7 +29,7 @@ namespace AgrocoopEntities
             {
                 throw new ArgumentException("No se ha elegido ninguna base de datos", "cadenaConexion");
             }
-            CadenaConexion = cadenaConexion;
+            this.cadenaConexion = cadenaConexion;
         }
 
         public IEnumerable<Denom_origen_variedad_limites> Denom_origen_variedad_limites
@@ -37,9 +37,9 @@ namespace AgrocoopEntities
             get { return Lista<Denom_origen_variedad_limites>(); }
         }
 
-        public MySqlConnection Abre()
+        private MySqlConnection Abre()
         {
-            var nueva = new MySqlConnection(CadenaConexion);
+            var nueva = new MySqlConnection(cadenaConexion);
             nueva.Open();
             return nueva;
         }

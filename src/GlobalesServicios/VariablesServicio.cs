@@ -43,7 +43,8 @@ namespace GlobalesServicios
                 Port = uint.Parse(ConfigurationManager.AppSettings["BDPuerto"] ?? "3306"),
                 UserID = ConfigurationManager.AppSettings["BDUsuario"],
                 Password = ConfigurationManager.AppSettings["BDPassword"],
-                AllowUserVariables = true
+                AllowUserVariables = true,
+                ConvertZeroDateTime = true
             };
             if (!string.IsNullOrEmpty(baseDatos))
             {
