@@ -2,47 +2,67 @@ using Globales;
 
 namespace AgrocoopDataDTOs
 {
+    /// <summary>
+    /// Un criterio sobre una columna de un listado o una consulta: la columna, cómo se compara y el valor.
+    /// Una lista de condiciones las aplica todas.
+    /// </summary>
     public class Condicion
     {
+        public string Campo { get; set; }
+
+        public OperadorCondicion Operador { get; set; }
+
+        public object Valor { get; set; }
     }
 
-    public class FacturacionCondicion
+    public enum OperadorCondicion
+    {
+        Igual,
+        Distinto,
+        Menor,
+        MenorIgual,
+        Mayor,
+        MayorIgual,
+        Contiene
+    }
+
+    public class FacturacionCondicion : Condicion
     {
     }
 
-    public class CosechasCondicion
+    public class CosechasCondicion : Condicion
     {
     }
 
-    public class ProduccionCondicion
+    public class ProduccionCondicion : Condicion
     {
     }
 
-    public class ArticulosCondicion
+    public class ArticulosCondicion : Condicion
     {
     }
 
-    public class PersonasCondicion
+    public class PersonasCondicion : Condicion
     {
     }
 
-    public class ActivosCondicion
+    public class ActivosCondicion : Condicion
     {
     }
 
-    public class ProyectosCondicion
+    public class ProyectosCondicion : Condicion
     {
     }
 
-    public class InventarioCondicion
+    public class InventarioCondicion : Condicion
     {
     }
 
-    public class LibrosCondicion
+    public class LibrosCondicion : Condicion
     {
     }
 
-    public class ExpedientesCondicion
+    public class ExpedientesCondicion : Condicion
     {
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Globales;
 using GlobalesServicios;
 
@@ -16,11 +17,20 @@ namespace AgrocoopEntities
 
         /// <summary>
         /// Crea en la base de datos de la empresa elegida las tablas y columnas que le falten; Tag dice si
-        /// ha cambiado algo y Mensaje qué.
+        /// ha cambiado algo y Mensaje qué. Después crea de nuevo las vistas: las clases V_... con su SQL.
         /// </summary>
         public ClsEstado<bool> ActualizarEmpresa()
         {
-            return ActualizaEsquema(() => new Entities(Variables.CadenaConexio).ActualizaEsquema(Tabla.TiposDe(typeof(BBDD).Namespace)));
+            return ActualizaEsquema(() =>
+            {
+                var datos = new Entities(Variables.CadenaConexio);
+                var cambios = datos.ActualizaEsquema(Tabla.TiposDe(typeof(BBDD).Namespace));
+                foreach (var vista in typeof(BBDD).Assembly.GetTypes().Where(t => t.Namespace == typeof(BBDD).Namespace && t.GetField("Sql") != null))
+                {
+                    datos.Ejecuta(string.Format("CREATE OR REPLACE VIEW `{0}` AS {1}", vista.Name, vista.GetField("Sql").GetValue(null)));
+                }
+                return cambios;
+            });
         }
 
         public static ClsEstado<bool> ActualizaEsquema(Func<List<string>> actualiza)

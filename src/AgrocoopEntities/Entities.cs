@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using AgrocoopDataDTOs;
 using MySqlConnector;
 
 namespace AgrocoopEntities
@@ -191,6 +192,39 @@ namespace AgrocoopEntities
         public static string Where(params string[] condiciones)
         {
             return string.Join(" AND ", condiciones.Where(c => !string.IsNullOrWhiteSpace(c)).Select(c => "(" + c + ")"));
+        }
+
+        /// <summary>
+        /// La columna tiene uno de tantos valores, dados como parámetros desde @p{primero}; nunca, sin valores.
+        /// </summary>
+        public static string In(string columna, int cuantos, int primero = 0)
+        {
+            return cuantos == 0 ? "1 = 0" : string.Format("`{0}` IN ({1})", columna, string.Join(", ", Enumerable.Range(primero, cuantos).Select(i => "@p" + i)));
+        }
+
+        /// <summary>
+        /// Las filas de la tabla cuya columna tiene uno de los valores dados.
+        /// </summary>
+        public List<T> ListaEn<T>(string columna, IEnumerable valores)
+        {
+            var lista = valores.Cast<object>().ToArray();
+            return Lista<T>(In(columna, lista.Length), lista);
+        }
+
+        private static readonly string[] Operadores = { "{0} = {1}", "{0} <> {1}", "{0} < {1}", "{0} <= {1}", "{0} > {1}", "{0} >= {1}", "{0} LIKE CONCAT('%', {1}, '%')" };
+
+        /// <summary>
+        /// Las filas de la consulta que cumplen todas las condiciones: cada una compara su columna (entre
+        /// comillas) con su valor, que se añade a los valores como parámetro.
+        /// </summary>
+        public static string Filtra(string sql, IEnumerable<Condicion> condiciones, List<object> valores)
+        {
+            var filtros = (condiciones ?? Enumerable.Empty<Condicion>()).Where(c => c != null && !string.IsNullOrEmpty(c.Campo)).Select(c =>
+            {
+                valores.Add(c.Valor);
+                return string.Format(Operadores[(int)c.Operador], "`" + c.Campo.Replace("`", "``") + "`", "@p" + (valores.Count - 1));
+            }).ToList();
+            return string.Format("SELECT * FROM ({0}) AS `filtrada` WHERE {1}", sql, filtros.Count == 0 ? "1 = 1" : string.Join(" AND ", filtros));
         }
 
         /// <summary>

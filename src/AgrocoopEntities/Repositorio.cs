@@ -1,6 +1,10 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
+using AgrocoopDataDTOs;
+using Globales;
 using Globales.ClasesGlobales.Documentos;
 using GlobalesServicios;
 
@@ -19,6 +23,36 @@ namespace AgrocoopEntities
         {
             this.db = db;
             Variables = variables;
+        }
+
+        /// <summary>
+        /// Un listado: las filas de la consulta (con sus valores) que cumplen las condiciones, en una tabla
+        /// con el nombre del listado.
+        /// </summary>
+        protected DataSet Listado(string nombre, string sql, IEnumerable<Condicion> condiciones, params object[] valores)
+        {
+            var todos = valores.ToList();
+            var ds = db.TornaDataSet(Entities.Filtra(sql, condiciones, todos), todos.ToArray());
+            ds.Tables[0].TableName = nombre;
+            return ds;
+        }
+
+        /// <summary>
+        /// Guarda todas las entidades, cada una con sus tablas hijas según su estado, o ninguna; Tag es lo dado.
+        /// </summary>
+        protected ClsEstado<R> GuardaTodo<R>(IEnumerable<Entidad> entidades, R tag)
+        {
+            return ClsEstado<R>.Intenta(() =>
+            {
+                db.EnTransaccion(() =>
+                {
+                    foreach (var entidad in entidades)
+                    {
+                        db.Guarda(entidad);
+                    }
+                });
+                return tag;
+            });
         }
     }
 
@@ -46,6 +80,42 @@ namespace AgrocoopEntities
         public T GetByAuxCodigo(object auxCodigo)
         {
             return db.Lista<T>("`Aux_codigo` = @p0", auxCodigo).FirstOrDefault();
+        }
+
+        public T GetById(params object[] claves)
+        {
+            return db.Busca<T>(claves);
+        }
+
+        /// <summary>
+        /// La entidad de esa clave con todas sus tablas hijas (líneas, lotes, ...).
+        /// </summary>
+        public T GetByIdIncludes(params object[] claves)
+        {
+            var entidad = db.Busca<T>(claves);
+            db.CargaHijos(entidad);
+            return entidad;
+        }
+
+        /// <summary>
+        /// Las entidades de esas claves (de una sola columna).
+        /// </summary>
+        public List<T> GetByIds(IEnumerable claves)
+        {
+            return db.ListaEn<T>(Tabla.De(typeof(T)).Claves[0].Name, claves);
+        }
+
+        /// <summary>
+        /// Las líneas de un documento, por su número de línea.
+        /// </summary>
+        public List<T> GetBySerieNumero(string serie, long numero)
+        {
+            return db.Lista<T>("`Serie` = @p0 AND `Numero` = @p1 ORDER BY `Linea`", serie, numero);
+        }
+
+        public T GetBySerieNumeroLinea(string serie, long numero, short linea)
+        {
+            return db.Lista<T>("`Serie` = @p0 AND `Numero` = @p1 AND `Linea` = @p2", serie, numero, linea).FirstOrDefault();
         }
     }
 
