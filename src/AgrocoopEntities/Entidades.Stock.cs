@@ -21,12 +21,55 @@ namespace AgrocoopEntities
         public long Numero { get; set; }
     }
 
+    /// <summary>
+    /// Un movimiento de estoc: una entrada (E_S_N "E") o una salida ("S") de un lote de un artículo en un
+    /// almacén, hecha por la línea de un documento (SerieTipoDoc, su serie en Tipo_movimiento y su número).
+    /// </summary>
     [DataContract(IsReference = true)]
     public class Movimiento : Entidad
     {
         [Key]
         [DataMember]
         public Guid Id { get; set; }
+
+        [DataMember]
+        public string E_S_N { get; set; }
+
+        [DataMember]
+        public DateTime Fecha_hora { get; set; }
+
+        [DataMember]
+        public string SerieTipoDoc { get; set; }
+
+        [DataMember]
+        public string Tipo_movimiento { get; set; }
+
+        [DataMember]
+        public long Numero { get; set; }
+
+        [DataMember]
+        public int? Linea { get; set; }
+
+        [DataMember]
+        public string Articulo { get; set; }
+
+        [DataMember]
+        public string Almacen { get; set; }
+
+        [DataMember]
+        public string Lote { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+
+        [DataMember]
+        public decimal? Precio { get; set; }
+
+        [DataMember]
+        public int? Fk_centro { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
