@@ -5,6 +5,11 @@ namespace AgrocoopEntities
 
     public class V_ArticulosNombre
     {
+        public const string Sql = "SELECT `Codigo`, `Descripcion` FROM `Articulo`";
+
+        public string Codigo { get; set; }
+
+        public string Descripcion { get; set; }
     }
 
     public class V_AsientosCabecera
@@ -33,5 +38,10 @@ namespace AgrocoopEntities
 
     public class V_Personas
     {
+        public const string Sql = "SELECT `Codigo`, `Descripcion` FROM `Persona`";
+
+        public string Codigo { get; set; }
+
+        public string Descripcion { get; set; }
     }
 }
