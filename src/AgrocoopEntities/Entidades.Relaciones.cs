@@ -13,6 +13,18 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public Guid Id { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public string Fichero { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -21,6 +33,30 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public Guid Id { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Tipo { get; set; }
+
+        [DataMember]
+        public string Proyecto { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+
+        [DataMember]
+        public int? Usuario { get; set; }
+
+        [DataMember]
+        public bool Controlada { get; set; }
+
+        [DataMember]
+        public bool Seguro { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -29,6 +65,15 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public Guid Id { get; set; }
+
+        [DataMember]
+        public string Usuario { get; set; }
+
+        [DataMember]
+        public string Tipo { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -37,6 +82,15 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public Guid Id { get; set; }
+
+        [DataMember]
+        public string Fk_representante { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -45,5 +99,8 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public int Codigo { get; set; }
+
+        [DataMember]
+        public bool Automatico { get; set; }
     }
 }

@@ -17,6 +17,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public DateTime? Fecha_actualizacion_bd { get; set; }
+
+        [DataMember]
+        public DateTime? Fecha_informes_automaticos { get; set; }
     }
 
     [DataContract(IsReference = true)]

@@ -117,6 +117,22 @@ namespace AgrocoopEntities
         {
             return db.Lista<T>("`Serie` = @p0 AND `Numero` = @p1 AND `Linea` = @p2", serie, numero, linea).FirstOrDefault();
         }
+
+        /// <summary>
+        /// Cambia las filas que cumplen el WHERE por las dadas, pasadas por asigna; todo o nada.
+        /// </summary>
+        protected ClsEstado<T> Reemplaza(string sqlWhere, object[] valores, IEnumerable<T> filas, Action<T> asigna)
+        {
+            var todas = db.Lista<T>(sqlWhere, valores);
+            todas.ForEach(f => f.ChangeTracker.State = ObjectState.Deleted);
+            foreach (var fila in filas)
+            {
+                asigna(fila);
+                fila.ChangeTracker.State = ObjectState.Added;
+                todas.Add(fila);
+            }
+            return GuardaTodo<T>(todas, null);
+        }
     }
 
     /// <summary>

@@ -1,3 +1,5 @@
+using System;
+
 namespace AgrocoopEntities
 {
     // Resultados de consultas: no son tablas. La que tiene su SQL (public const string Sql, que solo lee
@@ -18,6 +20,11 @@ namespace AgrocoopEntities
 
     public class V_Documentacion
     {
+        public Guid Id { get; set; }
+
+        public string Fichero { get; set; }
+
+        public DateTime Fecha { get; set; }
     }
 
     public class V_FincasProductoresDescripciones
@@ -26,6 +33,19 @@ namespace AgrocoopEntities
 
     public class V_IncidenciasDescripciones
     {
+        public const string Sql = "SELECT i.*, p.`Descripcion` AS `Persona` FROM `Incidencia` i LEFT JOIN `Persona` p ON p.`Codigo` = i.`Fk_persona`";
+
+        public Guid Id { get; set; }
+
+        public DateTime Fecha { get; set; }
+
+        public string Fk_persona { get; set; }
+
+        public string Persona { get; set; }
+
+        public string Tipo { get; set; }
+
+        public string Descripcion { get; set; }
     }
 
     public class V_Movimientos

@@ -1,3 +1,5 @@
+using System;
+
 namespace Globales
 {
     /// <summary>
@@ -99,14 +101,36 @@ namespace Globales
 
     public class V_IncidenciaControl
     {
+        public Guid Id { get; set; }
+
+        public DateTime Fecha { get; set; }
+
+        public string Persona { get; set; }
+
+        public string Descripcion { get; set; }
+
+        public bool Controlada { get; set; }
     }
 
+    /// <summary>
+    /// Cuántas incidencias de seguros hay y cuántas se han controlado.
+    /// </summary>
     public class InformeSegurosTotal
     {
+        public int Incidencias { get; set; }
+
+        public int Controladas { get; set; }
     }
 
     public class RepresentanteVisitasClienteService
     {
+        public string Fk_representante { get; set; }
+
+        public string Fk_persona { get; set; }
+
+        public string Persona { get; set; }
+
+        public int Visitas { get; set; }
     }
 
     public class ProduccionesMesArticulo

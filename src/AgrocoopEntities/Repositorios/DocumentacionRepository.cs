@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
 using Globales;
 using GlobalesServicios;
 
@@ -14,27 +17,39 @@ namespace AgrocoopEntities
 
         public ClsEstado<object> Documentacion_DeleteDocumentacionFromDate(DateTime date)
         {
-            throw new NotImplementedException();
+            return ClsEstado<object>.Intenta(() => db.Ejecuta("DELETE FROM `Documentacion` WHERE `Fecha` >= @p0", date));
         }
 
+        /// <summary>
+        /// Una fila por cada fichero de la carpeta DocumentacionPath que aún no la tiene; Tag: cuántas.
+        /// </summary>
         public ClsEstado<object> Documentacion_GenerateDocumentacionFromFiles()
         {
-            throw new NotImplementedException();
+            return ClsEstado<object>.Intenta(() =>
+            {
+                var nuevas = Directory.GetFiles(ConfigurationManager.AppSettings["DocumentacionPath"]).Except(db.Lista<Documentacion>().Select(d => d.Fichero))
+                    .Select(f => new Documentacion { Id = Guid.NewGuid(), Fichero = f, Fecha = File.GetLastWriteTime(f) }).ToList();
+                db.EnTransaccion(() => nuevas.ForEach(db.Guarda));
+                return nuevas.Count;
+            });
         }
 
         public List<Documentacion> Documentacion_GetByIdCliente(string codigo)
         {
-            throw new NotImplementedException();
+            return db.Lista<Documentacion>("`Fk_persona` = @p0 ORDER BY `Fecha`", codigo);
         }
 
+        /// <summary>
+        /// La documentación que no es de ningún cliente ni artículo.
+        /// </summary>
         public List<V_Documentacion> Documentacion_GetDocumentacionGeneral()
         {
-            throw new NotImplementedException();
+            return db.Consulta<V_Documentacion>("SELECT * FROM `Documentacion` WHERE `Fk_persona` IS NULL AND `Fk_articulo` IS NULL ORDER BY `Fecha`");
         }
 
         public ClsEstado<Documentacion> UpdateClienteArticulo(Documentacion objCliente, Documentacion objArticulo)
         {
-            throw new NotImplementedException();
+            return GuardaTodo(new[] { objCliente, objArticulo }.Where(d => d != null), objCliente);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Globales.ClasesGlobales.Documentos;
 using Globales;
 using GlobalesServicios;
@@ -20,22 +21,36 @@ namespace AgrocoopEntities
 
         public InformeSegurosTotal Incidencias_GetInformeSeguros()
         {
-            throw new NotImplementedException();
+            return db.Consulta<InformeSegurosTotal>("SELECT COUNT(*) AS `Incidencias`, SUM(`Controlada`) AS `Controladas` FROM `Incidencia` WHERE `Seguro`")[0];
         }
 
         public ClsEstado<V_IncidenciasDescripciones> Incidencias_UpdateIncidencia(Incidencia Pr)
         {
-            throw new NotImplementedException();
+            return ClsEstado<V_IncidenciasDescripciones>.Intenta(() =>
+            {
+                db.Guarda(Pr);
+                return db.Consulta<V_IncidenciasDescripciones>("SELECT * FROM `V_IncidenciasDescripciones` WHERE `Id` = @p0", Pr.Id).FirstOrDefault();
+            });
         }
 
         public ClsEstado<Incidencia> Incidencias_UpdateIncidencias(List<Incidencia> incidencias)
         {
-            throw new NotImplementedException();
+            return GuardaTodo<Incidencia>(incidencias, null);
         }
 
         public ClsEstado<Incidencia> Incidencias_UpdateIncidenciasControl(IEnumerable<V_IncidenciaControl> list)
         {
-            throw new NotImplementedException();
+            return ClsEstado<Incidencia>.Intenta(() =>
+            {
+                db.EnTransaccion(() =>
+                {
+                    foreach (var incidencia in list)
+                    {
+                        db.Ejecuta("UPDATE `Incidencia` SET `Controlada` = @p0 WHERE `Id` = @p1", incidencia.Controlada, incidencia.Id);
+                    }
+                });
+                return null;
+            });
         }
     }
 }

@@ -10,9 +10,12 @@ namespace AgrocoopEntities
         {
         }
 
+        /// <summary>
+        /// Una vez al día: si hoy aún no, la fecha pasa a hoy y es true.
+        /// </summary>
         public bool UpdateFechaIfHasToPrintAutomatico()
         {
-            throw new NotImplementedException();
+            return db.Ejecuta("UPDATE `Parametro` SET `Fecha_informes_automaticos` = CURDATE() WHERE `Fecha_informes_automaticos` IS NULL OR `Fecha_informes_automaticos` < CURDATE()") > 0;
         }
     }
 }

@@ -11,9 +11,12 @@ namespace AgrocoopEntities
         {
         }
 
+        /// <summary>
+        /// Los informes que se imprimen solos.
+        /// </summary>
         public List<Tipo_informe_parametros> GetInformesActualizar()
         {
-            throw new NotImplementedException();
+            return db.Lista<Tipo_informe_parametros>("`Automatico` ORDER BY `Codigo`");
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Globales;
 using GlobalesServicios;
 
@@ -12,14 +13,23 @@ namespace AgrocoopEntities
         {
         }
 
+        /// <summary>
+        /// Las personas son las filas con Fk_persona; los tipos, las demás.
+        /// </summary>
         public void Usuario_incidencia_GetByUsuario(string usuario, out List<Usuario_incidencia> incidencias, out List<string> personas)
         {
-            throw new NotImplementedException();
+            var filas = db.Lista<Usuario_incidencia>("`Usuario` = @p0", usuario);
+            incidencias = filas.Where(f => f.Fk_persona == null).ToList();
+            personas = filas.Where(f => f.Fk_persona != null).Select(f => f.Fk_persona).ToList();
         }
 
         public ClsEstado<Usuario_incidencia> Usuario_incidencia_Update(string usuario, List<Usuario_incidencia> tipoIncidencias, List<string> listPersonas)
         {
-            throw new NotImplementedException();
+            return Reemplaza("`Usuario` = @p0", new object[] { usuario }, tipoIncidencias.Concat(listPersonas.Select(p => new Usuario_incidencia { Fk_persona = p })), f =>
+            {
+                f.Id = Guid.NewGuid();
+                f.Usuario = usuario;
+            });
         }
     }
 }
