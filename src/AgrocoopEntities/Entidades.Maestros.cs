@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 using System.Runtime.Serialization;
 
 namespace AgrocoopEntities
@@ -115,6 +116,13 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [ForeignKey("Fk_ft_articulo")]
+        [DataMember]
+        public List<Escandallo_cabecera> Escandallo_cabecera { get; set; }
     }
 
     [DataContract(IsReference = true)]

@@ -98,6 +98,16 @@ namespace AgrocoopEntities
         }
 
         /// <summary>
+        /// La primera que cumple el WHERE, con sus tablas hijas hasta esos niveles.
+        /// </summary>
+        protected T Primera(int niveles, string sqlWhere, params object[] valores)
+        {
+            var entidad = db.Lista<T>(sqlWhere, valores).FirstOrDefault();
+            db.CargaHijos(entidad, niveles);
+            return entidad;
+        }
+
+        /// <summary>
         /// Las entidades de esas claves (de una sola columna).
         /// </summary>
         public List<T> GetByIds(IEnumerable claves)

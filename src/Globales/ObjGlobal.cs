@@ -45,6 +45,25 @@ namespace Globales
             Estado = true;
         }
 
+        /// <summary>
+        /// El resultado de la acción serializado y Estado true; si falla, Estado false y el mensaje del error.
+        /// </summary>
+        public static ObjGlobal Intenta(Func<object> accion)
+        {
+            var resultado = new ObjGlobal();
+            try
+            {
+                resultado.Serializa(accion());
+                resultado.Estado = true;
+            }
+            catch (Exception ex)
+            {
+                resultado.Mensaje = ex.Message;
+                resultado.AddException(ex);
+            }
+            return resultado;
+        }
+
         public void Serializa(object valor)
         {
             Valor = Escribe(valor);

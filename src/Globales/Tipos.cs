@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Globales
 {
     /// <summary>
@@ -111,14 +113,30 @@ namespace Globales
 
     public class ProduccionesMesArticulo
     {
+        public string Fk_articulo { get; set; }
+
+        public int Mes { get; set; }
+
+        public decimal Cantidad { get; set; }
     }
 
     public class ProduccionesPrevistasArticulo
     {
+        public string Fk_articulo { get; set; }
+
+        public decimal Cantidad { get; set; }
     }
 
+    /// <summary>
+    /// Un artículo, con Cantidad por unidad de su padre, y sus componentes.
+    /// </summary>
     public class EscandalloLineaViewModel
     {
+        public string Fk_articulo { get; set; }
+
+        public decimal Cantidad { get; set; }
+
+        public List<EscandalloLineaViewModel> Lineas { get; set; }
     }
 
     public class AlmacenCantidades

@@ -30,18 +30,7 @@ namespace GlobalesServicios
 
         private static ObjGlobal Resultado(Func<object> accion)
         {
-            var resultado = new ObjGlobal();
-            try
-            {
-                resultado.Serializa(accion());
-                resultado.Estado = true;
-            }
-            catch (Exception ex)
-            {
-                resultado.Mensaje = ex.Message;
-                resultado.AddException(ex);
-            }
-            return resultado;
+            return ObjGlobal.Intenta(accion);
         }
 
         public ObjGlobal GetByIdGlobal(TipoObjeto tipo, ObjGlobal obj)

@@ -46,9 +46,12 @@ namespace GlobalesServicios
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Prioridades 1, 2, 3... a las órdenes del centro y día: primero las que ya tenían, después por número.
+        /// </summary>
         public void OP_Ordena_Prioridades_Dia(int? fkCentro, DateTime fecha)
         {
-            throw new NotImplementedException();
+            db.Ejecuta("UPDATE `Op` JOIN (SELECT `Id`, ROW_NUMBER() OVER (ORDER BY `Prioridad` IS NULL, `Prioridad`, `Numero`) AS `n` FROM `Op` WHERE `Fk_centro` <=> @p0 AND DATE(`Fecha_inicio`) = DATE(@p1)) AS `r` USING (`Id`) SET `Prioridad` = `n`", fkCentro, fecha);
         }
 
         public List<VentasInforme> VentasInforme_GetByMes(int month)

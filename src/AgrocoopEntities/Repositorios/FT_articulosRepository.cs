@@ -11,14 +11,21 @@ namespace AgrocoopEntities
         {
         }
 
+        /// <summary>
+        /// La ficha con sus escandallos, sin sus líneas.
+        /// </summary>
         public FT_articulos FT_Articulos_GetByIdIncludesBasic(string codigo_FT)
         {
-            throw new NotImplementedException();
+            return Primera(1, "`Codigo` = @p0", codigo_FT);
         }
 
+        /// <summary>
+        /// El del artículo, un guion y el número siguiente.
+        /// </summary>
         public string FT_Articulos_GetNewId(string codigoArticulo)
         {
-            throw new NotImplementedException();
+            var ultima = db.Escalar("SELECT MAX(CAST(SUBSTRING(`Codigo`, CHAR_LENGTH(@p0) + 2) AS UNSIGNED)) FROM `FT_articulos` WHERE `Fk_articulo` = @p0 AND `Codigo` LIKE CONCAT(@p0, '-%')", codigoArticulo);
+            return codigoArticulo + "-" + (Convert.ToInt64(ultima) + 1);
         }
 
         public DataSet GetDataSetFichaTecnica(string ft)

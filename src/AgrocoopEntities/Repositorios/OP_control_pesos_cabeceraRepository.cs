@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
@@ -11,9 +12,14 @@ namespace AgrocoopEntities
         {
         }
 
+        /// <summary>
+        /// Los controles desde el día de esa fecha, con sus pesos; sin traerCabecerasConPesos, los que no tienen.
+        /// </summary>
         public List<OP_control_pesos_cabecera> OP_control_pesos_cabecera_GetByFechaInicio(DateTime fechaInicio, bool traerCabecerasConPesos)
         {
-            throw new NotImplementedException();
+            var cabeceras = db.Lista<OP_control_pesos_cabecera>("`Fecha_inicio` >= DATE(@p0) ORDER BY `Fecha_inicio`", fechaInicio);
+            cabeceras.ForEach(c => db.CargaHijos(c));
+            return cabeceras.Where(c => traerCabecerasConPesos || c.OP_control_pesos_lineas.Count == 0).ToList();
         }
     }
 }
