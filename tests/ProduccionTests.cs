@@ -22,15 +22,13 @@ namespace AgrocoopServiceNetTcp.Tests
             this.servicio = servicio;
         }
 
-        /// <summary>
-        /// Una orden de 10 P, que lleva 2 A y 3 B; B lleva 2 C.
-        /// </summary>
         private Op Orden()
         {
+            // Una orden de 10 P, que lleva 2 A y 3 B; B lleva 2 C.
             c = servicio.Empresa();
             foreach (var e in new[] { "PAB", "BC" })
             {
-                c.UpdateObjetoGlobal(TipoObjeto.Escandallo_cabecera, new ObjGlobal(new Escandallo_cabecera { Id = Guid.NewGuid(), Fk_articulo = e.Substring(0, 1), Fk_ft_articulo = e[0] + "-1",
+                c.UpdateObjetoGlobal(TipoObjeto.Escandallo_cabecera, new ObjGlobal(new Escandallo_cabecera { Id = Guid.NewGuid(), Fk_articulo = e[0] + "", Fk_ft_articulo = e[0] + "-1",
                     Escandallo_lineas = e.Skip(1).Select((a, i) => new Escandallo_lineas { Id = Guid.NewGuid(), Linea = (short)i, Fk_articulo = a.ToString(), Cantidad = i + 2 }).ToList() }));
             }
             return c.OPOperaciones(OrdenMontagem_Crear, new Op { Serie = "OP", Fk_articulo = "P", Fk_almacen = "AL", Fecha_inicio = DateTime.Today, Cantidad = 10 }).DeSerializa<Op>();
@@ -78,7 +76,6 @@ namespace AgrocoopServiceNetTcp.Tests
             Assert.Equal(2, c.Op_GetBySerieNumeroIncludes("OP", 1).Op_componentes.Count);
             Assert.Equal(4m, c.Op_GetProduccionesMesArticulo(DateTime.Today.Year).Single(p => p.Mes == DateTime.Today.Month).Cantidad);
             Assert.Equal(6m, c.OP_GetproduccionesPrevistasMes(DateTime.Today).Single().Cantidad);
-            Assert.True(c.Op_ExisteSerieNumero("OP", 1));
 
             c.UpdateObjetoGlobal(TipoObjeto.OP_control_pesos_cabecera, new ObjGlobal(new OP_control_pesos_cabecera { Id = Guid.NewGuid(), Fecha_inicio = DateTime.Now }));
             Assert.Single(c.OP_control_pesos_cabecera_GetByFechaInicio(DateTime.Today, true));

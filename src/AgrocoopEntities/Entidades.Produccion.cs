@@ -104,7 +104,7 @@ namespace AgrocoopEntities
     }
 
     /// <summary>
-    /// Un componente del escandallo: Cantidad por unidad del artículo.
+    /// Cantidad: por unidad del artículo.
     /// </summary>
     [DataContract(IsReference = true)]
     public class Escandallo_lineas : Entidad

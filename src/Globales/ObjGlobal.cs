@@ -46,7 +46,7 @@ namespace Globales
         }
 
         /// <summary>
-        /// El resultado de la acción serializado y Estado true; si falla, Estado false y el mensaje del error.
+        /// Como ClsEstado.Intenta, con el resultado serializado.
         /// </summary>
         public static ObjGlobal Intenta(Func<object> accion)
         {

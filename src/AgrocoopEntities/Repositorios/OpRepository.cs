@@ -151,12 +151,12 @@ namespace AgrocoopEntities
         private Op ValidaLanzar(Op obj)
         {
             var op = Guardada(obj, 0, Lanzada);
-            Comprueba(obj.Cantidad_fabricada > op.Cantidad_fabricada && obj.Cantidad_fabricada <= op.Cantidad, "La cantidad fabricada debe crecer sin pasar de la de la orden");
+            Comprueba(obj.Cantidad_fabricada > op.Cantidad_fabricada && obj.Cantidad_fabricada <= op.Cantidad, "La cantidad fabricada debe crecer sin pasar de la orden");
             return op;
         }
 
         /// <summary>
-        /// La orden guardada, con sus componentes y lista para cambiarla, si está en uno de los estados.
+        /// La orden guardada, lista para cambiarla, si está en uno de los estados.
         /// </summary>
         private Op Guardada(Op obj, params byte[] estados)
         {
