@@ -1,3 +1,4 @@
+using System;
 using Globales;
 
 namespace AgrocoopDataDTOs
@@ -45,10 +46,30 @@ namespace AgrocoopDataDTOs
 
     public class DocumentacionElectronicaInfo
     {
+        public string Serie { get; set; }
+
+        public long Numero { get; set; }
+
+        public DateTime Fecha { get; set; }
+
+        public string Persona { get; set; }
+
+        public decimal Importe { get; set; }
     }
 
     public class DocumentosEstado
     {
+        public string Documento { get; set; }
+
+        public string Serie { get; set; }
+
+        public long Numero { get; set; }
+
+        public DateTime Fecha { get; set; }
+
+        public string Persona { get; set; }
+
+        public byte Estado { get; set; }
     }
 
     public class ExistenciasArticuloFecha
@@ -105,6 +126,13 @@ namespace AgrocoopDataDTOs
 
     public class PeriodicidadClientes
     {
+        public string Persona { get; set; }
+
+        public int Facturas { get; set; }
+
+        public DateTime Ultima { get; set; }
+
+        public decimal? Dias { get; set; }
     }
 
     public class PorcentajeTipoIRPF
@@ -136,9 +164,23 @@ namespace AgrocoopDataDTOs
 
     public class VentasClienteArticulo
     {
+        public string Persona { get; set; }
+
+        public string Articulo { get; set; }
+
+        public decimal Cantidad { get; set; }
+
+        public decimal Importe { get; set; }
     }
 
     public class VentasInforme
     {
+        public int Año { get; set; }
+
+        public string Articulo { get; set; }
+
+        public decimal Cantidad { get; set; }
+
+        public decimal Importe { get; set; }
     }
 }

@@ -19,6 +19,12 @@ namespace AgrocoopEntities
         public long Numero { get; set; }
 
         [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
         public List<Alb_liq_lin> Alb_liq_lin { get; set; }
     }
 
@@ -39,6 +45,12 @@ namespace AgrocoopEntities
         public short Linea { get; set; }
 
         [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+
+        [DataMember]
         public Alb_liq Alb_liq { get; set; }
     }
 
@@ -52,6 +64,12 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public long Numero { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
     }
 
     [DataContract(IsReference = true)]

@@ -20,6 +20,21 @@ namespace AgrocoopEntities
         public long Numero { get; set; }
 
         [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public int? Fk_forma_pago { get; set; }
+
+        [DataMember]
+        public string Serie_hoja_carga { get; set; }
+
+        [DataMember]
+        public long? Numero_hoja_carga { get; set; }
+
+        [DataMember]
         public DateTime? Fecha_impresion { get; set; }
 
         [DataMember]
@@ -49,6 +64,18 @@ namespace AgrocoopEntities
         public string Fk_articulo { get; set; }
 
         [DataMember]
+        public decimal Cantidad { get; set; }
+
+        [DataMember]
+        public decimal Precio { get; set; }
+
+        [DataMember]
+        public decimal Importe { get; set; }
+
+        [DataMember]
+        public Guid? Id_linea_origen { get; set; }
+
+        [DataMember]
         public string Articulo_descripcion { get; set; }
 
         [DataMember]
@@ -74,6 +101,12 @@ namespace AgrocoopEntities
         public long Numero { get; set; }
 
         [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
         public DateTime? Fecha_impresion { get; set; }
 
         [DataMember]
@@ -97,6 +130,15 @@ namespace AgrocoopEntities
         public short Linea { get; set; }
 
         [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+
+        [DataMember]
+        public Guid? Id_linea_origen { get; set; }
+
+        [DataMember]
         public Alb_compra Alb_compra { get; set; }
     }
 
@@ -110,6 +152,12 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public long Numero { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
 
         [DataMember]
         public DateTime? Fecha_impresion { get; set; }
@@ -135,6 +183,21 @@ namespace AgrocoopEntities
         public short Linea { get; set; }
 
         [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+
+        [DataMember]
+        public decimal Precio { get; set; }
+
+        [DataMember]
+        public decimal Importe { get; set; }
+
+        [DataMember]
+        public Guid? Id_linea_origen { get; set; }
+
+        [DataMember]
         public Fac_compra Fac_compra { get; set; }
     }
 
@@ -148,6 +211,12 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public long Numero { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
 
         [DataMember]
         public DateTime? Fecha_impresion { get; set; }
@@ -176,6 +245,18 @@ namespace AgrocoopEntities
         public string Articulo { get; set; }
 
         [DataMember]
+        public decimal Cantidad { get; set; }
+
+        [DataMember]
+        public decimal Precio { get; set; }
+
+        [DataMember]
+        public decimal Importe { get; set; }
+
+        [DataMember]
+        public Guid? Id_linea_origen { get; set; }
+
+        [DataMember]
         public string Articulo_descripcion { get; set; }
 
         [DataMember]
@@ -201,6 +282,12 @@ namespace AgrocoopEntities
         public long Numero { get; set; }
 
         [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
         public DateTime? Fecha_impresion { get; set; }
 
         [DataMember]
@@ -224,6 +311,15 @@ namespace AgrocoopEntities
         public short Linea { get; set; }
 
         [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+
+        [DataMember]
+        public Guid? Id_linea_origen { get; set; }
+
+        [DataMember]
         public Ped_venta Ped_venta { get; set; }
     }
 
@@ -237,6 +333,12 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public long Numero { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
 
         [DataMember]
         public DateTime? Fecha_impresion { get; set; }
@@ -262,6 +364,15 @@ namespace AgrocoopEntities
         public short Linea { get; set; }
 
         [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+
+        [DataMember]
+        public Guid? Id_linea_origen { get; set; }
+
+        [DataMember]
         public Ped_compra Ped_compra { get; set; }
     }
 
@@ -275,6 +386,12 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public long Numero { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
 
         [DataMember]
         public DateTime? Fecha_impresion { get; set; }
@@ -298,6 +415,12 @@ namespace AgrocoopEntities
 
         [DataMember]
         public short Linea { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
 
         [DataMember]
         public Pres_venta Pres_venta { get; set; }
@@ -353,6 +476,15 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public long Numero { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public List<Contratos_compra_lineas> Contratos_compra_lineas { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -365,6 +497,15 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public long Numero { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public List<Contratos_venta_lineas> Contratos_venta_lineas { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -377,6 +518,18 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public long Numero { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Usuario { get; set; }
+
+        [DataMember]
+        public List<Facturas_simpl_lineas> Facturas_simpl_lineas { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -389,6 +542,9 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public long Numero { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -401,6 +557,9 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public long Numero { get; set; }
+
+        [DataMember]
+        public List<Alb_compra_previo_lineas> Alb_compra_previo_lineas { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -413,6 +572,9 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public long Numero { get; set; }
+
+        [DataMember]
+        public List<Ped_venta_previo_lineas> Ped_venta_previo_lineas { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -421,6 +583,22 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public long Codigo { get; set; }
+
+        [DataMember]
+        public string Serie { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public short Periodicidad { get; set; }
+
+        [ForeignKey("Fk_patron")]
+        [DataMember]
+        public List<Patron_lineas> Patron_lineas { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -429,6 +607,13 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public Guid Id { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [ForeignKey("Fk_cierre")]
+        [DataMember]
+        public List<Movimientos_caja> Movimientos_caja { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -437,5 +622,158 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public Guid Id { get; set; }
+
+        [DataMember]
+        public short Terminal { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public decimal Importe { get; set; }
+
+        [DataMember]
+        public Guid? Fk_cierre { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Contratos_compra_lineas : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Serie { get; set; }
+
+        [DataMember]
+        public long Numero { get; set; }
+
+        [DataMember]
+        public short Linea { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Contratos_venta_lineas : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Serie { get; set; }
+
+        [DataMember]
+        public long Numero { get; set; }
+
+        [DataMember]
+        public short Linea { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Facturas_simpl_lineas : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Serie { get; set; }
+
+        [DataMember]
+        public long Numero { get; set; }
+
+        [DataMember]
+        public short Linea { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+
+        [DataMember]
+        public decimal Precio { get; set; }
+
+        [DataMember]
+        public decimal Importe { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Alb_compra_previo_lineas : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Serie { get; set; }
+
+        [DataMember]
+        public long Numero { get; set; }
+
+        [DataMember]
+        public short Linea { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Ped_venta_previo_lineas : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Serie { get; set; }
+
+        [DataMember]
+        public long Numero { get; set; }
+
+        [DataMember]
+        public short Linea { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Patron_lineas : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public long Fk_patron { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+
+        [DataMember]
+        public decimal Precio { get; set; }
     }
 }

@@ -28,6 +28,12 @@ namespace AgrocoopEntities
 
         [DataMember]
         public int? Prioridad { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
     }
 
     [DataContract(IsReference = true)]

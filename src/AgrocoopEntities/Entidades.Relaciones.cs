@@ -21,6 +21,12 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public Guid Id { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
     }
 
     [DataContract(IsReference = true)]

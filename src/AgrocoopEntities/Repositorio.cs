@@ -117,6 +117,38 @@ namespace AgrocoopEntities
         {
             return db.Lista<T>("`Serie` = @p0 AND `Numero` = @p1 AND `Linea` = @p2", serie, numero, linea).FirstOrDefault();
         }
+
+        /// <summary>
+        /// La página nPag de las entidades que cumplen sqlWhere y sqlAnd, cada una con sus tablas hijas.
+        /// </summary>
+        public List<T> GetWPagIncludes(ushort nPag, string sqlWhere, string sqlAnd)
+        {
+            var pagina = db.Pagina(typeof(T), nPag, Entities.Where(sqlWhere, sqlAnd)).Cast<T>().ToList();
+            pagina.ForEach(e => db.CargaHijos(e));
+            return pagina;
+        }
+
+        /// <summary>
+        /// Las entidades de esas series y personas (Fk_persona) que cumplen la condición de fechas, con sus
+        /// tablas hijas; las fechas dadas son @p0, @p1, ...
+        /// </summary>
+        protected List<T> GetBySeriesPersonas(List<string> series, List<string> personas, string fechas, params DateTime[] limites)
+        {
+            var lista = db.Lista<T>(Entities.Where(fechas, Entities.In("Serie", series.Count, limites.Length), Entities.In("Fk_persona", personas.Count, limites.Length + series.Count)),
+                limites.Cast<object>().Concat(series).Concat(personas).ToArray());
+            lista.ForEach(e => db.CargaHijos(e));
+            return lista;
+        }
+
+        /// <summary>
+        /// Las filas de V_LineasDocumento, con su Estado, que cumplen el filtro; @p0 es el nombre de esta tabla
+        /// y los valores dados siguen desde @p1.
+        /// </summary>
+        protected List<LineaDocumentoDTO> Lineas(string filtro, params object[] valores)
+        {
+            return db.Consulta<LineaDocumentoDTO>(V_LineasDocumento.ConEstado + " WHERE " + filtro + " ORDER BY `Fecha`, `Documento`, `Serie`, `Numero`, `Linea`",
+                new object[] { typeof(T).Name }.Concat(valores).ToArray());
+        }
     }
 
     /// <summary>
@@ -131,17 +163,33 @@ namespace AgrocoopEntities
 
         public List<LineaDocumentoDTO> GetLineasFromSerieNumero(string serie, long numero)
         {
-            throw new NotImplementedException();
+            return Lineas("`Documento` = @p0 AND `Serie` = @p1 AND `Numero` = @p2", serie, numero);
         }
 
+        /// <summary>
+        /// Las líneas de otros documentos de las que vienen las de este o que vienen de ellas.
+        /// </summary>
         public List<LineaDocumentoDTO> GetLineasAsociadasFromSerieNumero(string serie, long numero)
         {
-            throw new NotImplementedException();
+            return Lineas("`Id` IN (SELECT `Id_linea_origen` FROM `V_LineasDocumento` WHERE `Documento` = @p0 AND `Serie` = @p1 AND `Numero` = @p2) " +
+                "OR `Id_linea_origen` IN (SELECT `Id` FROM `V_LineasDocumento` WHERE `Documento` = @p0 AND `Serie` = @p1 AND `Numero` = @p2)", serie, numero);
         }
 
+        /// <summary>
+        /// Las líneas de la persona; con estado, solo las que lo tienen (0 pendientes, 1 con líneas que vienen de ellas).
+        /// </summary>
         public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado)
         {
-            throw new NotImplementedException();
+            return Lineas("`Documento` = @p0 AND `Persona` = @p1 AND (@p2 IS NULL OR `Estado` = @p2)", persona, estado);
+        }
+
+        /// <summary>
+        /// Las líneas de la persona y el artículo del filtro (todas, sin ellos) entre sus fechas.
+        /// </summary>
+        public List<LineaDocumentoDTO> GetLineasFromFiltro(LineasPreciosConsultaDTO filter)
+        {
+            return Lineas("`Documento` = @p0 AND IFNULL(@p1, '') IN ('', `Persona`) AND IFNULL(@p2, '') IN ('', `Articulo`) AND `Fecha` BETWEEN IFNULL(@p3, `Fecha`) AND IFNULL(@p4, `Fecha`)",
+                filter.Persona, filter.Articulo, filter.FechaDesde, filter.FechaHasta);
         }
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+
 namespace AgrocoopEntities
 {
     // Resultados de consultas: no son tablas. La que tiene su SQL (public const string Sql, que solo lee
@@ -26,6 +29,37 @@ namespace AgrocoopEntities
 
     public class V_IncidenciasDescripciones
     {
+    }
+
+    /// <summary>
+    /// Las líneas de los documentos con la fecha, la persona y el centro de su cabecera; las liquidaciones,
+    /// órdenes de producción e incidencias, que no tienen líneas, dan una fila cada una. Id_linea_origen es
+    /// la línea de la que viene (pedido, albarán, factura, ...). Las columnas que una tabla no tiene son NULL.
+    /// </summary>
+    public class V_LineasDocumento
+    {
+        public static readonly string Sql = string.Join(" UNION ALL ", new[]
+        {
+            typeof(Facturas_venta), typeof(Alb_venta), typeof(Ped_venta), typeof(Pres_venta), typeof(Contratos_venta), typeof(Fac_compra),
+            typeof(Alb_compra), typeof(Ped_compra), typeof(Contratos_compra), typeof(Alb_liq), typeof(Liquidacione), typeof(Op), typeof(Incidencia)
+        }.Select(Parte));
+
+        /// <summary>
+        /// Las filas de la vista con su Estado: 1 si alguna línea viene de ella, 0 si no.
+        /// </summary>
+        public const string ConEstado = "SELECT * FROM (SELECT v.*, EXISTS(SELECT 1 FROM `V_LineasDocumento` s WHERE s.`Id_linea_origen` = v.`Id`) AS `Estado` FROM `V_LineasDocumento` v) AS v";
+
+        private static string Parte(Type tipo)
+        {
+            var c = Tabla.De(tipo);
+            var hijo = c.Hijos.FirstOrDefault(h => h.Name.StartsWith(c.Nombre + "_lin"));
+            var l = hijo == null ? c : Tabla.De(Tabla.TipoHijo(hijo));
+            Func<Tabla, string, string> col = (t, n) => t.Columna(n) == null ? "NULL" : (t == c ? "c.`" : "l.`") + n + "`";
+            return string.Format("SELECT '{0}' AS `Documento`, {1} AS `Id`, {2} AS `Serie`, {3} AS `Numero`, {4} AS `Linea`, {5} AS `Fecha`, {6} AS `Persona`, {7} AS `Centro`, {8} AS `Articulo`, {9} AS `Cantidad`, {10} AS `Precio`, {11} AS `Importe`, {12} AS `Id_linea_origen` FROM `{0}` c{13}",
+                c.Nombre, col(l, "Id"), col(c, "Serie"), col(c, "Numero"), col(l, "Linea"), col(c, "Fecha"), col(c, "Fk_persona"), col(c, "Fk_centro"),
+                col(l, l.Columna("Articulo") == null ? "Fk_articulo" : "Articulo"), col(l, "Cantidad"), col(l, "Precio"), col(l, "Importe"), col(l, "Id_linea_origen"),
+                hijo == null ? "" : string.Format(" JOIN `{0}` l ON {1}", l.Nombre, string.Join(" AND ", c.ColumnasHijo(hijo).Zip(c.Claves, (h, k) => string.Format("l.`{0}` = c.`{1}`", h, k.Name)))));
+        }
     }
 
     public class V_Movimientos

@@ -21,9 +21,13 @@ namespace GlobalesServicios
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Por cliente, sus facturas de los últimos meses dados, la última fecha y los días que pasan de media entre una y otra.
+        /// </summary>
         public List<PeriodicidadClientes> Estadisticas_GetPeriodicidadClientes(int month)
         {
-            throw new NotImplementedException();
+            return db.Consulta<PeriodicidadClientes>("SELECT `Fk_persona` AS `Persona`, COUNT(*) AS `Facturas`, MAX(`Fecha`) AS `Ultima`, DATEDIFF(MAX(`Fecha`), MIN(`Fecha`)) / NULLIF(COUNT(*) - 1, 0) AS `Dias` " +
+                "FROM `Facturas_venta` WHERE `Fecha` >= DATE_SUB(CURDATE(), INTERVAL @p0 MONTH) GROUP BY `Fk_persona` ORDER BY `Fk_persona`", month);
         }
 
         public bool HasAsientoReferences(short idAsiento)
@@ -51,9 +55,13 @@ namespace GlobalesServicios
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Lo facturado de cada artículo en ese mes de cada año.
+        /// </summary>
         public List<VentasInforme> VentasInforme_GetByMes(int month)
         {
-            throw new NotImplementedException();
+            return db.Consulta<VentasInforme>("SELECT YEAR(`Fecha`) AS `Año`, `Articulo`, SUM(`Cantidad`) AS `Cantidad`, SUM(`Importe`) AS `Importe` FROM `V_LineasDocumento` " +
+                "WHERE `Documento` = @p0 AND MONTH(`Fecha`) = @p1 GROUP BY YEAR(`Fecha`), `Articulo` ORDER BY 1, 2", "Facturas_venta", month);
         }
     }
 }

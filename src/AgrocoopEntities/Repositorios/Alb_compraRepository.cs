@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using AgrocoopDataDTOs;
 using GlobalesServicios;
 
@@ -15,12 +16,12 @@ namespace AgrocoopEntities
 
         public Dictionary<string, List<Alb_compra>> Alb_compra_GetAllBySerieFechaClientes(List<string> series, DateTime desde, DateTime hasta, List<string> ListClientes)
         {
-            throw new NotImplementedException();
+            return GetBySeriesPersonas(series, ListClientes, "`Fecha` BETWEEN @p0 AND @p1", desde, hasta).GroupBy(a => a.Fk_persona).ToDictionary(g => g.Key, g => g.ToList());
         }
 
         public Alb_compra Alb_compra_GetByIdIncludeLineas(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(Serie, Numero);
         }
 
         public DataSet Alb_compra_GetDatasetDiario(List<FacturacionCondicion> condiciones)
@@ -30,7 +31,7 @@ namespace AgrocoopEntities
 
         public List<Alb_compra_lineas> Alb_compra_lineas_GetByIds(List<Guid> listIds)
         {
-            throw new NotImplementedException();
+            return db.ListaEn<Alb_compra_lineas>("Id", listIds);
         }
 
         public DataSet GetDataSetConsultaAlbCompra(List<FacturacionCondicion> condiciones)

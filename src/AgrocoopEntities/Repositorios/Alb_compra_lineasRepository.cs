@@ -13,12 +13,12 @@ namespace AgrocoopEntities
 
         public Alb_compra_lineas Alb_compra_linea_GetBySerieNumeroLinea(string serie, long numero, short linea)
         {
-            throw new NotImplementedException();
+            return GetBySerieNumeroLinea(serie, numero, linea);
         }
 
         public List<Alb_compra_lineas> Alb_compra_lineas_GetBySerieNumero(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetBySerieNumero(Serie, Numero);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using Globales.ClasesGlobales.Documentos;
 using AgrocoopDataDTOs;
 using Globales;
@@ -17,17 +18,26 @@ namespace AgrocoopEntities
 
         public Alb_venta Alb_venta_GetByIdIncludeLineas(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(Serie, Numero);
         }
 
         public ClsEstado<List<SerieNumero>> Alb_venta_UpdateHojaCargaAlbaranes(Hoja_carga_cabecera hojaCarga, List<Alb_venta> listAlbaranes)
         {
-            throw new NotImplementedException();
+            foreach (var albaran in listAlbaranes)
+            {
+                albaran.Serie_hoja_carga = hojaCarga.Serie;
+                albaran.Numero_hoja_carga = hojaCarga.Numero;
+                if (albaran.ChangeTracker.State == ObjectState.Unchanged)
+                {
+                    albaran.ChangeTracker.State = ObjectState.Modified;
+                }
+            }
+            return GuardaTodo(new Entidad[] { hojaCarga }.Concat(listAlbaranes), listAlbaranes.Select(a => new SerieNumero { Serie = a.Serie, Numero = a.Numero }).ToList());
         }
 
         public List<Alb_venta_lineas> Alb_venta_lineas_GetByIds(List<Guid> listIds)
         {
-            throw new NotImplementedException();
+            return db.ListaEn<Alb_venta_lineas>("Id", listIds);
         }
 
         public DataSet GetDataSetConsultaAlbVenta(List<FacturacionCondicion> condiciones)
@@ -46,11 +56,6 @@ namespace AgrocoopEntities
         }
 
         public DataSet GetDataSetVentasEMCS_DO_COLOR(List<FacturacionCondicion> condiciones)
-        {
-            throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasFromFiltro(LineasPreciosConsultaDTO filter)
         {
             throw new NotImplementedException();
         }

@@ -15,12 +15,12 @@ namespace AgrocoopEntities
 
         public Alb_venta_lineas Alb_venta_linea_GetBySerieNumeroLinea(string serie, long numero, short linea)
         {
-            throw new NotImplementedException();
+            return GetBySerieNumeroLinea(serie, numero, linea);
         }
 
         public List<Alb_venta_lineas> Alb_venta_lineas_GetBySerieNumero(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetBySerieNumero(Serie, Numero);
         }
 
         public DataSet GetDatasetByCondiciones(Condicion condicion)

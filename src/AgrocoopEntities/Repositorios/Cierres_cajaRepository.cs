@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Globales;
 using GlobalesServicios;
 
@@ -13,7 +14,14 @@ namespace AgrocoopEntities
 
         public ClsEstado<Cierres_caja> Cierres_caja_UpdateAll(Cierres_caja obj)
         {
-            throw new NotImplementedException();
+            foreach (var movimiento in obj.Movimientos_caja ?? new List<Movimientos_caja>())
+            {
+                if (movimiento.ChangeTracker.State == ObjectState.Unchanged)
+                {
+                    movimiento.ChangeTracker.State = ObjectState.Modified;
+                }
+            }
+            return GuardaTodo(new[] { obj }, obj);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace AgrocoopEntities
 
         public Contratos_compra Contratos_compra_GetByIdIncludeLineas(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(Serie, Numero);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace AgrocoopEntities
 
         public Contratos_venta Contratos_venta_GetByIdIncludeLineas(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(Serie, Numero);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace AgrocoopEntities
 
         public Fac_compra Fac_compra_GetByIdOnlyTablasFactura(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(Serie, Numero);
         }
 
         public DataSet Fac_compra_GetDatasetFacturas(List<FacturacionCondicion> condiciones)
@@ -36,7 +36,7 @@ namespace AgrocoopEntities
 
         public Fac_compra GetByIdIncludeLineas(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(Serie, Numero);
         }
 
         public DataSet GetDataSetAbc(ObjGlobal obj)

@@ -13,12 +13,12 @@ namespace AgrocoopEntities
 
         public Fac_compra_lineas Fac_compra_linea_GetBySerieNumeroLinea(string serie, long numero, short linea)
         {
-            throw new NotImplementedException();
+            return GetBySerieNumeroLinea(serie, numero, linea);
         }
 
         public List<Fac_compra_lineas> Fac_compra_lineas_GetByFactura(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetBySerieNumero(Serie, Numero);
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using AgrocoopDataDTOs;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
@@ -13,12 +15,12 @@ namespace AgrocoopEntities
 
         public Dictionary<string, decimal?> Facturas_venta_GetArticulosEstadisticaByCliente(string cliente)
         {
-            throw new NotImplementedException();
+            return new Facturas_ventaRepository(db, Variables).Facturas_venta_GetVentasClienteArticulo(new FacturacionCondicion { Campo = "Persona", Valor = cliente }).ToDictionary(v => v.Articulo, v => (decimal?)v.Cantidad);
         }
 
         public List<Facturas_venta_lineas> Facturas_venta_lineas_GetByFactura(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetBySerieNumero(Serie, Numero);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace AgrocoopEntities
 
         public List<LineaDocumentoDTO> GetLineasPersona(string persona)
         {
-            throw new NotImplementedException();
+            return Lineas("`Documento` = @p0 AND `Persona` = @p1", persona);
         }
 
         public InformeSegurosTotal Incidencias_GetInformeSeguros()

@@ -13,7 +13,7 @@ namespace AgrocoopEntities
 
         public List<Movimientos_caja> Movimientos_caja_GetByTerminalFecha(short? terminal, DateTime? fechaDesde, DateTime? fechaHasta)
         {
-            throw new NotImplementedException();
+            return db.Lista<Movimientos_caja>("(@p0 IS NULL OR `Terminal` = @p0) AND `Fecha` BETWEEN IFNULL(@p1, `Fecha`) AND IFNULL(@p2, `Fecha`) ORDER BY `Fecha`", terminal, fechaDesde, fechaHasta);
         }
     }
 }

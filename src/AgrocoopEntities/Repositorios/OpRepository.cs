@@ -37,7 +37,7 @@ namespace AgrocoopEntities
 
         public List<LineaDocumentoDTO> GetLineasPersona(string persona)
         {
-            throw new NotImplementedException();
+            return Lineas("`Documento` = @p0 AND `Persona` = @p1", persona);
         }
 
         public Op OP_GetBySerieNumero(string serie, long numero)

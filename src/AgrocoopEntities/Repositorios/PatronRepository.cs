@@ -13,17 +13,17 @@ namespace AgrocoopEntities
 
         public int GetWNumPagesIncludeLineas(string sqlWhere, string sqlAnd)
         {
-            throw new NotImplementedException();
+            return db.NumPaginas(typeof(Patron), Entities.Where(sqlWhere, sqlAnd));
         }
 
         public List<Patron> GetWPagIncludeLineas(ushort nPag, string sqlWhere, string sqlAnd)
         {
-            throw new NotImplementedException();
+            return GetWPagIncludes(nPag, sqlWhere, sqlAnd);
         }
 
         public List<Patron> Patron_GetPatronesAFacturar(List<string> SeriesOrigen, List<string> clientes, DateTime fechaFacturacion)
         {
-            throw new NotImplementedException();
+            return GetBySeriesPersonas(SeriesOrigen, clientes, "`Fecha` <= @p0", fechaFacturacion);
         }
     }
 }

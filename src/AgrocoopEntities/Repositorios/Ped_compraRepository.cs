@@ -15,12 +15,12 @@ namespace AgrocoopEntities
 
         public Ped_compra Ped_compra_GetByIdIncludeLineas(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(Serie, Numero);
         }
 
         public List<Ped_compra_lineas> Ped_compra_lineas_GetByIds(List<Guid> listIds)
         {
-            throw new NotImplementedException();
+            return db.ListaEn<Ped_compra_lineas>("Id", listIds);
         }
 
         public DataSet GetDatasetActaMuestras(List<SerieNumero> seriesNumeros)

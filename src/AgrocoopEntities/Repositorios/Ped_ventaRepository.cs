@@ -20,12 +20,12 @@ namespace AgrocoopEntities
 
         public Ped_venta Ped_venta_GetByIdIncludeLineas(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(Serie, Numero);
         }
 
         public List<Ped_venta_lineas> Ped_venta_lineas_GetByIds(List<Guid> listIds)
         {
-            throw new NotImplementedException();
+            return db.ListaEn<Ped_venta_lineas>("Id", listIds);
         }
 
         public DataSet GetDatasetActaMuestras(List<SerieNumero> seriesNumeros)

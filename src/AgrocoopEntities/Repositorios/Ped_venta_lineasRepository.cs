@@ -13,12 +13,12 @@ namespace AgrocoopEntities
 
         public Ped_venta_lineas Ped_venta_linea_GetBySerieNumeroLinea(string serie, long numero, short linea)
         {
-            throw new NotImplementedException();
+            return GetBySerieNumeroLinea(serie, numero, linea);
         }
 
         public List<Ped_venta_lineas> Ped_venta_lineas_GetBySerieNumero(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetBySerieNumero(Serie, Numero);
         }
     }
 }

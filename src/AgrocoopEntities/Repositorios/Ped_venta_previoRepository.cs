@@ -10,10 +10,5 @@ namespace AgrocoopEntities
             : base(db, variables)
         {
         }
-
-        public List<Ped_venta_previo> GetWPagIncludes(ushort nPag, string sqlWhere, string sqlAnd)
-        {
-            throw new NotImplementedException();
-        }
     }
 }

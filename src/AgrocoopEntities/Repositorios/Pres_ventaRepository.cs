@@ -20,12 +20,12 @@ namespace AgrocoopEntities
 
         public Pres_venta Pres_venta_GetByIdIncludeLineas(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(Serie, Numero);
         }
 
         public List<Pres_venta_lineas> Pres_venta_lineas_GetByIds(List<Guid> listIds)
         {
-            throw new NotImplementedException();
+            return db.ListaEn<Pres_venta_lineas>("Id", listIds);
         }
     }
 }

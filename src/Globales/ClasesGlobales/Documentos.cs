@@ -1,3 +1,5 @@
+using System;
+
 namespace Globales.ClasesGlobales.Documentos
 {
     public class TrazabilidadConsultaDTO
@@ -16,9 +18,45 @@ namespace Globales.ClasesGlobales.Documentos
     public class LineasPreciosConsultaDTO
     {
         public string SerieTipoDoc { get; set; }
+
+        public string Persona { get; set; }
+
+        public string Articulo { get; set; }
+
+        public DateTime? FechaDesde { get; set; }
+
+        public DateTime? FechaHasta { get; set; }
     }
 
+    /// <summary>
+    /// Una fila de V_LineasDocumento: Documento es la tabla de su cabecera; Estado 1 si alguna línea viene de ella.
+    /// </summary>
     public class LineaDocumentoDTO
     {
+        public string Documento { get; set; }
+
+        public Guid Id { get; set; }
+
+        public string Serie { get; set; }
+
+        public long Numero { get; set; }
+
+        public short Linea { get; set; }
+
+        public DateTime Fecha { get; set; }
+
+        public string Persona { get; set; }
+
+        public string Articulo { get; set; }
+
+        public decimal Cantidad { get; set; }
+
+        public decimal Precio { get; set; }
+
+        public decimal Importe { get; set; }
+
+        public Guid? Id_linea_origen { get; set; }
+
+        public byte Estado { get; set; }
     }
 }
