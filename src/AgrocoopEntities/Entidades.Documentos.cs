@@ -189,9 +189,6 @@ namespace AgrocoopEntities
         public decimal Cantidad { get; set; }
 
         [DataMember]
-        public decimal Precio { get; set; }
-
-        [DataMember]
         public decimal Importe { get; set; }
 
         [DataMember]
@@ -703,9 +700,6 @@ namespace AgrocoopEntities
 
         [DataMember]
         public decimal Cantidad { get; set; }
-
-        [DataMember]
-        public decimal Precio { get; set; }
 
         [DataMember]
         public decimal Importe { get; set; }

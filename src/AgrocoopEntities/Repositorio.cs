@@ -118,9 +118,6 @@ namespace AgrocoopEntities
             return db.Lista<T>("`Serie` = @p0 AND `Numero` = @p1 AND `Linea` = @p2", serie, numero, linea).FirstOrDefault();
         }
 
-        /// <summary>
-        /// La página nPag de las entidades que cumplen sqlWhere y sqlAnd, cada una con sus tablas hijas.
-        /// </summary>
         public List<T> GetWPagIncludes(ushort nPag, string sqlWhere, string sqlAnd)
         {
             var pagina = db.Pagina(typeof(T), nPag, Entities.Where(sqlWhere, sqlAnd)).Cast<T>().ToList();
@@ -129,8 +126,7 @@ namespace AgrocoopEntities
         }
 
         /// <summary>
-        /// Las entidades de esas series y personas (Fk_persona) que cumplen la condición de fechas, con sus
-        /// tablas hijas; las fechas dadas son @p0, @p1, ...
+        /// Las de esas series y personas que cumplen la condición de fechas (@p0, ...), con sus hijas.
         /// </summary>
         protected List<T> GetBySeriesPersonas(List<string> series, List<string> personas, string fechas, params DateTime[] limites)
         {
@@ -141,8 +137,7 @@ namespace AgrocoopEntities
         }
 
         /// <summary>
-        /// Las filas de V_LineasDocumento, con su Estado, que cumplen el filtro; @p0 es el nombre de esta tabla
-        /// y los valores dados siguen desde @p1.
+        /// Las filas de V_LineasDocumento con su Estado que cumplen el filtro; @p0 es esta tabla y los valores siguen.
         /// </summary>
         protected List<LineaDocumentoDTO> Lineas(string filtro, params object[] valores)
         {
@@ -176,16 +171,13 @@ namespace AgrocoopEntities
         }
 
         /// <summary>
-        /// Las líneas de la persona; con estado, solo las que lo tienen (0 pendientes, 1 con líneas que vienen de ellas).
+        /// Las líneas de la persona; con estado, solo las que lo tienen.
         /// </summary>
         public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado)
         {
             return Lineas("`Documento` = @p0 AND `Persona` = @p1 AND (@p2 IS NULL OR `Estado` = @p2)", persona, estado);
         }
 
-        /// <summary>
-        /// Las líneas de la persona y el artículo del filtro (todas, sin ellos) entre sus fechas.
-        /// </summary>
         public List<LineaDocumentoDTO> GetLineasFromFiltro(LineasPreciosConsultaDTO filter)
         {
             return Lineas("`Documento` = @p0 AND IFNULL(@p1, '') IN ('', `Persona`) AND IFNULL(@p2, '') IN ('', `Articulo`) AND `Fecha` BETWEEN IFNULL(@p3, `Fecha`) AND IFNULL(@p4, `Fecha`)",

@@ -32,9 +32,8 @@ namespace AgrocoopEntities
     }
 
     /// <summary>
-    /// Las líneas de los documentos con la fecha, la persona y el centro de su cabecera; las liquidaciones,
-    /// órdenes de producción e incidencias, que no tienen líneas, dan una fila cada una. Id_linea_origen es
-    /// la línea de la que viene (pedido, albarán, factura, ...). Las columnas que una tabla no tiene son NULL.
+    /// Las líneas de los documentos con la fecha, la persona y el centro de su cabecera (Documento); los que no
+    /// tienen líneas dan una fila. Id_linea_origen es la línea de la que viene; la columna que falta es NULL.
     /// </summary>
     public class V_LineasDocumento
     {
@@ -45,7 +44,7 @@ namespace AgrocoopEntities
         }.Select(Parte));
 
         /// <summary>
-        /// Las filas de la vista con su Estado: 1 si alguna línea viene de ella, 0 si no.
+        /// Con Estado 1 si alguna línea viene de esta, 0 si no.
         /// </summary>
         public const string ConEstado = "SELECT * FROM (SELECT v.*, EXISTS(SELECT 1 FROM `V_LineasDocumento` s WHERE s.`Id_linea_origen` = v.`Id`) AS `Estado` FROM `V_LineasDocumento` v) AS v";
 

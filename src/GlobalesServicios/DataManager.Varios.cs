@@ -22,7 +22,7 @@ namespace GlobalesServicios
         }
 
         /// <summary>
-        /// Por cliente, sus facturas de los últimos meses dados, la última fecha y los días que pasan de media entre una y otra.
+        /// Por cliente, sus facturas de los últimos meses, la última y los días de media entre dos.
         /// </summary>
         public List<PeriodicidadClientes> Estadisticas_GetPeriodicidadClientes(int month)
         {

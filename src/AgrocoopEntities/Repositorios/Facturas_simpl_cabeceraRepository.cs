@@ -28,7 +28,7 @@ namespace AgrocoopEntities
                     Fecha = obj.Fecha,
                     Fk_persona = obj.Fk_persona,
                     Fk_forma_pago = fk_forma_pago,
-                    Alb_venta_lineas = obj.Facturas_simpl_lineas.Select(l => new Alb_venta_lineas { Id = Guid.NewGuid(), Linea = l.Linea, Fk_articulo = l.Fk_articulo, Cantidad = l.Cantidad, Precio = l.Precio, Importe = l.Importe, Id_linea_origen = l.Id }).ToList()
+                    Alb_venta_lineas = obj.Facturas_simpl_lineas.Select(l => new Alb_venta_lineas { Id = Guid.NewGuid(), Linea = l.Linea, Fk_articulo = l.Fk_articulo, Cantidad = l.Cantidad, Importe = l.Importe, Id_linea_origen = l.Id }).ToList()
                 };
                 if (toma)
                 {

@@ -46,12 +46,12 @@ namespace AgrocoopEntities
             var clase = isVenta ? "_venta" : "_compra";
             var tipos = new[] { presupuestos ? "Pres" : null, pedidos ? "Ped" : null, albaranes ? "Alb" : null, contratos ? "Contratos" : null }.Where(t => t != null).Select(t => t + clase).ToList();
             return db.Consulta<DocumentosEstado>("SELECT `Documento`, `Serie`, `Numero`, MIN(`Fecha`) AS `Fecha`, MIN(`Persona`) AS `Persona`, CASE SUM(`Estado`) WHEN 0 THEN 0 WHEN COUNT(*) THEN 2 ELSE 1 END AS `Estado` " +
-                "FROM (SELECT `Documento`, `Serie`, `Numero`, `Fecha`, `Persona`, `Centro`, `Articulo`, `Estado` FROM (" + V_LineasDocumento.ConEstado + ") AS v WHERE " + Entities.In("Documento", tipos.Count, 10) +
+                "FROM (SELECT `Documento`, `Serie`, `Numero`, `Fecha`, `Persona`, `Centro`, `Articulo`, `Estado` FROM (" + V_LineasDocumento.ConEstado + ") AS v WHERE " + Entities.In("Documento", tipos.Count, 9) +
                 " UNION ALL SELECT 'Hoja_carga_cabecera', h.`Serie`, h.`Numero`, h.`Fecha`, v.`Persona`, v.`Centro`, v.`Articulo`, v.`Estado` FROM `Hoja_carga_cabecera` h " +
-                "JOIN `Alb_venta` a ON a.`Serie_hoja_carga` = h.`Serie` AND a.`Numero_hoja_carga` = h.`Numero` JOIN (" + V_LineasDocumento.ConEstado + ") AS v ON v.`Documento` = @p9 AND v.`Serie` = a.`Serie` AND v.`Numero` = a.`Numero` WHERE @p8) AS d " +
+                "JOIN `Alb_venta` a ON a.`Serie_hoja_carga` = h.`Serie` AND a.`Numero_hoja_carga` = h.`Numero` JOIN (" + V_LineasDocumento.ConEstado + ") AS v ON v.`Documento` = 'Alb_venta' AND v.`Serie` = a.`Serie` AND v.`Numero` = a.`Numero` WHERE @p8) AS d " +
                 "WHERE IFNULL(@p0, '') IN ('', `Persona`) AND IFNULL(@p1, '') IN ('', `Serie`) AND (@p3 IS NULL OR `Centro` = @p3) AND `Numero` BETWEEN @p4 AND @p5 AND `Fecha` BETWEEN @p6 AND @p7 " +
-                "GROUP BY `Documento`, `Serie`, `Numero` HAVING IFNULL(@p2, '') = '' OR SUM(`Articulo` = @p2) > 0 ORDER BY `Fecha`, `Documento`, `Serie`, `Numero`",
-                new object[] { cliente, serie, articulo, centro, numeroDesde, numeroHasta, fechaDesde, fechaHasta, isVenta && hojasCarga, "Alb_venta" }.Concat(tipos).ToArray());
+                "GROUP BY `Documento`, `Serie`, `Numero` HAVING IFNULL(@p2, '') = '' OR SUM(`Articulo` = @p2) > 0",
+                new object[] { cliente, serie, articulo, centro, numeroDesde, numeroHasta, fechaDesde, fechaHasta, isVenta && hojasCarga }.Concat(tipos).ToArray());
         }
 
         public IEnumerable<DocumentacionElectronicaInfo> Facturas_venta_GetFacturacionElectronicaInformacion(IEnumerable<FacturacionCondicion> ListCondiciones)
@@ -86,7 +86,7 @@ namespace AgrocoopEntities
         }
 
         /// <summary>
-        /// Las líneas de las facturas que cumplen las condiciones, agrupadas en las columnas dadas.
+        /// Las líneas de las facturas que cumplen las condiciones, agrupadas.
         /// </summary>
         private List<R> Agrupa<R>(string columnas, string grupo, IEnumerable<Condicion> condiciones)
         {

@@ -28,9 +28,6 @@ namespace Globales.ClasesGlobales.Documentos
         public DateTime? FechaHasta { get; set; }
     }
 
-    /// <summary>
-    /// Una fila de V_LineasDocumento: Documento es la tabla de su cabecera; Estado 1 si alguna línea viene de ella.
-    /// </summary>
     public class LineaDocumentoDTO
     {
         public string Documento { get; set; }
