@@ -13,7 +13,7 @@ using static AgrocoopDataDTOs.OperacionEspecial;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Jobs 17-24: documentos, sus líneas y trazabilidad, patrones y estadísticas.
+    /// Jobs 17-24: documentos de venta y compra.
     /// </summary>
     [Collection("Servicio")]
     public class DocumentosTests
@@ -61,7 +61,7 @@ namespace AgrocoopServiceNetTcp.Tests
         {
             var c = servicio.Empresa();
             Guarda(c, Pon(Doc<Patron>("F", 0), "Codigo", 1L, "Periodicidad", (short)3), Doc<Ped_venta>("P", 1));
-            // La que falla a medias (la F 1 dos veces) no deja nada: la F 1 se guarda después.
+            // La que falla a medias no deja nada: la F 1 se guarda luego.
             Assert.False(c.Facturas_venta_UpdateAll(new List<Facturas_venta> { Doc<Facturas_venta>("F", 1), Doc<Facturas_venta>("F", 1) }, null).Estado);
             Assert.Equal(new[] { 1L, 2L }, c.Facturas_venta_UpdateAll(new List<Facturas_venta> { Doc<Facturas_venta>("F", 1), Doc<Facturas_venta>("F", 2, 1) }, new List<long> { 1 }).Tag);
             Assert.Equal(Hoy.AddMonths(3), c.Patron_GetWPagIncludeLineas(0, "", "")[0].Fecha);

@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace AgrocoopEntities
 {
-    // Resultados de consultas: no son tablas. La que tiene su SQL (public const string Sql, que solo lee
+    // Resultados de consultas: no son tablas. La que tiene su SQL (el campo público Sql, que solo lee
     // tablas) es una vista, que ActualizarEmpresa crea.
 
     public class V_ArticulosNombre
