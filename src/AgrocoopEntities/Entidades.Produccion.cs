@@ -34,6 +34,12 @@ namespace AgrocoopEntities
         public int? Prioridad { get; set; }
 
         [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
         public string Fk_articulo { get; set; }
 
         [DataMember]

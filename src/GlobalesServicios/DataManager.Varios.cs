@@ -21,9 +21,13 @@ namespace GlobalesServicios
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Por cliente, sus facturas de los últimos meses, la última y los días de media entre dos.
+        /// </summary>
         public List<PeriodicidadClientes> Estadisticas_GetPeriodicidadClientes(int month)
         {
-            throw new NotImplementedException();
+            return db.Consulta<PeriodicidadClientes>("SELECT `Fk_persona` AS `Persona`, COUNT(*) AS `Facturas`, MAX(`Fecha`) AS `Ultima`, DATEDIFF(MAX(`Fecha`), MIN(`Fecha`)) / NULLIF(COUNT(*) - 1, 0) AS `Dias` " +
+                "FROM `Facturas_venta` WHERE `Fecha` >= DATE_SUB(CURDATE(), INTERVAL @p0 MONTH) GROUP BY `Fk_persona` ORDER BY `Fk_persona`", month);
         }
 
         public bool HasAsientoReferences(short idAsiento)
@@ -54,9 +58,13 @@ namespace GlobalesServicios
             db.Ejecuta("UPDATE `Op` JOIN (SELECT `Id`, ROW_NUMBER() OVER (ORDER BY `Prioridad` IS NULL, `Prioridad`, `Numero`) AS `n` FROM `Op` WHERE `Fk_centro` <=> @p0 AND DATE(`Fecha_inicio`) = DATE(@p1)) AS `r` USING (`Id`) SET `Prioridad` = `n`", fkCentro, fecha);
         }
 
+        /// <summary>
+        /// Lo facturado de cada artículo en ese mes de cada año.
+        /// </summary>
         public List<VentasInforme> VentasInforme_GetByMes(int month)
         {
-            throw new NotImplementedException();
+            return db.Consulta<VentasInforme>("SELECT YEAR(`Fecha`) AS `Año`, `Articulo`, SUM(`Cantidad`) AS `Cantidad`, SUM(`Importe`) AS `Importe` FROM `V_LineasDocumento` " +
+                "WHERE `Documento` = @p0 AND MONTH(`Fecha`) = @p1 GROUP BY YEAR(`Fecha`), `Articulo` ORDER BY 1, 2", "Facturas_venta", month);
         }
     }
 }

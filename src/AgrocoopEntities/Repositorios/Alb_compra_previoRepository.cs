@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
@@ -9,11 +7,6 @@ namespace AgrocoopEntities
         public Alb_compra_previoRepository(Entities db, VariablesServicio variables)
             : base(db, variables)
         {
-        }
-
-        public List<Alb_compra_previo> GetWPagIncludes(ushort nPag, string sqlWhere, string sqlAnd)
-        {
-            throw new NotImplementedException();
         }
     }
 }

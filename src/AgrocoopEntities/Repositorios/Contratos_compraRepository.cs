@@ -1,4 +1,3 @@
-using System;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
@@ -12,7 +11,7 @@ namespace AgrocoopEntities
 
         public Contratos_compra Contratos_compra_GetByIdIncludeLineas(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(Serie, Numero);
         }
     }
 }

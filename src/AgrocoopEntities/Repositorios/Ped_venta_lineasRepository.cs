@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using GlobalesServicios;
 
@@ -13,12 +12,12 @@ namespace AgrocoopEntities
 
         public Ped_venta_lineas Ped_venta_linea_GetBySerieNumeroLinea(string serie, long numero, short linea)
         {
-            throw new NotImplementedException();
+            return GetBySerieNumeroLinea(serie, numero, linea);
         }
 
         public List<Ped_venta_lineas> Ped_venta_lineas_GetBySerieNumero(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return GetBySerieNumero(Serie, Numero);
         }
     }
 }

@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
@@ -9,11 +7,6 @@ namespace AgrocoopEntities
         public Ped_venta_previoRepository(Entities db, VariablesServicio variables)
             : base(db, variables)
         {
-        }
-
-        public List<Ped_venta_previo> GetWPagIncludes(ushort nPag, string sqlWhere, string sqlAnd)
-        {
-            throw new NotImplementedException();
         }
     }
 }
