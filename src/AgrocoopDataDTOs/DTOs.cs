@@ -17,6 +17,9 @@ namespace AgrocoopDataDTOs
 
     public class AlbaranLineaParticion
     {
+        public string Fk_persona { get; set; }
+
+        public decimal Porcentaje { get; set; }
     }
 
     public class ArticuloLoteCantidadDTO
@@ -69,10 +72,16 @@ namespace AgrocoopDataDTOs
 
     public class FincasCombo
     {
+        public int Codigo { get; set; }
+
+        public string Descripcion { get; set; }
     }
 
     public class FincasParcelasCombo
     {
+        public int Codigo { get; set; }
+
+        public string Descripcion { get; set; }
     }
 
     public class InventarioStock
@@ -81,6 +90,9 @@ namespace AgrocoopDataDTOs
 
     public class IvasPorcentajes
     {
+        public string Articulo { get; set; }
+
+        public AgrocoopEntities.Iva Iva { get; set; }
     }
 
     public class LineaBalance
@@ -89,10 +101,18 @@ namespace AgrocoopDataDTOs
 
     public class LiquidacionCampos
     {
+        public string Persona { get; set; }
+
+        public decimal Cantidad { get; set; }
+
+        public decimal Importe { get; set; }
     }
 
     public class LiquidacionImportesPendientesDTO
     {
+        public long Id { get; set; }
+
+        public decimal Pendiente { get; set; }
     }
 
     public class MovimientoIterativo
@@ -101,6 +121,9 @@ namespace AgrocoopDataDTOs
 
     public class ParametroAnalisis
     {
+        public int Codigo { get; set; }
+
+        public string Descripcion { get; set; }
     }
 
     public class PeriodicidadClientes
@@ -117,6 +140,9 @@ namespace AgrocoopDataDTOs
 
     public class SeccionesCombo
     {
+        public int Codigo { get; set; }
+
+        public string Descripcion { get; set; }
     }
 
     public class SerieNumero

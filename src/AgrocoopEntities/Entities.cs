@@ -203,6 +203,25 @@ namespace AgrocoopEntities
         }
 
         /// <summary>
+        /// Las condiciones (SQL con {0} por el valor, y el valor) cuyo valor no es null ni una lista vacía, unidas
+        /// con AND; el valor (o los de la lista) se añade a los valores como parámetro.
+        /// </summary>
+        public static string Condiciones(List<object> valores, params object[] sqlValor)
+        {
+            var partes = new List<string> { "1 = 1" };
+            for (var i = 0; i < sqlValor.Length; i += 2)
+            {
+                var lista = sqlValor[i + 1] as IList ?? new[] { sqlValor[i + 1] };
+                if (sqlValor[i + 1] != null && lista.Count > 0)
+                {
+                    partes.Add(string.Format((string)sqlValor[i], string.Join(", ", Enumerable.Range(valores.Count, lista.Count).Select(n => "@p" + n))));
+                    valores.AddRange(lista.Cast<object>());
+                }
+            }
+            return string.Join(" AND ", partes);
+        }
+
+        /// <summary>
         /// Las filas de la tabla cuya columna tiene uno de los valores dados.
         /// </summary>
         public List<T> ListaEn<T>(string columna, IEnumerable valores)

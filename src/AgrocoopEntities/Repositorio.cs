@@ -38,6 +38,14 @@ namespace AgrocoopEntities
         }
 
         /// <summary>
+        /// Código y descripción de las filas de la tabla que cumplen el WHERE, por descripción.
+        /// </summary>
+        protected List<C> Combo<C>(string tabla, string sqlWhere, params object[] valores)
+        {
+            return db.Consulta<C>(string.Format("SELECT `Codigo`, `Descripcion` FROM `{0}` WHERE {1} ORDER BY `Descripcion`", tabla, sqlWhere), valores);
+        }
+
+        /// <summary>
         /// Guarda todas las entidades, cada una con sus tablas hijas según su estado, o ninguna; Tag es lo dado.
         /// </summary>
         protected ClsEstado<R> GuardaTodo<R>(IEnumerable<Entidad> entidades, R tag)

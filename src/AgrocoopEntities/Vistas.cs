@@ -22,6 +22,18 @@ namespace AgrocoopEntities
 
     public class V_FincasProductoresDescripciones
     {
+        public const string Sql = "SELECT p.`Fk_finca`, f.`Descripcion` AS `Finca`, p.`Fk_persona`, e.`Descripcion` AS `Persona`, p.`Tipo_seccion` FROM `Productore` p "
+            + "JOIN `Finca` f ON f.`Codigo` = p.`Fk_finca` LEFT JOIN `Persona` e ON e.`Codigo` = p.`Fk_persona`";
+
+        public int Fk_finca { get; set; }
+
+        public string Finca { get; set; }
+
+        public string Fk_persona { get; set; }
+
+        public string Persona { get; set; }
+
+        public string Tipo_seccion { get; set; }
     }
 
     public class V_IncidenciasDescripciones

@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using AgrocoopDataDTOs;
 using AgrocoopEntities;
 using Globales;
 
@@ -12,37 +12,42 @@ namespace GlobalesServicios
     {
         public ClsEstado<Alb_liq> DelAlbLiq(Alb_liq Obj)
         {
-            throw new NotImplementedException();
+            Obj.ChangeTracker.State = ObjectState.Deleted;
+            return UpdateAlbLiq(Obj);
         }
 
         public bool Existe_seccion(int seccion)
         {
-            throw new NotImplementedException();
+            return db.Existe(typeof(Seccione), seccion);
         }
 
         public Alb_liq GetAlbLiq(string Serie, long Numero)
         {
-            throw new NotImplementedException();
+            return new Alb_liqRepository(db, Variables).GetByIdIncludes(Serie, Numero);
         }
 
         public List<Campañas> GetCampañasSeccion(int seccion)
         {
-            throw new NotImplementedException();
+            return new Alb_liqRepository(db, Variables).Campañas_GetCampañasBySeccion(seccion);
         }
 
         public List<Alb_liq> GetListAlbLiq()
         {
-            throw new NotImplementedException();
+            return db.Lista<Alb_liq>();
         }
 
         public long GetNumeroSerieAlbLiq(string Serie)
         {
-            throw new NotImplementedException();
+            return GetNumeroLibreSeries(Serie, TipoSerie.AL);
         }
 
         public ClsEstado<Alb_liq> UpdateAlbLiq(Alb_liq Obj)
         {
-            throw new NotImplementedException();
+            return ClsEstado<Alb_liq>.Intenta(() =>
+            {
+                db.Guarda(Obj);
+                return Obj;
+            });
         }
     }
 }

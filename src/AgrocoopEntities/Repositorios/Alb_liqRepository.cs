@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using AgrocoopDataDTOs;
 using Globales;
 using GlobalesServicios;
@@ -16,32 +17,41 @@ namespace AgrocoopEntities
 
         public bool Alb_liq_ExistsSerieNumero(string serie, long numero)
         {
-            throw new NotImplementedException();
+            return Existe(serie, numero);
         }
 
         public ObjGlobal Alb_liq_GetAlbaranesByCampanaSeccion(SerieNumero serieNumero, List<string> personas, int? seccion, int campana, int? centro, int? empresa, short? tipoliquidacion, List<string> colSeries, DateTime? fechaInicio, DateTime? fechaFin, byte claseLiquidacion, string idFiltro, List<string> transportistas, bool? repetirAlbaranesLiquidados)
         {
-            throw new NotImplementedException();
+            var valores = new List<object>();
+            var albaranes = db.Lista<Alb_liq>(Campaña(valores, seccion, campana, centro, tipoliquidacion, fechaInicio, fechaFin, colSeries, repetirAlbaranesLiquidados, claseLiquidacion,
+                "`Fk_persona` IN ({0})", personas, "`Fk_transportista` IN ({0})", transportistas, "`Serie` = {0}", serieNumero == null ? null : serieNumero.Serie, "`Numero` = {0}", serieNumero == null ? null : (long?)serieNumero.Numero), valores.ToArray());
+            albaranes.ForEach(a => db.CargaHijos(a));
+            var resultado = new ObjGlobal(albaranes);
+            resultado.SerializaAux(idFiltro);
+            return resultado;
         }
 
         public List<Articulo> Alb_liq_GetArticulosByIdParcela(int codigoFinca, int codigoParcela)
         {
-            throw new NotImplementedException();
+            return db.Lista<Articulo>("`Codigo` IN (SELECT `Fk_articulo` FROM `Fincas_cultivos` WHERE `Fk_finca` = @p0 AND `Fk_parcela` = @p1)", codigoFinca, codigoParcela);
         }
 
         public Alb_liq Alb_liq_GetByAuxCodigo(string auxCodigo)
         {
-            throw new NotImplementedException();
+            return GetByAuxCodigo(auxCodigo);
         }
 
         public Alb_liq Alb_liq_GetByIdIncludesSafata(string serie, long numero)
         {
-            throw new NotImplementedException();
+            var albaran = db.Busca<Alb_liq>(serie, numero);
+            db.CargaHijos(albaran, 1);
+            albaran.Alb_liq_lin.ForEach(l => db.CargaHijos(l, 1, new[] { "Alb_liq_lin_safata" }));
+            return albaran;
         }
 
         public Alb_liq Alb_liq_GetByIdIncludesTotal(string serie, long numero)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(serie, numero);
         }
 
         public DataSet Alb_liq_GetDataSet_ListadoAlbaranesCosechaEstados(List<CosechasCondicion> condiciones)
@@ -86,42 +96,82 @@ namespace AgrocoopEntities
 
         public List<AlbaranLineaParticion> Alb_liq_GetProductoresByFincaSeccion(int idFinca, string tipoSeccion)
         {
-            throw new NotImplementedException();
+            return db.Consulta<AlbaranLineaParticion>("SELECT `Fk_persona`, `Porcentaje` FROM `Productore` WHERE `Fk_finca` = @p0 AND `Tipo_seccion` = @p1", idFinca, tipoSeccion);
         }
 
         public List<V_Personas> Alb_liq_GetTransportistasByCampanaSeccion(int? seccion, int campana, int? centro, int? empresa, short? tipoliquidacion, DateTime fechaInicio, DateTime fechaFin, List<string> colSeries, bool? repetirLiquidados, byte? claseLiquidacion)
         {
-            throw new NotImplementedException();
+            var valores = new List<object>();
+            return Personas("Fk_transportista", Campaña(valores, seccion, campana, centro, tipoliquidacion, fechaInicio, fechaFin, colSeries, repetirLiquidados, claseLiquidacion), valores);
         }
 
         public List<V_Personas> Alb_liq_GetV_PersonasByCampanaSeccion(int? seccion, int campana, int? centro, int? empresa, short? tipoliquidacion, DateTime fechaInicio, DateTime fechaFin, List<string> colSeries, bool? repetirLiquidados, byte? claseLiquidacion)
         {
-            throw new NotImplementedException();
+            var valores = new List<object>();
+            return Personas("Fk_persona", Campaña(valores, seccion, campana, centro, tipoliquidacion, fechaInicio, fechaFin, colSeries, repetirLiquidados, claseLiquidacion), valores);
+        }
+
+        /// <summary>
+        /// Las personas que la columna nombra en los albaranes que cumplen el WHERE.
+        /// </summary>
+        private List<V_Personas> Personas(string columna, string sqlWhere, List<object> valores)
+        {
+            return db.Consulta<V_Personas>(string.Format("SELECT * FROM `V_Personas` WHERE `Codigo` IN (SELECT `{0}` FROM `Alb_liq` WHERE {1}) ORDER BY `Descripcion`", columna, sqlWhere), valores.ToArray());
+        }
+
+        /// <summary>
+        /// Los albaranes de la campaña que no están en una liquidación de esa clase (salvo que se repitan).
+        /// </summary>
+        private static string Campaña(List<object> valores, int? seccion, int campana, int? centro, short? tipoliquidacion, DateTime? fechaInicio, DateTime? fechaFin, List<string> colSeries, bool? repetirLiquidados, byte? claseLiquidacion, params object[] mas)
+        {
+            return Entities.Condiciones(valores, Cosecha(seccion, campana, centro, tipoliquidacion, fechaInicio, fechaFin).Concat(new object[] { "`Serie` IN ({0})", colSeries,
+                "NOT EXISTS (SELECT 1 FROM `Liquidaciones_lineas` l JOIN `Liquidacione` q ON q.`Serie` = l.`Serie` AND q.`Numero` = l.`Numero` JOIN `Alb_liq_lin` n ON n.`Id` = l.`Fk_alb_liq_lin` "
+                + "WHERE n.`Serie` = `Alb_liq`.`Serie` AND n.`Numero` = `Alb_liq`.`Numero` AND q.`Clase` = {0})", repetirLiquidados == true ? null : claseLiquidacion }).Concat(mas).ToArray());
+        }
+
+        /// <summary>
+        /// Las condiciones de un albarán o una liquidación, para Entities.Condiciones.
+        /// </summary>
+        public static object[] Cosecha(int? seccion, int? campana, int? centro, short? tipoliquidacion, DateTime? fechaInicio, DateTime? fechaFin)
+        {
+            return new object[] { "`Fk_seccion` = {0}", seccion, "`Fk_campaña` = {0}", campana, "`Fk_centro` = {0}", centro, "`Tipo_liquidacion` = {0}", tipoliquidacion, "`Fecha` >= {0}", fechaInicio, "`Fecha` <= {0}", fechaFin };
         }
 
         public List<Campañas> Campañas_GetCampañasBySeccion(int codigoSeccion)
         {
-            throw new NotImplementedException();
+            return db.Lista<Campañas>("`Fk_seccion` = @p0 ORDER BY `Codigo`", codigoSeccion);
         }
 
         public List<ColCombo> Campañas_GetColComboBySeccion(int codigoSeccion)
         {
-            throw new NotImplementedException();
+            return Campañas_GetCampañasBySeccion(codigoSeccion).Select(c => new ColCombo { Codigo = c.Codigo, Descripcion = c.Descripcion }).ToList();
         }
 
         public List<Alb_liq> GetWPagFiltro(ushort nPag, string persona, string articulo, int? seccion, int? campaña, string serie, long? numero, DateTime? DesdeFecha, DateTime? HastaFecha, long? NumRegistros)
         {
-            throw new NotImplementedException();
+            var valores = new List<object>();
+            return db.Pagina(typeof(Alb_liq), nPag, Filtro(valores, persona, articulo, seccion, campaña, serie, numero, DesdeFecha, HastaFecha), valores.ToArray()).Cast<Alb_liq>()
+                .Take((int)Math.Min(Entities.RegistrosPagina, (NumRegistros ?? int.MaxValue) - nPag * Entities.RegistrosPagina)).ToList();
         }
 
         public int GetWPagesFiltro(string persona, string articulo, int? seccion, int? campaña, string serie, long? numero, DateTime? DesdeFecha, DateTime? HastaFecha, long? NumRegistros)
         {
-            throw new NotImplementedException();
+            var valores = new List<object>();
+            return Math.Min(db.NumPaginas(typeof(Alb_liq), Filtro(valores, persona, articulo, seccion, campaña, serie, numero, DesdeFecha, HastaFecha), valores.ToArray()), Entities.Paginas(NumRegistros ?? int.MaxValue));
+        }
+
+        /// <summary>
+        /// Los albaranes con esos datos y una línea del artículo; NumRegistros es el máximo que se busca.
+        /// </summary>
+        private static string Filtro(List<object> valores, string persona, string articulo, int? seccion, int? campaña, string serie, long? numero, DateTime? DesdeFecha, DateTime? HastaFecha)
+        {
+            return Entities.Condiciones(valores, Cosecha(seccion, campaña, null, null, DesdeFecha, HastaFecha).Concat(new object[] { "`Fk_persona` = {0}", persona, "`Serie` = {0}", serie, "`Numero` = {0}", numero,
+                "EXISTS (SELECT 1 FROM `Alb_liq_lin` l WHERE l.`Serie` = `Alb_liq`.`Serie` AND l.`Numero` = `Alb_liq`.`Numero` AND l.`Fk_articulo` = {0})", articulo }).ToArray());
         }
 
         public List<SeccionesCombo> Secciones_GetByTipoSeccion(string tipoSeccion)
         {
-            throw new NotImplementedException();
+            return Combo<SeccionesCombo>("Seccione", "`Tipo_seccion` = @p0", tipoSeccion);
         }
     }
 }

@@ -20,27 +20,27 @@ namespace AgrocoopEntities
 
         public Finca Finca_GetByIdFinca(string idFinca)
         {
-            throw new NotImplementedException();
+            return GetById(idFinca);
         }
 
         public Finca Finca_GetByIdIncludesTotal(int codigo)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(codigo);
         }
 
         public List<FincasCombo> Fincas_GetAllCombo()
         {
-            throw new NotImplementedException();
+            return Combo<FincasCombo>("Finca", "1 = 1");
         }
 
         public List<FincasParcelasCombo> Fincas_parcelas_Combo_GetByIdFinca(int codigoFinca)
         {
-            throw new NotImplementedException();
+            return Combo<FincasParcelasCombo>("Fincas_parcelas", "`Fk_finca` = @p0", codigoFinca);
         }
 
         public List<Fincas_parcelas> Fincas_parcelas_getByFinca(int CodigoFinca)
         {
-            throw new NotImplementedException();
+            return db.Lista<Fincas_parcelas>("`Fk_finca` = @p0 ORDER BY `Codigo`", CodigoFinca);
         }
 
         public DataSet GetDatasetListadoDiarioProductoresFincas(List<CosechasCondicion> condiciones)
@@ -50,7 +50,7 @@ namespace AgrocoopEntities
 
         public List<V_FincasProductoresDescripciones> V_FincasProductoresDescripciones_GetBySeccion(int codigoSeccion)
         {
-            throw new NotImplementedException();
+            return db.Consulta<V_FincasProductoresDescripciones>("SELECT * FROM `V_FincasProductoresDescripciones` WHERE `Tipo_seccion` = (SELECT `Tipo_seccion` FROM `Seccione` WHERE `Codigo` = @p0)", codigoSeccion);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
@@ -12,12 +13,12 @@ namespace AgrocoopEntities
 
         public Fincas_cultivos GetByIDFincaArticuloDesdeFecha(int idFinca, string articulo, DateTime desdefecha)
         {
-            throw new NotImplementedException();
+            return db.Lista<Fincas_cultivos>("`Fk_finca` = @p0 AND `Fk_articulo` = @p1 AND `Fecha` >= @p2 ORDER BY `Fecha`", idFinca, articulo, desdefecha).FirstOrDefault();
         }
 
         public Fincas_cultivos GetByIdFincaParcela(int idFinca, int idParcela)
         {
-            throw new NotImplementedException();
+            return db.Lista<Fincas_cultivos>("`Fk_finca` = @p0 AND `Fk_parcela` = @p1 ORDER BY `Fecha` DESC", idFinca, idParcela).FirstOrDefault();
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using AgrocoopDataDTOs;
 using Globales;
 using GlobalesServicios;
@@ -21,7 +22,7 @@ namespace AgrocoopEntities
 
         public ClsEstado<Pagos_cuenta> Pagos_cuenta_UpdateAll(List<Pagos_cuenta> listPagos, List<cartera_vencimientos> listaVencimientos)
         {
-            throw new NotImplementedException();
+            return GuardaTodo(listPagos.Concat<Entidad>(listaVencimientos ?? new List<cartera_vencimientos>()), listPagos.FirstOrDefault());
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using AgrocoopDataDTOs;
 using GlobalesServicios;
 
@@ -14,12 +15,12 @@ namespace AgrocoopEntities
 
         public List<ColCombo> GetColComboParametrosBySeccion(string tiposeccion)
         {
-            throw new NotImplementedException();
+            return GetParametrosBySeccion(tiposeccion).Select(p => new ColCombo { Codigo = p.Codigo, Descripcion = p.Descripcion }).ToList();
         }
 
         public List<ParametroAnalisis> GetParametrosBySeccion(string tiposeccion)
         {
-            throw new NotImplementedException();
+            return Combo<ParametroAnalisis>("Parametros_analisis", "`Tipo_seccion` = @p0", tiposeccion);
         }
     }
 }

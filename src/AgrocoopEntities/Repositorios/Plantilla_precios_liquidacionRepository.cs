@@ -1,4 +1,3 @@
-using System;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
@@ -12,7 +11,7 @@ namespace AgrocoopEntities
 
         public bool Plantillas_liquidacion_ExistsPrecioBase(int seccion, int campanya, string articulo)
         {
-            throw new NotImplementedException();
+            return db.Lista<Plantilla_parametros_liq_valor>("`Fk_seccion` = @p0 AND `Fk_campaña` = @p1 AND `Fk_articulo` = @p2 AND `Fk_parametros_analisis` IS NULL", seccion, campanya, articulo).Count > 0;
         }
     }
 }

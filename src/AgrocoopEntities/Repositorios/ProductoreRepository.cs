@@ -1,4 +1,4 @@
-using System;
+using System.Linq;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
@@ -12,7 +12,7 @@ namespace AgrocoopEntities
 
         public Productore GetByIdExterno(int idFinca, string tipoSeccion, string codigoExterno)
         {
-            throw new NotImplementedException();
+            return db.Lista<Productore>("`Fk_finca` = @p0 AND `Tipo_seccion` = @p1 AND `Codigo_externo` = @p2", idFinca, tipoSeccion, codigoExterno).FirstOrDefault();
         }
     }
 }
