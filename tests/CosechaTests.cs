@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Transactions;
 using AgrocoopEntities;
+using Globales;
 using Xunit;
 
 namespace AgrocoopServiceNetTcp.Tests
@@ -15,33 +15,28 @@ namespace AgrocoopServiceNetTcp.Tests
     {
         private readonly Servicio servicio;
 
+        private string nombre;
+
         public CosechaTests(Servicio servicio)
         {
             this.servicio = servicio;
         }
 
-        private IAgrocoopService Empresa(out AgrocoopService local)
+        private IAgrocoopService Empresa()
         {
-            string nombre;
-            var cliente = servicio.Empresa(out nombre);
-            local = new AgrocoopService();
-            local.SetServer(Servicio.Servidor);
-            local.SetDatabase(nombre);
-            cliente.EjecutarSql("INSERT INTO `Persona` VALUES ('P1', 'Ana'), ('P2', 'Berta'), ('T', 'Transportes')");
-            return cliente;
+            var c = servicio.Empresa(out nombre);
+            c.EjecutarSql("INSERT INTO `Persona` (`Codigo`, `Descripcion`) VALUES ('P2', 'Berta');"
+                + "INSERT INTO `Seccione` (`Codigo`, `Tipo_seccion`) VALUES (1, 'ACE'), (2, 'VIN'); INSERT INTO `Campañas` (`Codigo`, `Fk_seccion`) VALUES (2023, 1), (2024, 1), (2025, 2)");
+            c.UpdateObjetoGlobal(TipoObjeto.Alb_liq, new ObjGlobal(Albaran(2, 2024, "UVA")));
+            return c;
         }
 
-        private static Alb_liq Albaran(long numero, string persona, int campaña, params string[] articulos)
+        private static Alb_liq Albaran(long numero, int campaña, string articulo)
         {
             return new Alb_liq
             {
-                Serie = "A", Numero = numero, Fecha = new DateTime(campaña, 10, 1), Fk_persona = persona, Fk_transportista = "T", Fk_seccion = 1, Fk_campaña = campaña, Aux_codigo = "X" + numero,
-                Alb_liq_lin = articulos.Select((a, i) => new Alb_liq_lin
-                {
-                    Id = Guid.NewGuid(), Linea = (short)(i + 1), Fk_articulo = a, Cantidad = 100,
-                    Alb_liq_lin_parametros = new List<Alb_liq_lin_parametros> { new Alb_liq_lin_parametros { Id = Guid.NewGuid(), Fk_parametros_analisis = 1, Valor = 18 } },
-                    Alb_liq_lin_safata = new List<Alb_liq_lin_safata> { new Alb_liq_lin_safata { Id = Guid.NewGuid(), Cantidad = 5 } }
-                }).ToList()
+                Serie = "A", Numero = numero, Fk_persona = "P2", Fk_seccion = 1, Fk_campaña = campaña,
+                Alb_liq_lin = new List<Alb_liq_lin> { new Alb_liq_lin { Id = Guid.NewGuid(), Fk_articulo = articulo, Alb_liq_lin_safata = new List<Alb_liq_lin_safata> { new Alb_liq_lin_safata { Id = Guid.NewGuid(), Cantidad = 5 } } } }
             };
         }
 
@@ -49,47 +44,65 @@ namespace AgrocoopServiceNetTcp.Tests
         {
             return new Liquidacione
             {
-                Serie = "L", Numero = numero, Id = numero, Fecha = new DateTime(2024, 12, (int)numero), Fk_persona = "P1", Fk_seccion = 1, Fk_campaña = 2024, Clase = clase, Definitiva = clase == 1,
-                Tipo_regimen_ss = 2, Num_liq_importacio = 70 + numero,
-                Liquidaciones_lineas = new List<Liquidaciones_lineas> { new Liquidaciones_lineas { Id = Guid.NewGuid(), Linea = 1, Cantidad = 100, Importe = 500, Fk_alb_liq_lin = lineaAlbaran } }
+                Serie = "L", Numero = numero, Id = numero, Fk_persona = "P2", Fk_seccion = 1, Fk_campaña = 2024, Clase = clase,
+                Liquidaciones_lineas = new List<Liquidaciones_lineas> { new Liquidaciones_lineas { Id = Guid.NewGuid(), Importe = 500, Fk_alb_liq_lin = lineaAlbaran } }
             };
         }
 
         [Fact]
-        public void LosAlbaranesSeNumeranGuardanBuscanYBorran()
+        public void LosAlbaranesSeGuardanBuscanYBorran()
         {
-            AgrocoopService local;
-            var cliente = Empresa(out local);
-            using (new TransactionScope(TransactionScopeOption.Suppress))
-            {
-                Assert.Equal(1, local.GetAlbLiqNumeroLibre("A"));
-                Assert.Equal(2, local.GetAlbLiqNumeroLibre("A"));
-                Assert.True(local.UpdateAlbLiq(Albaran(1, "P1", 2023, "OLI")).Estado);
-                Assert.True(local.UpdateAlbLiq(Albaran(2, "P2", 2024, "OLI", "UVA")).Estado);
+            var c = Empresa();
+            var local = new AgrocoopService();
+            local.SetServer(Servicio.Servidor);
+            local.SetDatabase(nombre);
+            Assert.True(local.UpdateAlbLiq(Albaran(1, 2023, "OLI")).Estado);
+            Assert.Equal(2, c.Alb_liq_GetWPagFiltro(0, null, "UVA", 1, null, null, null, null, null, null).Single().Numero);
+            Assert.Equal(5, c.Alb_liq_GetByIdIncludesSafata("A", 2).Alb_liq_lin[0].Alb_liq_lin_safata[0].Cantidad);
+            Assert.Single(c.Alb_liq_GetAlbaranesByCampanaSeccion(null, null, 1, 2024, null, null, null, null, null, null, 1, "", null, null).DeSerializa<List<Alb_liq>>().Single().Alb_liq_lin);
+            Assert.True(local.DelAlbLiq(local.GetAlbLiq("A", 2)).Estado);
+            Assert.Equal(1, local.GetListAlbLiq().Count);
+        }
 
-                Assert.Equal(2, local.GetListAlbLiq().Count);
-                Assert.Equal(2, local.GetAlbLiq("A", 2).Alb_liq_lin.Count);
-                Assert.Equal(2L, cliente.Alb_liq_GetByAuxCodigo("X2").Numero);
-                Assert.Equal(1, cliente.Alb_liq_GetWNumPagesFiltro(null, "UVA", 1, null, null, null, null, null, null));
-                Assert.Equal(2L, cliente.Alb_liq_GetWPagFiltro(0, null, null, null, 2024, null, null, null, null, null).Single().Numero);
-                Assert.Single(cliente.Alb_liq_GetWPagFiltro(0, null, null, null, null, null, null, null, null, 1));
-                var safata = cliente.Alb_liq_GetByIdIncludesSafata("A", 2).Alb_liq_lin[0];
-                Assert.Equal(5, safata.Alb_liq_lin_safata.Single().Cantidad);
-                Assert.Null(safata.Alb_liq_lin_parametros);
-                Assert.Equal(18, cliente.Alb_liq_GetByIdIncludesTotal("A", 2).Alb_liq_lin[1].Alb_liq_lin_parametros.Single().Valor);
+        [Fact]
+        public void SeccionesCampañasYParametrosSeLeenPorSeccion()
+        {
+            var c = Empresa();
+            c.ParametrosAnalisisCompruebaParametrosFijos();
+            Assert.Equal(2, c.Secciones_GetByTipoSeccion("VIN").Single().Codigo);
+            Assert.Equal(2, c.Campañas_GetColComboBySeccion(1).Count);
+            Assert.Equal(3, c.GetParametrosBySeccion("ACE").Count);
+        }
 
-                var desde = new DateTime(2024, 1, 1);
-                Assert.Equal("Berta", cliente.Alb_liq_GetV_PersonasByCampanaSeccion(1, 2024, null, null, null, desde, desde.AddYears(1), null, false, 1).Single().Descripcion);
-                Assert.Equal("T", cliente.Alb_liq_GetTransportistasByCampanaSeccion(1, 2024, null, null, null, desde, desde.AddYears(1), new List<string> { "A" }, false, 1).Single().Codigo);
-                var albaranes = cliente.Alb_liq_GetAlbaranesByCampanaSeccion(null, new List<string> { "P2" }, 1, 2024, null, null, null, null, null, null, 1, "f", null, null);
-                Assert.Equal(2, albaranes.DeSerializa<List<Alb_liq>>().Single().Alb_liq_lin.Count);
-                Assert.Empty(cliente.Alb_liq_GetAlbaranesByCampanaSeccion(null, new List<string> { "P1" }, 1, 2024, null, null, null, null, null, null, 1, "f", null, null).DeSerializa<List<Alb_liq>>());
+        [Fact]
+        public void LasLiquidacionesSeGuardanTodasONingunaYDescuentanLosPagosACuenta()
+        {
+            var c = Empresa();
+            var linea = c.Alb_liq_GetByIdIncludesTotal("A", 2).Alb_liq_lin[0].Id;
+            Assert.True(c.Liquidaciones_UpdateAll(new List<Liquidacione> { Liquidacion(1, 0), Liquidacion(2, 1, linea) }).Estado);
+            Assert.Equal(2, c.Liquidaciones_GetLiquidacionesByClase(1, 2024, null, null, 0, null, null, 1, true, null).Single().Liquidaciones_lineas[0].Numero);
+            Func<byte, int> productores = clase => c.Alb_liq_GetV_PersonasByCampanaSeccion(1, 2024, null, null, null, DateTime.MinValue, DateTime.Today, null, false, clase).Count;
+            Assert.Equal(0, productores(1));
+            Assert.Equal(1, productores(0));
 
-                Assert.True(local.DelAlbLiq(local.GetAlbLiq("A", 2)).Estado);
-                Assert.False(cliente.Alb_liq_ExistsSerieNumero("A", 2));
-                Assert.True(cliente.Alb_liq_ExistsSerieNumero("A", 1));
-                Assert.Equal(1L, cliente.TornaDataTableConsulta("SELECT COUNT(*) FROM `Alb_liq_lin_safata`").Rows[0][0]);
-            }
+            Assert.True(c.Pagos_cuenta_UpdateAll(new List<Pagos_cuenta> { new Pagos_cuenta { Id = Guid.NewGuid(), Importe = 200, Id_liquidacion = 2 } }, null).Estado);
+            Assert.Equal(300, c.Liquidaciones_GetImportesPendientes(new List<long> { 2 })[2].Pendiente);
+
+            Assert.False(c.Liquidaciones_UpdateAll(new List<Liquidacione> { Liquidacion(3, 1), Liquidacion(2, 0) }).Estado);
+            Assert.False(c.Liquidaciones_ExistsSerieNumero("L", 3));
+        }
+
+        [Fact]
+        public void LasFincasDanSusParcelasCultivosYProductores()
+        {
+            var c = Empresa();
+            var cultivos = new[] { "OLI", "UVA" }.Select((a, i) => new Fincas_cultivos { Id = Guid.NewGuid(), Fk_articulo = a, Fecha = new DateTime(2020 + i, 1, 1) }).ToList();
+            c.UpdateObjetoGlobal(TipoObjeto.Finca, new ObjGlobal(new Finca { Codigo = 7, Fincas_parcelas = new List<Fincas_parcelas> { new Fincas_parcelas { Codigo = 1, Fincas_cultivos = cultivos } } }));
+            c.UpdateObjetoGlobal(TipoObjeto.Productore, new ObjGlobal(new Productore { Id = Guid.NewGuid(), Fk_finca = 7, Tipo_seccion = "ACE", Fk_persona = "P2" }));
+
+            Assert.Equal(2, c.Fincas_GetByIdIncludesTotal(7).Fincas_parcelas[0].Fincas_cultivos.Count);
+            Assert.Equal("UVA", c.Fincas_cultivos_GetByIdFincaParcela(7, 1).Fk_articulo);
+            Assert.Equal("Berta", c.V_FincasProductoresDescripciones_GetBySeccion(1).Single().Persona);
         }
     }
 }

@@ -25,9 +25,6 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public Guid Id { get; set; }
-
-        [DataMember]
-        public Guid? Fk_pagos_cuenta { get; set; }
     }
 
     [DataContract(IsReference = true)]

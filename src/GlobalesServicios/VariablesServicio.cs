@@ -44,7 +44,8 @@ namespace GlobalesServicios
                 UserID = ConfigurationManager.AppSettings["BDUsuario"],
                 Password = ConfigurationManager.AppSettings["BDPassword"],
                 AllowUserVariables = true,
-                ConvertZeroDateTime = true
+                ConvertZeroDateTime = true,
+                AutoEnlist = false
             };
             if (!string.IsNullOrEmpty(baseDatos))
             {

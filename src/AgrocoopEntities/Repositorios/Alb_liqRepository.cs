@@ -26,9 +26,7 @@ namespace AgrocoopEntities
             var albaranes = db.Lista<Alb_liq>(Campaña(valores, seccion, campana, centro, tipoliquidacion, fechaInicio, fechaFin, colSeries, repetirAlbaranesLiquidados, claseLiquidacion,
                 "`Fk_persona` IN ({0})", personas, "`Fk_transportista` IN ({0})", transportistas, "`Serie` = {0}", serieNumero == null ? null : serieNumero.Serie, "`Numero` = {0}", serieNumero == null ? null : (long?)serieNumero.Numero), valores.ToArray());
             albaranes.ForEach(a => db.CargaHijos(a));
-            var resultado = new ObjGlobal(albaranes);
-            resultado.SerializaAux(idFiltro);
-            return resultado;
+            return new ObjGlobal(albaranes);
         }
 
         public List<Articulo> Alb_liq_GetArticulosByIdParcela(int codigoFinca, int codigoParcela)
