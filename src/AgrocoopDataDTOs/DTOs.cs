@@ -18,6 +18,9 @@ namespace AgrocoopDataDTOs
 
     public class AlbaranLineaParticion
     {
+        public string Fk_persona { get; set; }
+
+        public decimal Porcentaje { get; set; }
     }
 
     public class ArticuloLoteCantidadDTO
@@ -90,10 +93,16 @@ namespace AgrocoopDataDTOs
 
     public class FincasCombo
     {
+        public int Codigo { get; set; }
+
+        public string Descripcion { get; set; }
     }
 
     public class FincasParcelasCombo
     {
+        public int Codigo { get; set; }
+
+        public string Descripcion { get; set; }
     }
 
     public class InventarioStock
@@ -102,6 +111,9 @@ namespace AgrocoopDataDTOs
 
     public class IvasPorcentajes
     {
+        public string Articulo { get; set; }
+
+        public AgrocoopEntities.Iva Iva { get; set; }
     }
 
     public class LineaBalance
@@ -110,10 +122,18 @@ namespace AgrocoopDataDTOs
 
     public class LiquidacionCampos
     {
+        public string Persona { get; set; }
+
+        public decimal Cantidad { get; set; }
+
+        public decimal Importe { get; set; }
     }
 
     public class LiquidacionImportesPendientesDTO
     {
+        public long Id { get; set; }
+
+        public decimal Pendiente { get; set; }
     }
 
     public class MovimientoIterativo
@@ -122,6 +142,9 @@ namespace AgrocoopDataDTOs
 
     public class ParametroAnalisis
     {
+        public int Codigo { get; set; }
+
+        public string Descripcion { get; set; }
     }
 
     public class PeriodicidadClientes
@@ -145,6 +168,9 @@ namespace AgrocoopDataDTOs
 
     public class SeccionesCombo
     {
+        public int Codigo { get; set; }
+
+        public string Descripcion { get; set; }
     }
 
     public class SerieNumero
