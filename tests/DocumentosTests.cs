@@ -51,7 +51,11 @@ namespace AgrocoopServiceNetTcp.Tests
         {
             for (var i = 0; i < valores.Length; i += 2)
             {
-                objeto.GetType().GetProperty((string)valores[i])?.SetValue(objeto, valores[i + 1]);
+                var propiedad = objeto.GetType().GetProperty((string)valores[i]);
+                if (propiedad != null && propiedad.PropertyType.IsInstanceOfType(valores[i + 1]))
+                {
+                    propiedad.SetValue(objeto, valores[i + 1]);
+                }
             }
             return objeto;
         }
@@ -124,7 +128,7 @@ namespace AgrocoopServiceNetTcp.Tests
             var factura = Doc<Facturas_venta>("F", 1, 1);
             albaran.Alb_venta_lineas[0].Id_linea_origen = pedido.Ped_venta_lineas[0].Id;
             factura.Facturas_venta_lineas[0].Id_linea_origen = albaran.Alb_venta_lineas[0].Id;
-            Guarda(c, pedido, albaran, factura, Doc<Op>("O", 1), Doc<Incidencia>("", 0), Doc<Liquidacione>("L", 1), Doc<Alb_liq>("Q", 1, 1));
+            Guarda(c, pedido, albaran, factura, Doc<Op>("O", 1, 1), Doc<Incidencia>("", 0), Doc<Liquidacione>("L", 1, 1), Doc<Alb_liq>("Q", 1, 1));
             Func<OperacionEspecial, object, List<LineaDocumentoDTO>> lineas = (o, f) => c.OperacionesEspeciales(o, new ObjGlobal(f)).DeSerializa<List<LineaDocumentoDTO>>();
             var filtro = new TrazabilidadConsultaDTO { SerieTipoDoc = "AV", Serie = "A", Numero = 1, Persona = "C1" };
             Assert.Equal(new byte[] { 1, 0 }, lineas(LineasDocumento, filtro).Select(l => l.Estado));
