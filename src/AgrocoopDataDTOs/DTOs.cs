@@ -1,3 +1,5 @@
+using System;
+using AgrocoopEntities;
 using Globales;
 
 namespace AgrocoopDataDTOs
@@ -19,7 +21,7 @@ namespace AgrocoopDataDTOs
     {
     }
 
-    public class ArticuloLoteCantidadDTO
+    public class ArticuloLoteCantidadDTO : ExistenciasArticuloFechaLote
     {
     }
 
@@ -53,18 +55,28 @@ namespace AgrocoopDataDTOs
 
     public class ExistenciasArticuloFecha
     {
+        public string Articulo { get; set; }
+
+        public decimal Cantidad { get; set; }
     }
 
-    public class ExistenciasArticuloFechaLote
+    public class ExistenciasArticuloFechaLote : ExistenciasArticuloFecha
     {
+        public int? Fk_centro { get; set; }
+
+        public string Almacen { get; set; }
+
+        public string Lote { get; set; }
     }
 
-    public class ExistenciasArticuloFechaLoteMovimiento
+    public class ExistenciasArticuloFechaLoteMovimiento : V_Movimientos
     {
+        public decimal Existencias { get; set; }
     }
 
-    public class ExistenciasPmpArticuloLote
+    public class ExistenciasPmpArticuloLote : ExistenciasArticuloFechaLote
     {
+        public decimal? Precio { get; set; }
     }
 
     public class FincasCombo
@@ -75,8 +87,9 @@ namespace AgrocoopDataDTOs
     {
     }
 
-    public class InventarioStock
+    public class InventarioStock : ExistenciasArticuloFechaLote
     {
+        public decimal Cantidad_teorica { get; set; }
     }
 
     public class IvasPorcentajes
@@ -95,8 +108,11 @@ namespace AgrocoopDataDTOs
     {
     }
 
-    public class MovimientoIterativo
+    public class MovimientoIterativo : V_Movimientos
     {
+        public int Nivel { get; set; }
+
+        public Guid? Id_padre { get; set; }
     }
 
     public class ParametroAnalisis
@@ -130,8 +146,11 @@ namespace AgrocoopDataDTOs
     {
     }
 
-    public class VEstocLote
+    public class VEstocLote : ExistenciasPmpArticuloLote
     {
+        public DateTime Primer_movimiento { get; set; }
+
+        public DateTime Ultimo_movimiento { get; set; }
     }
 
     public class VentasClienteArticulo

@@ -54,6 +54,9 @@ namespace AgrocoopEntities
         [DataMember]
         public bool No_inventariable { get; set; }
 
+        [DataMember]
+        public decimal Cantidad { get; set; }
+
         [ForeignKey("Id_linea")]
         [DataMember]
         public List<Alb_venta_lineas_lotes> Alb_venta_lineas_lotes { get; set; }

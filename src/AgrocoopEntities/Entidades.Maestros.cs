@@ -16,6 +16,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public short? Fk_grupo_articulo { get; set; }
     }
 
     [DataContract(IsReference = true)]

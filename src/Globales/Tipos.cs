@@ -95,6 +95,8 @@ namespace Globales
 
     public enum BuscarLotesEnum
     {
+        Fifo,
+        Lifo
     }
 
     public class V_IncidenciaControl
@@ -121,7 +123,7 @@ namespace Globales
     {
     }
 
-    public class AlmacenCantidades
+    public class AlmacenCantidades : AgrocoopDataDTOs.ExistenciasArticuloFechaLote
     {
     }
 
@@ -133,7 +135,7 @@ namespace Globales
     {
     }
 
-    public class LineaLoteGenerica
+    public class LineaLoteGenerica : AgrocoopDataDTOs.ExistenciasArticuloFechaLote
     {
     }
 }

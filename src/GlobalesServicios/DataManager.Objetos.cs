@@ -28,7 +28,7 @@ namespace GlobalesServicios
             return valor is object[] ? (object[])valor : tipo.IsInstanceOfType(valor) ? Tabla.De(tipo).ValoresClave(valor) : new[] { valor };
         }
 
-        private static ObjGlobal Resultado(Func<object> accion)
+        internal static ObjGlobal Resultado(Func<object> accion)
         {
             var resultado = new ObjGlobal();
             try

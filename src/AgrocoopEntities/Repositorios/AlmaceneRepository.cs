@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Globales;
 using GlobalesServicios;
+using static AgrocoopEntities.MovimientoRepository;
 
 namespace AgrocoopEntities
 {
@@ -14,7 +16,7 @@ namespace AgrocoopEntities
 
         public List<AlmacenCantidades> Almacenes_GetCandidadesByCodigos(List<string> codigosAlmacen)
         {
-            throw new NotImplementedException();
+            return Existencias(db.Consulta<AlmacenCantidades>, null).Where(e => codigosAlmacen.Contains(e.Almacen)).ToList();
         }
     }
 }

@@ -14,17 +14,38 @@ namespace AgrocoopEntities
 
         public bool DeleteAllByTipus(string serieTipoDoc, string Id_usuario)
         {
-            throw new NotImplementedException();
+            db.Ejecuta("DELETE FROM `Movimientos_temporales` WHERE `SerieTipoDoc` = @p0 AND `Usuario` = @p1", serieTipoDoc, Id_usuario);
+            return true;
         }
 
         public ObjGlobal RefrescaEstocTemporal(string serieTipoDoc, string Id_usuario, List<Movimientos_temporales> listMovimientos)
         {
-            throw new NotImplementedException();
+            return DataManager.Resultado(() =>
+            {
+                db.EnTransaccion(() =>
+                {
+                    DeleteAllByTipus(serieTipoDoc, Id_usuario);
+                    foreach (var movimiento in listMovimientos)
+                    {
+                        movimiento.SerieTipoDoc = serieTipoDoc;
+                        movimiento.Usuario = Id_usuario;
+                        movimiento.ChangeTracker.State = ObjectState.Added;
+                        db.Guarda(movimiento);
+                    }
+                });
+                return listMovimientos;
+            });
         }
 
         public ObjGlobal Update(ObjGlobal obj)
         {
-            throw new NotImplementedException();
+            return DataManager.Resultado(() =>
+            {
+                var movimiento = obj.DeSerializa<Movimientos_temporales>();
+                movimiento.ChangeTracker.State = Existe(movimiento.Id, movimiento.E_S_N) ? ObjectState.Modified : ObjectState.Added;
+                db.Guarda(movimiento);
+                return movimiento;
+            });
         }
     }
 }
