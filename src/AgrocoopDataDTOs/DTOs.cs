@@ -148,8 +148,6 @@ namespace AgrocoopDataDTOs
 
     public class VEstocLote : ExistenciasPmpArticuloLote
     {
-        public DateTime Primer_movimiento { get; set; }
-
         public DateTime Ultimo_movimiento { get; set; }
     }
 

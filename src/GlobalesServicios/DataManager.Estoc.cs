@@ -27,30 +27,25 @@ namespace GlobalesServicios
                 Tag = lotes.Tag.Select(l => new Alb_venta_lineas_lotes { Id = Guid.NewGuid(), Id_linea = linea.Id, Almacen = l.Almacen, Lote = l.Lote, Cantidad = l.Cantidad }).ToList() };
         }
 
-        /// <summary>
-        /// Los lotes que sirven la línea, sin los movimientos de los documentos dados; Estado false si no llegan.
-        /// </summary>
         private static IEnumerable<string> Docs(IEnumerable<SerieNumero> docs, SerieNumero doc = null)
         {
             return (docs ?? new SerieNumero[0]).Concat(new[] { doc }).Where(d => d != null).Select(d => d.Serie + "-" + d.Numero);
         }
 
+        /// <summary>
+        /// Los lotes que sirven la línea, sin los movimientos de los documentos dados; Estado false si no llegan.
+        /// </summary>
         public ObjGlobal BuscaLotesFuncion(SerieNumero docAValidar, List<SerieNumero> docsAsociados, DateTime? fechaHasta, string usuario, BuscarLotesEnum tipo, LineaLoteGenerica linea, bool validar, Entities contexto, string tipoTemporal = null)
         {
-            var estoc = Existencias((contexto ?? db).Consulta<VEstocLote>, fechaHasta, linea.Fk_centro, linea.Almacen, linea.Articulo, null, usuario, tipoTemporal,
-                Docs(docsAsociados, docAValidar), donde: "`Cantidad` > 0");
+            var lotes = Existencias((contexto ?? db).Consulta<LineaLoteGenerica>, fechaHasta, linea.Fk_centro, linea.Almacen, linea.Articulo, null, usuario, tipoTemporal,
+                Docs(docsAsociados, docAValidar), donde: "`Cantidad` > 0", orden: tipo == BuscarLotesEnum.Fifo ? "`Primer_movimiento`" : "`Primer_movimiento` DESC");
             var resto = linea.Cantidad;
-            var lotes = new List<LineaLoteGenerica>();
-            foreach (var lote in tipo == BuscarLotesEnum.Fifo ? estoc.OrderBy(e => e.Primer_movimiento) : estoc.OrderByDescending(e => e.Primer_movimiento))
+            foreach (var lote in lotes)
             {
-                var cantidad = Math.Min(resto, lote.Cantidad);
-                if (cantidad > 0)
-                {
-                    lotes.Add(new LineaLoteGenerica { Articulo = lote.Articulo, Fk_centro = lote.Fk_centro, Almacen = lote.Almacen, Lote = lote.Lote, Cantidad = cantidad });
-                    resto -= cantidad;
-                }
+                lote.Cantidad = Math.Min(resto, lote.Cantidad);
+                resto -= lote.Cantidad;
             }
-            return new ObjGlobal(lotes) { Estado = !validar || resto <= 0, Mensaje = resto > 0 ? string.Format("Faltan {0} de {1}", resto, linea.Articulo) : null };
+            return new ObjGlobal(lotes.Where(l => l.Cantidad > 0).ToList()) { Estado = !validar || resto <= 0, Mensaje = resto > 0 ? string.Format("Faltan {0} de {1}", resto, linea.Articulo) : null };
         }
 
         public List<VEstocLote> EstocAFecha(int? centro, string almacen, string articulo, string lote, DateTime AFecha, bool IncluirEstoc0 = false, DateTime? fechaConMovimientosDesdeParaEstocs0 = null, List<int> listaGruposArticulos = null)
@@ -62,20 +57,10 @@ namespace GlobalesServicios
                 .ToList();
         }
 
-        public ObjGlobal GeneraAjusteInventarioConEstocCDAgrocoop(int fkCentro, string tipoMov, DataTable tablaCDAgrocoop, DateTime fecha)
-        {
-            return GeneraAjuste(fkCentro, tipoMov, tablaCDAgrocoop, fecha);
-        }
-
-        public ObjGlobal GeneraAjusteInventarioConEstocCDUnio(int fkCentro, string tipoMov, DataTable tablaCDUnio, DateTime fecha)
-        {
-            return GeneraAjuste(fkCentro, tipoMov, tablaCDUnio, fecha);
-        }
-
         /// <summary>
         /// Los movimientos que llevan el estoc del centro a lo contado (columnas Articulo, Almacen, Lote, Cantidad).
         /// </summary>
-        private ObjGlobal GeneraAjuste(int fkCentro, string tipoMov, DataTable contado, DateTime fecha)
+        public ObjGlobal GeneraAjusteInventarioConEstocCDAgrocoop(int fkCentro, string tipoMov, DataTable tablaCDAgrocoop, DateTime fecha)
         {
             var datos = db;
             return Resultado(() =>
@@ -83,7 +68,7 @@ namespace GlobalesServicios
                 var estoc = Existencias(datos.Consulta<VEstocLote>, fecha, fkCentro);
                 var numeros = new Tipos_movimientosRepository(datos, Variables);
                 var numero = numeros.GetNumeroLibre(tipoMov);
-                var movimientos = contado.Rows.Cast<DataRow>()
+                var movimientos = tablaCDAgrocoop.Rows.Cast<DataRow>()
                     .Select(f => new ExistenciasArticuloFechaLote { Fk_centro = fkCentro, Articulo = f["Articulo"] as string, Almacen = f["Almacen"] as string, Lote = f["Lote"] as string, Cantidad = Convert.ToDecimal(f["Cantidad"]) })
                     .Select((c, i) => Nuevo(c, c.Cantidad - Cantidad(estoc, c), fecha, "IN", tipoMov, numero, i + 1)).Where(m => m.Cantidad != 0).ToList();
                 if (movimientos.Count > 0)
@@ -96,6 +81,11 @@ namespace GlobalesServicios
                 }
                 return movimientos;
             });
+        }
+
+        public ObjGlobal GeneraAjusteInventarioConEstocCDUnio(int fkCentro, string tipoMov, DataTable tablaCDUnio, DateTime fecha)
+        {
+            return GeneraAjusteInventarioConEstocCDAgrocoop(fkCentro, tipoMov, tablaCDUnio, fecha);
         }
 
         /// <summary>

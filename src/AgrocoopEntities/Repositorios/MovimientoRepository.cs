@@ -32,11 +32,11 @@ namespace AgrocoopEntities
         }
 
         /// <summary>
-        /// Las existencias por el grupo que cumplen donde (con precio medio de entrada y primer y último
-        /// movimiento): los movimientos, sin los de los documentos "Serie-Numero" dados, y los temporales del usuario.
+        /// Las existencias por el grupo que cumplen donde (con precio medio de entrada, primer y último movimiento):
+        /// los movimientos, sin los de los documentos "Serie-Numero" dados, y los temporales del usuario.
         /// </summary>
         public static R Existencias<R>(Func<string, object[], R> consulta, DateTime? fecha, int? centro = null, string almacen = null, string articulo = null, string lote = null,
-            string usuario = null, string tipo = null, IEnumerable<string> sinDocs = null, string grupo = Lotes, string donde = "`Cantidad` <> 0")
+            string usuario = null, string tipo = null, IEnumerable<string> sinDocs = null, string grupo = Lotes, string donde = "`Cantidad` <> 0", string orden = null)
         {
             var valores = new List<object> { usuario, tipo };
             var campos = "`Fk_centro`, `Almacen`, `Articulo`, `Lote`, `E_S_N`, `Cantidad`, `Fecha_hora`, ";
@@ -46,7 +46,7 @@ namespace AgrocoopEntities
                     .Concat((sinDocs ?? new string[0]).Select(d => Si("Doc", d, OperadorCondicion.Distinto))), valores);
             return consulta(string.Format("SELECT * FROM (SELECT {0}, SUM(IF(`E_S_N` = 'E', `Cantidad`, -`Cantidad`)) AS `Cantidad`, SUM(IF(`E_S_N` = 'E', `Cantidad` * `Precio`, 0)) "
                 + "/ SUM(IF(`E_S_N` = 'E' AND `Precio` IS NOT NULL, `Cantidad`, 0)) AS `Precio`, MIN(`Fecha_hora`) AS `Primer_movimiento`, MAX(`Fecha_hora`) AS `Ultimo_movimiento` "
-                + "FROM ({1}) AS `m` GROUP BY {0}) AS `e` WHERE {2} ORDER BY {0}", grupo, movimientos, donde), valores.ToArray());
+                + "FROM ({1}) AS `m` GROUP BY {0}) AS `e` WHERE {2} ORDER BY {3}", grupo, movimientos, donde, orden ?? grupo), valores.ToArray());
         }
 
         public static decimal Cantidad(IEnumerable<ExistenciasArticuloFechaLote> estoc, ExistenciasArticuloFechaLote fila)
@@ -123,28 +123,25 @@ namespace AgrocoopEntities
             return db.Lista<V_Movimientos>("`Lote` = @p0 ORDER BY `Fecha_hora`", lote);
         }
 
-        /// <summary>
-        /// De dónde viene: de una entrada, las salidas de su documento; de una salida, las entradas de su lote.
-        /// </summary>
         public List<MovimientoIterativo> V_Movimientos_GetIteracionBottomUpOrderedById(Guid id, int maxNiveles)
         {
             return Iteracion(id, maxNiveles, true);
         }
 
-        /// <summary>
-        /// A dónde va: de una entrada, las salidas de su lote; de una salida, las entradas de su documento.
-        /// </summary>
         public List<MovimientoIterativo> V_Movimientos_GetIteracionTopDownOrderedById(Guid id, int maxNiveles)
         {
             return Iteracion(id, maxNiveles, false);
         }
 
+        /// <summary>
+        /// De dónde viene el movimiento (de una entrada, las salidas de su documento; de una salida, las entradas
+        /// de su lote) o, al revés, a dónde va.
+        /// </summary>
         private List<MovimientoIterativo> Iteracion(Guid id, int maxNiveles, bool bottomUp)
         {
-            return db.Consulta<MovimientoIterativo>("WITH RECURSIVE t AS (SELECT m.*, 0 AS `Nivel`, CAST(NULL AS CHAR(36)) AS `Id_padre` FROM `V_Movimientos` m WHERE `Id` = @p0 "
-                + "UNION ALL SELECT c.*, t.`Nivel` + 1, t.`Id` FROM t JOIN `V_Movimientos` c ON c.`E_S_N` <> t.`E_S_N` AND IF((t.`E_S_N` = 'E') = @p2, "
-                + "c.`SerieTipoDoc` = t.`SerieTipoDoc` AND c.`Tipo_movimiento` = t.`Tipo_movimiento` AND c.`Numero` = t.`Numero`, c.`Articulo` = t.`Articulo` AND c.`Lote` = t.`Lote`) "
-                + "WHERE t.`Nivel` < @p1) SELECT * FROM t ORDER BY `Nivel`, `Fecha_hora`", id, maxNiveles, bottomUp);
+            return db.Consulta<MovimientoIterativo>("WITH RECURSIVE t AS (SELECT m.*, 0 AS Nivel, CAST(NULL AS CHAR(36)) AS Id_padre FROM V_Movimientos m WHERE Id = @p0 UNION ALL "
+                + "SELECT c.*, t.Nivel + 1, t.Id FROM t JOIN V_Movimientos c ON c.E_S_N <> t.E_S_N AND IF((t.E_S_N = 'E') = @p2, (c.SerieTipoDoc, c.Tipo_movimiento, c.Numero) = "
+                + "(t.SerieTipoDoc, t.Tipo_movimiento, t.Numero), (c.Articulo, c.Lote) = (t.Articulo, t.Lote)) WHERE t.Nivel < @p1) SELECT * FROM t ORDER BY Nivel, Fecha_hora", id, maxNiveles, bottomUp);
         }
 
         /// <summary>
