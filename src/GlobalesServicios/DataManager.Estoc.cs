@@ -45,7 +45,7 @@ namespace GlobalesServicios
                 lote.Cantidad = Math.Min(resto, lote.Cantidad);
                 resto -= lote.Cantidad;
             }
-            return new ObjGlobal(lotes.Where(l => l.Cantidad > 0).ToList()) { Estado = !validar || resto <= 0, Mensaje = resto > 0 ? string.Format("Faltan {0} de {1}", resto, linea.Articulo) : null };
+            return new ObjGlobal(lotes.Where(l => l.Cantidad > 0).ToList()) { Estado = !validar || resto <= 0, Mensaje = resto > 0 ? string.Format("Faltan {0:0.##} de {1}", resto, linea.Articulo) : null };
         }
 
         public List<VEstocLote> EstocAFecha(int? centro, string almacen, string articulo, string lote, DateTime AFecha, bool IncluirEstoc0 = false, DateTime? fechaConMovimientosDesdeParaEstocs0 = null, List<int> listaGruposArticulos = null)
