@@ -1,4 +1,5 @@
 using System;
+using AgrocoopEntities;
 using Globales;
 
 namespace AgrocoopDataDTOs
@@ -23,7 +24,7 @@ namespace AgrocoopDataDTOs
         public decimal Porcentaje { get; set; }
     }
 
-    public class ArticuloLoteCantidadDTO
+    public class ArticuloLoteCantidadDTO : ExistenciasArticuloFechaLote
     {
     }
 
@@ -77,18 +78,28 @@ namespace AgrocoopDataDTOs
 
     public class ExistenciasArticuloFecha
     {
+        public string Articulo { get; set; }
+
+        public decimal Cantidad { get; set; }
     }
 
-    public class ExistenciasArticuloFechaLote
+    public class ExistenciasArticuloFechaLote : ExistenciasArticuloFecha
     {
+        public int? Fk_centro { get; set; }
+
+        public string Almacen { get; set; }
+
+        public string Lote { get; set; }
     }
 
-    public class ExistenciasArticuloFechaLoteMovimiento
+    public class ExistenciasArticuloFechaLoteMovimiento : V_Movimientos
     {
+        public decimal Existencias { get; set; }
     }
 
-    public class ExistenciasPmpArticuloLote
+    public class ExistenciasPmpArticuloLote : ExistenciasArticuloFechaLote
     {
+        public decimal? Precio { get; set; }
     }
 
     public class FincasCombo
@@ -105,8 +116,9 @@ namespace AgrocoopDataDTOs
         public string Descripcion { get; set; }
     }
 
-    public class InventarioStock
+    public class InventarioStock : ExistenciasArticuloFechaLote
     {
+        public decimal Cantidad_teorica { get; set; }
     }
 
     public class IvasPorcentajes
@@ -136,8 +148,11 @@ namespace AgrocoopDataDTOs
         public decimal Pendiente { get; set; }
     }
 
-    public class MovimientoIterativo
+    public class MovimientoIterativo : V_Movimientos
     {
+        public int Nivel { get; set; }
+
+        public Guid? Id_padre { get; set; }
     }
 
     public class ParametroAnalisis
@@ -184,8 +199,9 @@ namespace AgrocoopDataDTOs
     {
     }
 
-    public class VEstocLote
+    public class VEstocLote : ExistenciasPmpArticuloLote
     {
+        public DateTime Ultimo_movimiento { get; set; }
     }
 
     public class VentasClienteArticulo

@@ -17,6 +17,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public short? Fk_grupo_articulo { get; set; }
     }
 
     [DataContract(IsReference = true)]

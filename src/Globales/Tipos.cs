@@ -98,6 +98,8 @@ namespace Globales
 
     public enum BuscarLotesEnum
     {
+        Fifo,
+        Lifo
     }
 
     public class V_IncidenciaControl
@@ -162,7 +164,7 @@ namespace Globales
         public List<EscandalloLineaViewModel> Lineas { get; set; }
     }
 
-    public class AlmacenCantidades
+    public class AlmacenCantidades : AgrocoopDataDTOs.ExistenciasArticuloFechaLote
     {
     }
 
@@ -174,7 +176,7 @@ namespace Globales
     {
     }
 
-    public class LineaLoteGenerica
+    public class LineaLoteGenerica : AgrocoopDataDTOs.ExistenciasArticuloFechaLote
     {
     }
 }
