@@ -61,7 +61,7 @@ namespace AgrocoopServiceNetTcp.Tests
             Assert.Equal(5, c.Alb_liq_GetByIdIncludesSafata("A", 2).Alb_liq_lin[0].Alb_liq_lin_safata[0].Cantidad);
             Assert.Single(c.Alb_liq_GetAlbaranesByCampanaSeccion(null, null, 1, 2024, null, null, null, null, null, null, 1, "", null, null).DeSerializa<List<Alb_liq>>().Single().Alb_liq_lin);
             Assert.True(local.DelAlbLiq(local.GetAlbLiq("A", 2)).Estado);
-            Assert.Equal(1, local.GetListAlbLiq().Count);
+            Assert.Single(local.GetListAlbLiq());
         }
 
         [Fact]

@@ -171,6 +171,14 @@ namespace AgrocoopEntities
         }
 
         /// <summary>
+        /// Las líneas de la persona; con estado, solo las que lo tienen.
+        /// </summary>
+        public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado = null)
+        {
+            return Lineas("`Documento` = @p0 AND `Persona` = @p1 AND (@p2 IS NULL OR `Estado` = @p2)", persona, estado);
+        }
+
+        /// <summary>
         /// Las filas de V_LineasDocumento con su Estado que cumplen el filtro; @p0 es esta tabla y los valores siguen.
         /// </summary>
         protected List<LineaDocumentoDTO> Lineas(string filtro, params object[] valores)
@@ -202,14 +210,6 @@ namespace AgrocoopEntities
         {
             return Lineas("`Id` IN (SELECT `Id_linea_origen` FROM `V_LineasDocumento` WHERE `Documento` = @p0 AND `Serie` = @p1 AND `Numero` = @p2) " +
                 "OR `Id_linea_origen` IN (SELECT `Id` FROM `V_LineasDocumento` WHERE `Documento` = @p0 AND `Serie` = @p1 AND `Numero` = @p2)", serie, numero);
-        }
-
-        /// <summary>
-        /// Las líneas de la persona; con estado, solo las que lo tienen.
-        /// </summary>
-        public List<LineaDocumentoDTO> GetLineasPersona(string persona, byte? estado)
-        {
-            return Lineas("`Documento` = @p0 AND `Persona` = @p1 AND (@p2 IS NULL OR `Estado` = @p2)", persona, estado);
         }
 
         public List<LineaDocumentoDTO> GetLineasFromFiltro(LineasPreciosConsultaDTO filter)

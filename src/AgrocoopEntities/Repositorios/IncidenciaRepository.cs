@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Globales.ClasesGlobales.Documentos;
 using Globales;
 using GlobalesServicios;
 
@@ -12,11 +11,6 @@ namespace AgrocoopEntities
         public IncidenciaRepository(Entities db, VariablesServicio variables)
             : base(db, variables)
         {
-        }
-
-        public List<LineaDocumentoDTO> GetLineasPersona(string persona)
-        {
-            return Lineas("`Documento` = @p0 AND `Persona` = @p1", persona);
         }
 
         public InformeSegurosTotal Incidencias_GetInformeSeguros()

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Globales.ClasesGlobales.Documentos;
 using AgrocoopDataDTOs;
 using Globales;
 using GlobalesServicios;
@@ -31,11 +30,6 @@ namespace AgrocoopEntities
         public DataSet GetDataSetDiarioProduccionOperacionesByCondiciones(List<ProduccionCondicion> condiciones)
         {
             throw new NotImplementedException();
-        }
-
-        public List<LineaDocumentoDTO> GetLineasPersona(string persona)
-        {
-            return Lineas("`Documento` = @p0 AND `Persona` = @p1", persona);
         }
 
         public Op OP_GetBySerieNumero(string serie, long numero)
