@@ -264,6 +264,9 @@ namespace AgrocoopEntities
         [DataMember]
         public string Descripcion { get; set; }
 
+        [DataMember]
+        public decimal? Superficie { get; set; }
+
         [ForeignKey("Fk_finca, Fk_parcela")]
         [DataMember]
         public List<Fincas_cultivos> Fincas_cultivos { get; set; }
@@ -287,6 +290,23 @@ namespace AgrocoopEntities
 
         [DataMember]
         public DateTime Fecha { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Fincas_propuestas_modificacion : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public int Fk_finca { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
     }
 
     [DataContract(IsReference = true)]

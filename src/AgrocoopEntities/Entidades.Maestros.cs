@@ -42,6 +42,43 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Fk_proyecto { get; set; }
+
+        [DataMember]
+        public DateTime? Fecha { get; set; }
+
+        [DataMember]
+        public decimal Importe { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Activos_amortizaciones : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Fk_activo { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public decimal Importe { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Proyecto : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
     }
 
     [DataContract(IsReference = true)]

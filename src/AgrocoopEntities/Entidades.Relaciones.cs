@@ -103,4 +103,30 @@ namespace AgrocoopEntities
         [DataMember]
         public bool Automatico { get; set; }
     }
+
+    /// <summary>
+    /// Tipo: "E" entrada, "S" salida, "A" ausencia planificada.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class Fichaje : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Tipo { get; set; }
+
+        [DataMember]
+        public string Incidencia { get; set; }
+
+        [DataMember]
+        public string Perfil { get; set; }
+    }
 }

@@ -125,4 +125,76 @@ namespace AgrocoopEntities
         [DataMember]
         public int? Fk_centro { get; set; }
     }
+
+    /// <summary>
+    /// El expediente de un lote de un artículo; Grado: el alcohol, en % del volumen.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class Expediente : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public string Lote { get; set; }
+
+        [DataMember]
+        public decimal Grado { get; set; }
+    }
+
+    /// <summary>
+    /// Un asiento de un registro de vinos; Tipo_registro: su TipoRegistroVino.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class Libros_movimientos : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public byte Tipo_registro { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Dav : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+    }
 }

@@ -29,12 +29,21 @@ namespace AgrocoopEntities
         /// Un listado: las filas de la consulta (con sus valores) que cumplen las condiciones, en una tabla
         /// con el nombre del listado.
         /// </summary>
-        protected DataSet Listado(string nombre, string sql, IEnumerable<Condicion> condiciones, params object[] valores)
+        public DataSet Listado(string nombre, string sql, IEnumerable<Condicion> condiciones, params object[] valores)
         {
             var todos = valores.ToList();
             var ds = db.TornaDataSet(Entities.Filtra(sql, condiciones, todos), todos.ToArray());
             ds.Tables[0].TableName = nombre;
             return ds;
+        }
+
+        /// <summary>
+        /// Las filas de la tabla o consulta (t) con los nombres de la persona y del artículo a que apuntan (Persona, Articulo).
+        /// </summary>
+        public static string ConNombres(string desde)
+        {
+            return "SELECT t.*, p.`Descripcion` AS `Persona`, a.`Descripcion` AS `Articulo` FROM " + desde
+                + " t LEFT JOIN `Persona` p ON p.`Codigo` = t.`Fk_persona` LEFT JOIN `Articulo` a ON a.`Codigo` = t.`Fk_articulo`";
         }
 
         /// <summary>

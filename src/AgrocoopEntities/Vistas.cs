@@ -28,6 +28,34 @@ namespace AgrocoopEntities
         public DateTime Fecha { get; set; }
     }
 
+    /// <summary>
+    /// Lo cosechado de cada artículo en cada parcela, por campaña y socio.
+    /// </summary>
+    public class V_DeclaracionCosechaPrimera
+    {
+        public static readonly string Sql = Repositorio.ConNombres("(SELECT c.`Fk_campaña`, c.`Fk_persona`, l.`Fk_finca`, l.`Fk_parcela`, l.`Fk_articulo`, SUM(l.`Cantidad`) AS `Cantidad` "
+            + "FROM `Alb_liq` c JOIN `Alb_liq_lin` l ON (l.`Serie`, l.`Numero`) = (c.`Serie`, c.`Numero`) GROUP BY 1, 2, 3, 4, 5)");
+    }
+
+    /// <summary>
+    /// Lo cosechado de cada artículo por campaña, de cuántos socios y fincas.
+    /// </summary>
+    public class V_Declaracio_resum_collita
+    {
+        public static readonly string Sql = "SELECT `Fk_campaña`, `Fk_articulo`, `Articulo`, SUM(`Cantidad`) AS `Cantidad`, COUNT(DISTINCT `Fk_persona`) AS `Socios`, "
+            + "COUNT(DISTINCT `Fk_finca`) AS `Fincas` FROM (" + V_DeclaracionCosechaPrimera.Sql + ") AS d GROUP BY 1, 2, 3";
+    }
+
+    public class V_Fichajes
+    {
+        public const string Sql = "SELECT f.*, DATE(f.`Fecha`) AS `Dia`, p.`Descripcion` AS `Persona` FROM `Fichaje` f LEFT JOIN `Persona` p ON p.`Codigo` = f.`Fk_persona`";
+    }
+
+    public class V_FincasPropuestasModificacion
+    {
+        public const string Sql = "SELECT m.*, f.`Descripcion` AS `Finca` FROM `Fincas_propuestas_modificacion` m LEFT JOIN `Finca` f ON f.`Codigo` = m.`Fk_finca`";
+    }
+
     public class V_FincasProductoresDescripciones
     {
         public const string Sql = "SELECT p.`Fk_finca`, f.`Descripcion` AS `Finca`, p.`Fk_persona`, e.`Descripcion` AS `Persona`, p.`Tipo_seccion` FROM `Productore` p "

@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using AgrocoopDataDTOs;
 using GlobalesServicios;
@@ -14,7 +13,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetFichaDavs(Condicion condiciones)
         {
-            throw new NotImplementedException();
+            return Listado("FichasdDistribucionars", ConNombres("`Dav`"), new[] { condiciones });
         }
     }
 }

@@ -28,9 +28,14 @@ namespace AgrocoopEntities
             return codigoArticulo + "-" + (Convert.ToInt64(ultima) + 1);
         }
 
+        /// <summary>
+        /// La ficha con las líneas de sus escandallos.
+        /// </summary>
         public DataSet GetDataSetFichaTecnica(string ft)
         {
-            throw new NotImplementedException();
+            return Listado("FichaTecnica", "SELECT f.`Codigo`, f.`Descripcion`, f.`Fk_articulo`, a.`Descripcion` AS `Articulo`, l.`Linea`, l.`Fk_articulo` AS `Componente`, c.`Descripcion` AS `Componente_descripcion`, l.`Cantidad` "
+                + "FROM `FT_articulos` f LEFT JOIN `Articulo` a ON a.`Codigo` = f.`Fk_articulo` LEFT JOIN `Escandallo_cabecera` e ON e.`Fk_ft_articulo` = f.`Codigo` "
+                + "LEFT JOIN `Escandallo_lineas` l ON l.`Fk_escandallo_cabecera` = e.`Id` LEFT JOIN `Articulo` c ON c.`Codigo` = l.`Fk_articulo` WHERE f.`Codigo` = @p0", null, ft);
         }
     }
 }

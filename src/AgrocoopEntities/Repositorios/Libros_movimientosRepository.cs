@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Data;
 using AgrocoopDataDTOs;
@@ -15,12 +14,12 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetListadoLibros(List<LibrosCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return Listado("RegistroListadoLibros", ConNombres("`Libros_movimientos`"), condiciones);
         }
 
         public DataSet GetDataSetListadoRegistro(List<LibrosCondicion> condiciones, TipoRegistroVino registro)
         {
-            throw new NotImplementedException();
+            return Listado("Registro" + registro, ConNombres("`Libros_movimientos`") + " WHERE t.`Tipo_registro` = @p0", condiciones, (byte)registro);
         }
     }
 }

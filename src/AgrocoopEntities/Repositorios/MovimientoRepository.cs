@@ -79,17 +79,22 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetAnaliticasTratamientos(List<InventarioCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return Listado("ExportacionVitis", "SELECT * FROM `V_Movimientos`", condiciones);
         }
 
+        /// <summary>
+        /// Las entradas, las salidas y las existencias al final de cada mes del año, por almacén y artículo.
+        /// </summary>
         public DataSet GetDataSetInventarioPorMes(FiltroInventario filtro)
         {
-            throw new NotImplementedException();
+            return Listado("InformeInpecciones", "SELECT `Almacen`, `Articulo`, `Articulo_descripcion`, YEAR(`Fecha_hora`) AS `Año`, MONTH(`Fecha_hora`) AS `Mes`, SUM(IF(`E_S_N` = 'E', `Cantidad`, 0)) AS `Entradas`, "
+                + "SUM(IF(`E_S_N` = 'S', `Cantidad`, 0)) AS `Salidas`, SUM(SUM(IF(`E_S_N` = 'E', `Cantidad`, -`Cantidad`))) OVER (PARTITION BY `Almacen`, `Articulo` ORDER BY YEAR(`Fecha_hora`), MONTH(`Fecha_hora`)) AS `Existencias` "
+                + "FROM `V_Movimientos` GROUP BY 1, 2, 3, 4, 5", new[] { new Condicion { Campo = "Año", Valor = filtro.Año } });
         }
 
         public DataSet GetDataSetMovimientos()
         {
-            throw new NotImplementedException();
+            return Listado("ExportacionFinal", "SELECT * FROM `V_Movimientos`", null);
         }
 
         public List<Movimiento> GetMovimientosByTipoMovNumero(string tipoMov, long numero)

@@ -30,7 +30,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetDiarioProduccionOperacionesByCondiciones(List<ProduccionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return Listado("ListadoOperacionListado", ConNombres("`Op`"), condiciones);
         }
 
         public List<LineaDocumentoDTO> GetLineasPersona(string persona)
@@ -53,12 +53,16 @@ namespace AgrocoopEntities
 
         public DataSet Op_GetDatasetOpCerradasCondiciones(List<ProduccionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return Listado("OpCerradasCondiciones", ConNombres("`Op`") + " WHERE t.`Estado` = @p0", condiciones, Cerrada);
         }
 
+        /// <summary>
+        /// Los componentes de las órdenes con los lotes que han salido de verdad por ellos.
+        /// </summary>
         public DataSet Op_GetDatasetV_OpComponentesLotesRealesByCondicion(List<ProduccionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return Listado("OpComponentesLotesReales", ConNombres("(SELECT o.`Serie`, o.`Numero`, o.`Fecha`, o.`Fk_persona`, c.`Linea`, c.`Fk_articulo`, c.`Cantidad`, m.`Lote`, m.`Cantidad` AS `Cantidad_real` "
+                + "FROM `Op` o JOIN `Op_componentes` c ON c.`Fk_op` = o.`Id` LEFT JOIN `Movimiento` m ON (m.`SerieTipoDoc`, m.`E_S_N`, m.`Tipo_movimiento`, m.`Numero`, m.`Linea`) = ('OP', 'S', o.`Serie`, o.`Numero`, c.`Linea`))"), condiciones);
         }
 
         /// <summary>

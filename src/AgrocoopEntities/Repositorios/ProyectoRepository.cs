@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using AgrocoopDataDTOs;
 using GlobalesServicios;
@@ -12,9 +11,12 @@ namespace AgrocoopEntities
         {
         }
 
+        /// <summary>
+        /// Los activos de cada proyecto.
+        /// </summary>
         public DataSet GetDataSetFichaActivos(ProyectosCondicion condiciones)
         {
-            throw new NotImplementedException();
+            return Listado("ProyectoFichaActivos", ActivoRepository.Fichas + " WHERE a.`Fk_proyecto` IS NOT NULL", new[] { condiciones });
         }
     }
 }

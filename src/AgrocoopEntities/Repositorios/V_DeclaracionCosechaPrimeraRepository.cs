@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using AgrocoopDataDTOs;
 using GlobalesServicios;
@@ -14,7 +13,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetDeclaraciones(Condicion condiciones)
         {
-            throw new NotImplementedException();
+            return Listado("ImportarDeclaracion", "SELECT * FROM `V_DeclaracionCosechaPrimera`", new[] { condiciones });
         }
     }
 }

@@ -2,5 +2,6 @@ namespace Globales.ClasesGlobales.Inventario
 {
     public class FiltroInventario
     {
+        public int Año { get; set; }
     }
 }
