@@ -50,7 +50,7 @@ namespace GlobalesServicios
         {
             return new Repositorio(db, Variables).Listado("DiarioTraspasos", "SELECT s.`Fecha_hora`, s.`SerieTipoDoc`, s.`Tipo_movimiento`, s.`Numero`, s.`Linea`, s.`Articulo`, s.`Articulo_descripcion`, s.`Lote`, "
                 + "s.`Almacen` AS `Almacen_origen`, e.`Almacen` AS `Almacen_destino`, s.`Cantidad` FROM `V_Movimientos` s JOIN `Movimiento` e ON (e.`SerieTipoDoc`, e.`Tipo_movimiento`, e.`Numero`, e.`Linea`, e.`E_S_N`) "
-                + "= (s.`SerieTipoDoc`, s.`Tipo_movimiento`, s.`Numero`, s.`Linea`, 'E') AND e.`Almacen` <> s.`Almacen` WHERE s.`E_S_N` = 'S'", new[] { condicion });
+                + "<=> (s.`SerieTipoDoc`, s.`Tipo_movimiento`, s.`Numero`, s.`Linea`, 'E') AND e.`Almacen` <> s.`Almacen` WHERE s.`E_S_N` = 'S'", new[] { condicion });
         }
     }
 }
