@@ -130,6 +130,15 @@ namespace AgrocoopDataDTOs
 
     public class LineaBalance
     {
+        public string Cuenta { get; set; }
+
+        public decimal Debe { get; set; }
+
+        public decimal Haber { get; set; }
+
+        public decimal Saldo { get; set; }
+
+        public decimal Saldo_acumulado { get; set; }
     }
 
     public class LiquidacionCampos

@@ -163,6 +163,9 @@ namespace AgrocoopEntities
         public DateTime? Fecha_impresion { get; set; }
 
         [DataMember]
+        public DateTime? Fecha_integracion { get; set; }
+
+        [DataMember]
         public List<Fac_compra_lineas> Fac_compra_lineas { get; set; }
     }
 
@@ -217,6 +220,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public DateTime? Fecha_impresion { get; set; }
+
+        [DataMember]
+        public DateTime? Fecha_integracion { get; set; }
 
         [DataMember]
         public List<Facturas_venta_lineas> Facturas_venta_lineas { get; set; }

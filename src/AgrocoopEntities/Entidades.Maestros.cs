@@ -203,6 +203,12 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Fk_proyecto { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -214,6 +220,27 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [ForeignKey("Fk_plantilla_repartos")]
+        [DataMember]
+        public List<Plantilla_repartos_lineas> Plantilla_repartos_lineas { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Plantilla_repartos_lineas : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public short Fk_plantilla_repartos { get; set; }
+
+        [DataMember]
+        public short Fk_asientos_codigos_reparto { get; set; }
+
+        [DataMember]
+        public decimal Porcentaje { get; set; }
     }
 
     [DataContract(IsReference = true)]

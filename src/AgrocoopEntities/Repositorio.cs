@@ -115,6 +115,12 @@ namespace AgrocoopEntities
             return entidad;
         }
 
+        protected List<T> ConHijos(List<T> lista)
+        {
+            lista.ForEach(e => db.CargaHijos(e));
+            return lista;
+        }
+
         /// <summary>
         /// Las entidades de esas claves (de una sola columna).
         /// </summary>
@@ -154,9 +160,7 @@ namespace AgrocoopEntities
 
         public List<T> GetWPagIncludes(ushort nPag, string sqlWhere, string sqlAnd)
         {
-            var pagina = db.Pagina(typeof(T), nPag, Entities.Where(sqlWhere, sqlAnd)).Cast<T>().ToList();
-            pagina.ForEach(e => db.CargaHijos(e));
-            return pagina;
+            return ConHijos(db.Pagina(typeof(T), nPag, Entities.Where(sqlWhere, sqlAnd)).Cast<T>().ToList());
         }
 
         /// <summary>
@@ -164,10 +168,8 @@ namespace AgrocoopEntities
         /// </summary>
         protected List<T> GetBySeriesPersonas(List<string> series, List<string> personas, string fechas, params DateTime[] limites)
         {
-            var lista = db.Lista<T>(Entities.Where(fechas, Entities.In("Serie", series.Count, limites.Length), Entities.In("Fk_persona", personas.Count, limites.Length + series.Count)),
-                limites.Cast<object>().Concat(series).Concat(personas).ToArray());
-            lista.ForEach(e => db.CargaHijos(e));
-            return lista;
+            return ConHijos(db.Lista<T>(Entities.Where(fechas, Entities.In("Serie", series.Count, limites.Length), Entities.In("Fk_persona", personas.Count, limites.Length + series.Count)),
+                limites.Cast<object>().Concat(series).Concat(personas).ToArray()));
         }
 
         /// <summary>

@@ -17,6 +17,17 @@ namespace AgrocoopEntities
 
     public class V_AsientosCabecera
     {
+        public const string Sql = "SELECT l.*, c.`Numero`, c.`Fecha` FROM `Asientos_linea` l JOIN `Asientos_cabecera` c ON c.`Id` = l.`Fk_asientos_cabecera`";
+
+        public Guid Id { get; set; }
+
+        public decimal Numero { get; set; }
+
+        public DateTime Fecha { get; set; }
+
+        public decimal Debe { get; set; }
+
+        public decimal Haber { get; set; }
     }
 
     public class V_Documentacion
@@ -126,6 +137,16 @@ namespace AgrocoopEntities
 
     public class V_MovimientosN43Descripciones
     {
+        public const string Sql = "SELECT m.*, r.`Fk_concepto` FROM `Movimientos_N43` m LEFT JOIN `Relacion_Conceptos_propios_banco` r "
+            + "ON r.`Fk_entidad` = m.`Fk_entidad` AND r.`Id_concepto_banco` = m.`Concepto_banco`";
+
+        public Guid Id { get; set; }
+
+        public DateTime Fecha { get; set; }
+
+        public decimal Importe { get; set; }
+
+        public short? Fk_concepto { get; set; }
     }
 
     public class V_Personas

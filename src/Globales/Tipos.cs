@@ -170,10 +170,34 @@ namespace Globales
 
     public class DATISADocumentoIntegrar
     {
+        public string Documento { get; set; }
+
+        public string Serie { get; set; }
+
+        public long Numero { get; set; }
+
+        public DateTime Fecha { get; set; }
+
+        public string Fk_persona { get; set; }
+
+        public decimal Importe { get; set; }
+
+        public string CuentaDebe { get; set; }
+
+        public string CuentaHaber { get; set; }
     }
 
     public class IntegracionDatisaDTO
     {
+        public DateTime FechaDesde { get; set; }
+
+        public DateTime FechaHasta { get; set; }
+
+        public string CuentaVentas { get; set; }
+
+        public string CuentaCompras { get; set; }
+
+        public List<DATISADocumentoIntegrar> Documentos { get; set; }
     }
 
     public class LineaLoteGenerica : AgrocoopDataDTOs.ExistenciasArticuloFechaLote

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using AgrocoopDataDTOs;
 using AgrocoopEntities;
 using Globales;
@@ -13,12 +14,24 @@ namespace GlobalesServicios
     {
         public ObjGlobal DATISA_GenerarIntegracionContable(IntegracionDatisaDTO dto)
         {
-            throw new NotImplementedException();
+            return Resultado(() =>
+            {
+                var datos = db;
+                var lineas = DATISA_GetDocumentosAIntegrar(dto).Where(d => dto.Documentos.Any(e => e.Documento == d.Documento && e.Serie == d.Serie && e.Numero == d.Numero)).ToList();
+                datos.EnTransaccion(() => lineas.ForEach(d => datos.Ejecuta(string.Format("UPDATE `{0}` SET `Fecha_integracion` = NOW() WHERE `Serie` = @p0 AND `Numero` = @p1", d.Documento), d.Serie, d.Numero)));
+                return lineas;
+            });
         }
 
+        /// <summary>
+        /// Las facturas sin integrar de las fechas, con las cuentas de su debe y haber: la persona y ventas o compras.
+        /// </summary>
         public List<DATISADocumentoIntegrar> DATISA_GetDocumentosAIntegrar(IntegracionDatisaDTO dto)
         {
-            throw new NotImplementedException();
+            const string sql = "SELECT '{0}' AS `Documento`, c.`Serie`, c.`Numero`, c.`Fecha`, c.`Fk_persona`, SUM(l.`Importe`) AS `Importe`, {1} AS `CuentaDebe`, {2} AS `CuentaHaber` "
+                + "FROM `{0}` c JOIN `{0}_lineas` l USING (`Serie`, `Numero`) WHERE c.`Fecha_integracion` IS NULL AND c.`Fecha` BETWEEN @p0 AND @p1 GROUP BY c.`Serie`, c.`Numero`";
+            return db.Consulta<DATISADocumentoIntegrar>(string.Format(sql, "Facturas_venta", "c.`Fk_persona`", "@p2") + " UNION ALL " + string.Format(sql, "Fac_compra", "@p3", "c.`Fk_persona`") + " ORDER BY 4, 1, 2, 3",
+                dto.FechaDesde, dto.FechaHasta, dto.CuentaVentas, dto.CuentaCompras);
         }
 
         /// <summary>
@@ -30,9 +43,12 @@ namespace GlobalesServicios
                 "FROM `Facturas_venta` WHERE `Fecha` >= DATE_SUB(CURDATE(), INTERVAL @p0 MONTH) GROUP BY `Fk_persona` ORDER BY `Fk_persona`", month);
         }
 
+        /// <summary>
+        /// Si algo usa ese código de reparto de los asientos.
+        /// </summary>
         public bool HasAsientoReferences(short idAsiento)
         {
-            throw new NotImplementedException();
+            return !ValidaObjetoBorrarGlobal(TipoObjeto.Asientos_codigos_reparto, new ObjGlobal(idAsiento)).Estado;
         }
 
         public Municipio Municipio_GetByCodigoIne(string codigoIne)

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
@@ -12,7 +13,7 @@ namespace AgrocoopEntities
 
         public bool Asientos_cartera_ExistsNumAsiento(short codigoEjercicio, decimal numeroAsiento)
         {
-            throw new NotImplementedException();
+            return db.Lista<Asientos_cabecera>("`Ejercicio` = @p0 AND `Numero` = @p1", codigoEjercicio, numeroAsiento).Any();
         }
     }
 }

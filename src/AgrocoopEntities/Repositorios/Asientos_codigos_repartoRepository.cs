@@ -12,12 +12,17 @@ namespace AgrocoopEntities
 
         public short? Asientos_codigos_reparto_GetByPersona(string codigoPersona)
         {
-            throw new NotImplementedException();
+            return Codigo("Fk_persona", codigoPersona);
         }
 
         public short? Asientos_codigos_reparto_GetByProyecto(string codigoPersona)
         {
-            throw new NotImplementedException();
+            return Codigo("Fk_proyecto", codigoPersona);
+        }
+
+        private short? Codigo(string columna, string valor)
+        {
+            return (short?)db.Escalar("SELECT `Codigo` FROM `Asientos_codigos_reparto` WHERE `" + columna + "` = @p0 LIMIT 1", valor);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Globales;
 using GlobalesServicios;
 
@@ -14,7 +15,7 @@ namespace AgrocoopEntities
 
         public ClsEstado<Control_importaciones_N43> Control_importaciones_N43_UpdateAll(List<Control_importaciones_N43> listImportaciones)
         {
-            throw new NotImplementedException();
+            return GuardaTodo(listImportaciones, listImportaciones.FirstOrDefault());
         }
     }
 }

@@ -12,14 +12,19 @@ namespace AgrocoopEntities
         {
         }
 
+        /// <summary>
+        /// Los movimientos sin asiento; automáticos, los de un concepto del banco con relación.
+        /// </summary>
         public List<V_MovimientosN43Descripciones> GetByEntidad(string entidad, bool isAutomatic)
         {
-            throw new NotImplementedException();
+            return db.Consulta<V_MovimientosN43Descripciones>("SELECT * FROM `V_MovimientosN43Descripciones` WHERE `Fk_entidad` = @p0 AND `Fk_asientos_cabecera` IS NULL AND (NOT @p1 OR `Fk_concepto` IS NOT NULL) ORDER BY `Fecha`",
+                entidad, isAutomatic);
         }
 
         public ClsEstado<Movimientos_N43> UpdateMovimientoVencimientos(Movimientos_N43 n43, cartera_pagos p, Asientos_cabecera c)
         {
-            throw new NotImplementedException();
+            n43.Fk_asientos_cabecera = c.Id;
+            return GuardaTodo(new Entidad[] { c, p, n43 }, n43);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
@@ -13,12 +14,12 @@ namespace AgrocoopEntities
 
         public List<Plantilla_repartos> Plantillas_reparto_GetAllIncludes()
         {
-            throw new NotImplementedException();
+            return ConHijos(db.Lista<Plantilla_repartos>());
         }
 
         public List<Plantilla_repartos> Plantillas_reparto_GetBy2PlantillasIncludes(short? plantilla1, short? plantilla2)
         {
-            throw new NotImplementedException();
+            return ConHijos(GetByIds(new[] { plantilla1, plantilla2 }.Where(p => p.HasValue)));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
@@ -12,7 +13,7 @@ namespace AgrocoopEntities
 
         public bool ExistsRelacion(long Id, string fkEntidad, short fkConcepto, string idConceptoBanco)
         {
-            throw new NotImplementedException();
+            return db.Lista<Relacion_Conceptos_propios_banco>("`Id` <> @p0 AND `Fk_entidad` = @p1 AND `Fk_concepto` = @p2 AND `Id_concepto_banco` = @p3", Id, fkEntidad, fkConcepto, idConceptoBanco).Any();
         }
     }
 }

@@ -12,7 +12,7 @@ namespace AgrocoopEntities
 
         public bool Sepa_cabecera_ExistsSerieNumero(string serie, long numero)
         {
-            throw new NotImplementedException();
+            return Existe(serie, numero);
         }
     }
 }
