@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using AgrocoopEntities;
 using Globales;
 
 namespace AgrocoopDataDTOs
@@ -37,10 +39,18 @@ namespace AgrocoopDataDTOs
 
     public class ContactoViewModel
     {
+        public string Persona { get; set; }
+
+        public string Nombre { get; set; }
+
+        public string Email { get; set; }
+
+        public string Email2 { get; set; }
     }
 
     public class DescuentosDTO
     {
+        public decimal Descuento { get; set; }
     }
 
     public class DocumentacionElectronicaInfo
@@ -109,10 +119,20 @@ namespace AgrocoopDataDTOs
 
     public class PorcentajeTipoIRPF
     {
+        public string Persona { get; set; }
+
+        public short Tipo { get; set; }
+
+        public decimal Porcentaje { get; set; }
     }
 
     public class PrecioTarifa
     {
+        public decimal Precio { get; set; }
+
+        public byte? Tarifa { get; set; }
+
+        public bool Iva_incluido { get; set; }
     }
 
     public class SeccionesCombo
@@ -128,6 +148,7 @@ namespace AgrocoopDataDTOs
 
     public class TarjetasPersonas
     {
+        public List<Persona> Personas { get; set; }
     }
 
     public class VEstocLote

@@ -156,8 +156,15 @@ namespace AgrocoopDataDTOs
     {
     }
 
+    /// <summary>
+    /// Cada tipo es la columna de Persona que lo marca.
+    /// </summary>
     public enum TipoPersona
     {
+        Cliente,
+        Proveedor,
+        Socio,
+        Representante
     }
 
     /// <summary>

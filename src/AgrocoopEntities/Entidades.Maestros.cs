@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 using System.Runtime.Serialization;
+using AgrocoopDataDTOs;
 
 namespace AgrocoopEntities
 {
@@ -16,6 +18,19 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
+
+        [DataMember]
+        public decimal Peso_teorico { get; set; }
+
+        [DataMember]
+        public short? Fk_ivas_grupos_articulos { get; set; }
+
+        [ForeignKey("Fk_articulo")]
+        [DataMember]
+        public List<Tarifas> Tarifas { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -27,6 +42,50 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Dni { get; set; }
+
+        [DataMember]
+        public string Id_externo { get; set; }
+
+        [DataMember]
+        public bool Cliente { get; set; }
+
+        [DataMember]
+        public bool Proveedor { get; set; }
+
+        [DataMember]
+        public bool Socio { get; set; }
+
+        [DataMember]
+        public bool Representante { get; set; }
+
+        [DataMember]
+        public string Fk_representante { get; set; }
+
+        [DataMember]
+        public int? Fk_forma_pago_cliente { get; set; }
+
+        [DataMember]
+        public int? Fk_forma_pago_proveedor { get; set; }
+
+        [DataMember]
+        public short? Fk_retencion { get; set; }
+
+        [DataMember]
+        public short? Fk_ivas_grupos_personas { get; set; }
+
+        [DataMember]
+        public byte? Tarifa { get; set; }
+
+        [ForeignKey("Fk_persona")]
+        [DataMember]
+        public List<Personas_direcciones> Personas_direcciones { get; set; }
+
+        [ForeignKey("Fk_persona")]
+        [DataMember]
+        public List<Personas_cuentas> Personas_cuentas { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -60,6 +119,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -71,6 +133,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -82,6 +147,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -93,6 +161,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -126,6 +197,15 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public decimal Porcentaje { get; set; }
+
+        [DataMember]
+        public decimal Recargo { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -137,6 +217,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -148,6 +231,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -170,6 +256,12 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public decimal Porcentaje { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -214,6 +306,12 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+
+        [DataMember]
+        public bool Inactiva { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -226,6 +324,9 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public short Fk_grupo_articulo { get; set; }
+
+        [DataMember]
+        public decimal Descuento { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -234,6 +335,15 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public int Codigo { get; set; }
+
+        [DataMember]
+        public short Fk_denom_origen { get; set; }
+
+        [DataMember]
+        public string Codigo_rvc { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -257,6 +367,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -268,6 +381,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Codigo_ine { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -288,5 +404,144 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public int Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+
+        [DataMember]
+        public byte Tipo { get; set; }
+
+        [ForeignKey("Fk_campos_usuario")]
+        [DataMember]
+        public List<Campos_usuario_opciones> Campos_usuario_opciones { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Personas_cuentas : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Iban { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Personas_contactos : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Nombre { get; set; }
+
+        [DataMember]
+        public int Cargo { get; set; }
+
+        [DataMember]
+        public string Email { get; set; }
+
+        [DataMember]
+        public string Email2 { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Ivas_grupos_articulo_persona : Entidad
+    {
+        [Key]
+        [DataMember]
+        public short Fk_ivas_grupos_personas { get; set; }
+
+        [Key]
+        [DataMember]
+        public short Fk_ivas_grupos_articulos { get; set; }
+
+        [DataMember]
+        public short Iva_ventas { get; set; }
+
+        [DataMember]
+        public short Iva_compras { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Tarifas : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public byte? Tarifa { get; set; }
+
+        [DataMember]
+        public TipoTarifaEnum Tipo_tarifa { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+
+        [DataMember]
+        public decimal Precio { get; set; }
+
+        [DataMember]
+        public decimal Descuento { get; set; }
+
+        [DataMember]
+        public bool Iva_incluido { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Campos_usuario_opciones : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public int Fk_campos_usuario { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Tags_descripciones : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Tags : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Fk_tags_descripciones { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
     }
 }

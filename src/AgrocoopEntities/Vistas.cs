@@ -38,7 +38,7 @@ namespace AgrocoopEntities
 
     public class V_Personas
     {
-        public const string Sql = "SELECT `Codigo`, `Descripcion` FROM `Persona`";
+        public const string Sql = "SELECT `Codigo`, `Descripcion`, `Cliente`, `Proveedor`, `Socio`, `Representante`, `Fk_representante` FROM `Persona`";
 
         public string Codigo { get; set; }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using AgrocoopDataDTOs;
 using AgrocoopEntities;
@@ -33,17 +34,17 @@ namespace GlobalesServicios
 
         public Municipio Municipio_GetByCodigoIne(string codigoIne)
         {
-            throw new NotImplementedException();
+            return db.Lista<Municipio>("`Codigo_ine` = @p0", codigoIne).FirstOrDefault();
         }
 
         public Municipio Municipio_GetByPrimerCodigoPostal(string codigopostal)
         {
-            throw new NotImplementedException();
+            return db.Lista<Municipio>("`Codigo` = (SELECT `Fk_municipio` FROM `Codigos_postales` WHERE `Codigo_postal` = @p0 LIMIT 1)", codigopostal).FirstOrDefault();
         }
 
         public string Municipio_GetDescripcion(Guid Codigo)
         {
-            throw new NotImplementedException();
+            return (string)db.Escalar("SELECT `Descripcion` FROM `Municipio` WHERE `Codigo` = @p0", Codigo);
         }
 
         public void OP_Ordena_Prioridades_Dia(int? fkCentro, DateTime fecha)

@@ -158,7 +158,7 @@ namespace GlobalesServicios
         /// El WHERE de una búsqueda: alguna columna de texto, número o fecha de la tabla es como @p0 (si
         /// hay texto que buscar), y el SQL dado.
         /// </summary>
-        private static string Busqueda(Entities datos, string tabla, string texto, string sqlAnd)
+        internal static string Busqueda(Entities datos, string tabla, string texto, string sqlAnd)
         {
             var columnas = datos.TornaDataTable("SELECT COLUMN_NAME FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = @p0 AND DATA_TYPE NOT LIKE '%blob' AND DATA_TYPE NOT LIKE '%binary'", tabla)
                 .Rows.Cast<DataRow>().Select(r => string.Format("`{0}` LIKE @p0", r[0]));

@@ -14,7 +14,7 @@ namespace AgrocoopEntities
 
         public Activo GetByIdIncludeDefault(string codigo)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(codigo);
         }
 
         public DataSet GetDataSetExtracto(ActivosCondicion condiciones)

@@ -15,17 +15,17 @@ namespace AgrocoopEntities
 
         public decimal Articulo_GetPesoTeoricoById(string codigo)
         {
-            throw new NotImplementedException();
+            return Convert.ToDecimal(db.Escalar("SELECT `Peso_teorico` FROM `Articulo` WHERE `Codigo` = @p0", codigo));
         }
 
         public List<Articulo> Articulos_GetByIds(List<string> codigosArticulo)
         {
-            throw new NotImplementedException();
+            return GetByIds(codigosArticulo);
         }
 
         public Articulo GetByIdIncludeDefault(string codigo)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(codigo);
         }
 
         public DataSet GetDatasetTarifas(ArticulosCondicion condicion)
@@ -40,7 +40,7 @@ namespace AgrocoopEntities
 
         public List<V_ArticulosNombre> V_ArticulosNombre_GetByIds(List<string> codigosArticulo)
         {
-            throw new NotImplementedException();
+            return db.ListaEn<V_ArticulosNombre>("Codigo", codigosArticulo);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using GlobalesServicios;
 
@@ -13,7 +12,9 @@ namespace AgrocoopEntities
 
         public List<Campos_usuario> Campos_usuario_GetAllIncludesByTipo(byte cliente_articulo)
         {
-            throw new NotImplementedException();
+            var campos = db.Lista<Campos_usuario>("`Tipo` = @p0", cliente_articulo);
+            campos.ForEach(c => db.CargaHijos(c));
+            return campos;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace AgrocoopEntities
 
         public short GetCodigoDoByCodigoRvc(string codigoRvc)
         {
-            throw new NotImplementedException();
+            return Convert.ToInt16(db.Escalar("SELECT `Fk_denom_origen` FROM `Denom_origen_sellos` WHERE `Codigo_rvc` = @p0", codigoRvc));
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
@@ -12,7 +11,7 @@ namespace AgrocoopEntities
 
         public Dtos_grupos_articulo_persona GetByCodigosGrupos(short GrupoPersona, short GrupoArticulo)
         {
-            throw new NotImplementedException();
+            return GetById(GrupoPersona, GrupoArticulo);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using AgrocoopDataDTOs;
 using Globales;
 using GlobalesServicios;
@@ -16,27 +17,34 @@ namespace AgrocoopEntities
 
         public Persona GetByCodigoIncludeDireccionesCuentas(string codigo)
         {
-            throw new NotImplementedException();
+            var persona = GetById(codigo);
+            db.CargaHijos(persona, 1, new[] { "Personas_direcciones", "Personas_cuentas" });
+            return persona;
         }
 
         public Persona GetByIdExterno(string idExterno)
         {
-            throw new NotImplementedException();
+            return db.Lista<Persona>("`Id_externo` = @p0", idExterno).FirstOrDefault();
         }
 
         public Persona GetByIdExternoDni(string idExterno, string dni)
         {
-            throw new NotImplementedException();
+            return db.Lista<Persona>("`Id_externo` = @p0 AND `Dni` = @p1", idExterno, dni).FirstOrDefault();
         }
 
         public Persona GetByIdentificacion(string dni)
         {
-            throw new NotImplementedException();
+            return db.Lista<Persona>("`Dni` = @p0", dni).FirstOrDefault();
         }
 
         public List<ColCombo> GetColComboDireccionesPersona(string CodigoPersona, bool AñadirNulo)
         {
-            throw new NotImplementedException();
+            var combo = GetDireccionesPersona(CodigoPersona, false).Select(d => new ColCombo { Codigo = d.Id, Descripcion = d.Descripcion }).ToList();
+            if (AñadirNulo)
+            {
+                combo.Insert(0, new ColCombo { Descripcion = "" });
+            }
+            return combo;
         }
 
         public DataSet GetDatasetCensoEntidades()
@@ -91,32 +99,39 @@ namespace AgrocoopEntities
 
         public Personas_direcciones GetDireccionPersona(string CodigoPersona, Guid CodigoDireccion)
         {
-            throw new NotImplementedException();
+            return db.Lista<Personas_direcciones>("`Fk_persona` = @p0 AND `Id` = @p1", CodigoPersona, CodigoDireccion).FirstOrDefault();
         }
 
         public List<Personas_direcciones> GetDireccionesPersona(string CodigoPersona, bool incluirInactivas)
         {
-            throw new NotImplementedException();
+            return db.Lista<Personas_direcciones>("`Fk_persona` = @p0 AND (@p1 OR NOT `Inactiva`)", CodigoPersona, incluirInactivas);
         }
 
         public TarjetasPersonas GetPersonasTarjeta(string Busqueda, string sqlAND)
         {
-            throw new NotImplementedException();
+            return new TarjetasPersonas { Personas = db.Lista<Persona>(DataManager.Busqueda(db, "Persona", Busqueda, sqlAND), "%" + Busqueda + "%") };
         }
 
         public int? Persona_GetFormaPagoByCodigo(string codigo, bool cliente)
         {
-            throw new NotImplementedException();
+            var forma = db.Escalar(string.Format("SELECT `Fk_forma_pago_{0}` FROM `Persona` WHERE `Codigo` = @p0", cliente ? "cliente" : "proveedor"), codigo);
+            return forma == null ? (int?)null : Convert.ToInt32(forma);
         }
 
         public List<ContactoViewModel> Personas_GetContactos(IEnumerable<string> personas, List<int> listCargos, bool getEmail2)
         {
-            throw new NotImplementedException();
+            var lista = personas.Cast<object>().ToList();
+            var cargos = (listCargos ?? new List<int>()).Cast<object>().ToList();
+            return db.Consulta<ContactoViewModel>("SELECT `Fk_persona` AS `Persona`, `Nombre`, `Email`, IF(@p0, `Email2`, NULL) AS `Email2` FROM `Personas_contactos` WHERE "
+                + Entities.Where(Entities.In("Fk_persona", lista.Count, 1), cargos.Count == 0 ? null : Entities.In("Cargo", cargos.Count, lista.Count + 1)),
+                new object[] { getEmail2 }.Concat(lista).Concat(cargos).ToArray());
         }
 
         public Dictionary<string, PorcentajeTipoIRPF> Personas_GetPorcentajesIRPF(IEnumerable<string> listPersonas)
         {
-            throw new NotImplementedException();
+            var lista = listPersonas.Cast<object>().ToArray();
+            return db.Consulta<PorcentajeTipoIRPF>("SELECT `p`.`Codigo` AS `Persona`, `r`.`Codigo` AS `Tipo`, `r`.`Porcentaje` FROM `Retencione` `r` JOIN `Persona` `p` ON `p`.`Fk_retencion` = `r`.`Codigo` WHERE `p`."
+                + Entities.In("Codigo", lista.Length), lista).ToDictionary(p => p.Persona);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using GlobalesServicios;
 
 namespace AgrocoopEntities
@@ -12,7 +11,7 @@ namespace AgrocoopEntities
 
         public Retencione Retenciones_GetByAuxCodigo(string auxCodigo)
         {
-            throw new NotImplementedException();
+            return GetByAuxCodigo(auxCodigo);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using AgrocoopDataDTOs;
 using GlobalesServicios;
@@ -14,12 +13,12 @@ namespace AgrocoopEntities
 
         public List<V_Personas> V_Personas_GetByIds(List<string> codigosPersona)
         {
-            throw new NotImplementedException();
+            return db.ListaEn<V_Personas>("Codigo", codigosPersona);
         }
 
         public List<V_Personas> V_Personas_GetByTipoPersona(TipoPersona tipoPersona)
         {
-            throw new NotImplementedException();
+            return db.Lista<V_Personas>(string.Format("`{0}`", tipoPersona));
         }
     }
 }
