@@ -154,6 +154,8 @@ namespace AgrocoopDataDTOs
 
     public enum TipoTarifaEnum
     {
+        Venta,
+        Compra
     }
 
     /// <summary>

@@ -23,7 +23,7 @@ namespace AgrocoopEntities
         public string Aux_codigo { get; set; }
 
         [DataMember]
-        public decimal Peso_teorico { get; set; }
+        public decimal? Peso_teorico { get; set; }
 
         [DataMember]
         public short? Fk_ivas_grupos_articulos { get; set; }
@@ -50,16 +50,16 @@ namespace AgrocoopEntities
         public string Id_externo { get; set; }
 
         [DataMember]
-        public bool Cliente { get; set; }
+        public bool? Cliente { get; set; }
 
         [DataMember]
-        public bool Proveedor { get; set; }
+        public bool? Proveedor { get; set; }
 
         [DataMember]
-        public bool Socio { get; set; }
+        public bool? Socio { get; set; }
 
         [DataMember]
-        public bool Representante { get; set; }
+        public bool? Representante { get; set; }
 
         [DataMember]
         public string Fk_representante { get; set; }
