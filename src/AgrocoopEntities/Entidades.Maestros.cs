@@ -471,6 +471,9 @@ namespace AgrocoopEntities
         public short Iva_compras { get; set; }
     }
 
+    /// <summary>
+    /// Un precio desde una fecha y una cantidad: de la persona o, sin ella, del número de tarifa.
+    /// </summary>
     [DataContract(IsReference = true)]
     public class Tarifas : Entidad
     {
