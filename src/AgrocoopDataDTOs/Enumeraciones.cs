@@ -154,10 +154,19 @@ namespace AgrocoopDataDTOs
 
     public enum TipoTarifaEnum
     {
+        Venta,
+        Compra
     }
 
+    /// <summary>
+    /// Cada tipo es la columna de Persona que lo marca.
+    /// </summary>
     public enum TipoPersona
     {
+        Cliente,
+        Proveedor,
+        Socio,
+        Representante
     }
 
     /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Runtime.Serialization;
+using AgrocoopDataDTOs;
 
 namespace AgrocoopEntities
 {
@@ -20,6 +21,19 @@ namespace AgrocoopEntities
 
         [DataMember]
         public short? Fk_grupo_articulo { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
+
+        [DataMember]
+        public decimal? Peso_teorico { get; set; }
+
+        [DataMember]
+        public short? Fk_ivas_grupos_articulos { get; set; }
+
+        [ForeignKey("Fk_articulo")]
+        [DataMember]
+        public List<Tarifas> Tarifas { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -31,6 +45,50 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Dni { get; set; }
+
+        [DataMember]
+        public string Id_externo { get; set; }
+
+        [DataMember]
+        public bool? Cliente { get; set; }
+
+        [DataMember]
+        public bool? Proveedor { get; set; }
+
+        [DataMember]
+        public bool? Socio { get; set; }
+
+        [DataMember]
+        public bool? Representante { get; set; }
+
+        [DataMember]
+        public string Fk_representante { get; set; }
+
+        [DataMember]
+        public int? Fk_forma_pago_cliente { get; set; }
+
+        [DataMember]
+        public int? Fk_forma_pago_proveedor { get; set; }
+
+        [DataMember]
+        public short? Fk_retencion { get; set; }
+
+        [DataMember]
+        public short? Fk_ivas_grupos_personas { get; set; }
+
+        [DataMember]
+        public byte? Tarifa { get; set; }
+
+        [ForeignKey("Fk_persona")]
+        [DataMember]
+        public List<Personas_direcciones> Personas_direcciones { get; set; }
+
+        [ForeignKey("Fk_persona")]
+        [DataMember]
+        public List<Personas_cuentas> Personas_cuentas { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -101,6 +159,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -112,6 +173,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -123,6 +187,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -134,6 +201,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -174,6 +244,15 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public decimal Porcentaje { get; set; }
+
+        [DataMember]
+        public decimal Recargo { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -185,6 +264,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -196,6 +278,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -218,6 +303,12 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public decimal Porcentaje { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -289,6 +380,12 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+
+        [DataMember]
+        public bool Inactiva { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -301,6 +398,9 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public short Fk_grupo_articulo { get; set; }
+
+        [DataMember]
+        public decimal Descuento { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -309,6 +409,15 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public int Codigo { get; set; }
+
+        [DataMember]
+        public short Fk_denom_origen { get; set; }
+
+        [DataMember]
+        public string Codigo_rvc { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -332,6 +441,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Aux_codigo { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -343,6 +455,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Descripcion { get; set; }
+
+        [DataMember]
+        public string Codigo_ine { get; set; }
     }
 
     [DataContract(IsReference = true)]
@@ -363,5 +478,147 @@ namespace AgrocoopEntities
         [Key]
         [DataMember]
         public int Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+
+        [DataMember]
+        public byte Tipo { get; set; }
+
+        [ForeignKey("Fk_campos_usuario")]
+        [DataMember]
+        public List<Campos_usuario_opciones> Campos_usuario_opciones { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Personas_cuentas : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Iban { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Personas_contactos : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Nombre { get; set; }
+
+        [DataMember]
+        public int Cargo { get; set; }
+
+        [DataMember]
+        public string Email { get; set; }
+
+        [DataMember]
+        public string Email2 { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Ivas_grupos_articulo_persona : Entidad
+    {
+        [Key]
+        [DataMember]
+        public short Fk_ivas_grupos_personas { get; set; }
+
+        [Key]
+        [DataMember]
+        public short Fk_ivas_grupos_articulos { get; set; }
+
+        [DataMember]
+        public short Iva_ventas { get; set; }
+
+        [DataMember]
+        public short Iva_compras { get; set; }
+    }
+
+    /// <summary>
+    /// Un precio desde una fecha y una cantidad: de la persona o, sin ella, del número de tarifa.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class Tarifas : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public byte? Tarifa { get; set; }
+
+        [DataMember]
+        public TipoTarifaEnum Tipo_tarifa { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+
+        [DataMember]
+        public decimal Precio { get; set; }
+
+        [DataMember]
+        public decimal Descuento { get; set; }
+
+        [DataMember]
+        public bool Iva_incluido { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Campos_usuario_opciones : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public int Fk_campos_usuario { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Tags_descripciones : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Tags : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Fk_tags_descripciones { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
     }
 }

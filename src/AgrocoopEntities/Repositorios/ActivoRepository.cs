@@ -19,7 +19,7 @@ namespace AgrocoopEntities
 
         public Activo GetByIdIncludeDefault(string codigo)
         {
-            throw new NotImplementedException();
+            return GetByIdIncludes(codigo);
         }
 
         /// <summary>
