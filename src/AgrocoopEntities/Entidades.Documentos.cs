@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Runtime.Serialization;
+using AgrocoopDataDTOs;
 
 namespace AgrocoopEntities
 {
@@ -39,6 +40,9 @@ namespace AgrocoopEntities
 
         [DataMember]
         public int? Fk_centro { get; set; }
+
+        [DataMember]
+        public Guid? Fk_personas_direccion { get; set; }
 
         [DataMember]
         public List<Alb_venta_lineas> Alb_venta_lineas { get; set; }
@@ -775,5 +779,72 @@ namespace AgrocoopEntities
 
         [DataMember]
         public decimal Precio { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Previsione : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Serie { get; set; }
+
+        [Key]
+        [DataMember]
+        public long Numero { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public VentaCompraEnum Venta_compra { get; set; }
+
+        [DataMember]
+        public List<Previsiones_lineas> Previsiones_lineas { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Previsiones_lineas : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string Serie { get; set; }
+
+        [DataMember]
+        public long Numero { get; set; }
+
+        [DataMember]
+        public short Linea { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Copage : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public decimal Cantidad { get; set; }
     }
 }

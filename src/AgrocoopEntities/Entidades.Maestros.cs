@@ -31,6 +31,12 @@ namespace AgrocoopEntities
         [DataMember]
         public short? Fk_ivas_grupos_articulos { get; set; }
 
+        [DataMember]
+        public short? Fk_denom_origen { get; set; }
+
+        [DataMember]
+        public string Color { get; set; }
+
         [ForeignKey("Fk_articulo")]
         [DataMember]
         public List<Tarifas> Tarifas { get; set; }

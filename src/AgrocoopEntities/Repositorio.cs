@@ -47,6 +47,33 @@ namespace AgrocoopEntities
         }
 
         /// <summary>
+        /// Las líneas de los documentos de la tabla, con nombres, que cumplen las condiciones; con sumasPor, sus
+        /// cantidades e importes sumados por esas columnas.
+        /// </summary>
+        public DataSet ListadoLineas(string nombre, string documento, IEnumerable<Condicion> condiciones, string sumasPor = null)
+        {
+            var valores = new List<object> { documento };
+            var lineas = Entities.Filtra(ConNombres(V_LineasDocumento.DeTabla), condiciones, valores);
+            return Listado(nombre, sumasPor == null ? lineas : string.Format("SELECT {0}, SUM(`Cantidad`) AS `Cantidad`, SUM(`Importe`) AS `Importe` FROM ({1}) AS l GROUP BY {0}",
+                sumasPor, lineas), null, valores.ToArray());
+        }
+
+        public const string PorDocumento = "`Serie`, `Numero`, `Fecha`, `Fk_persona`, `Persona`";
+
+        public const string PorPersona = "`Fk_persona`, `Persona`";
+
+        public const string PorArticulo = "`Fecha`, `Fk_articulo`, `Articulo`";
+
+        /// <summary>
+        /// Las líneas, con nombres, de esos documentos de la tabla (@p0) o de las filas dadas.
+        /// </summary>
+        public DataSet ActaMuestras(string nombre, List<SerieNumero> seriesNumeros, string documento, string desde = V_LineasDocumento.DeTabla)
+        {
+            return Listado(nombre, ConNombres(desde) + " WHERE 1 = 0" + string.Concat(seriesNumeros.Select((s, i) => string.Format(" OR (t.`Serie`, t.`Numero`) = (@p{0}, @p{1})", 2 * i + 1, 2 * i + 2))),
+                null, new object[] { documento }.Concat(seriesNumeros.SelectMany(s => new object[] { s.Serie, s.Numero })).ToArray());
+        }
+
+        /// <summary>
         /// Código y descripción de las filas de la tabla que cumplen el WHERE, por descripción.
         /// </summary>
         protected List<C> Combo<C>(string tabla, string sqlWhere, params object[] valores)

@@ -42,6 +42,15 @@ namespace AgrocoopEntities
     /// <summary>
     /// Lo cosechado de cada artículo en cada parcela, por campaña y socio.
     /// </summary>
+    /// <summary>
+    /// Las hojas de carga con las líneas de sus albaranes.
+    /// </summary>
+    public class V_CargaDescarga
+    {
+        public const string Sql = "SELECT h.`Serie`, h.`Numero`, h.`Fecha`, a.`Fk_persona`, l.`Fk_articulo`, l.`Cantidad` FROM `Hoja_carga_cabecera` h "
+            + "JOIN `Alb_venta` a ON (a.`Serie_hoja_carga`, a.`Numero_hoja_carga`) = (h.`Serie`, h.`Numero`) JOIN `Alb_venta_lineas` l ON (l.`Serie`, l.`Numero`) = (a.`Serie`, a.`Numero`)";
+    }
+
     public class V_DeclaracionCosechaPrimera
     {
         public static readonly string Sql = Repositorio.ConNombres("(SELECT c.`Fk_campaña`, c.`Fk_persona`, l.`Fk_finca`, l.`Fk_parcela`, l.`Fk_articulo`, SUM(l.`Cantidad`) AS `Cantidad` "
@@ -109,8 +118,14 @@ namespace AgrocoopEntities
         public static readonly string Sql = string.Join(" UNION ALL ", new[]
         {
             typeof(Facturas_venta), typeof(Alb_venta), typeof(Ped_venta), typeof(Pres_venta), typeof(Contratos_venta), typeof(Fac_compra),
-            typeof(Alb_compra), typeof(Ped_compra), typeof(Contratos_compra), typeof(Alb_liq), typeof(Liquidacione), typeof(Op), typeof(Incidencia)
+            typeof(Alb_compra), typeof(Ped_compra), typeof(Contratos_compra), typeof(Alb_liq), typeof(Liquidacione), typeof(Op), typeof(Incidencia), typeof(Facturas_simpl_cabecera)
         }.Select(Parte));
+
+        /// <summary>
+        /// Las de la tabla @p0, con Fk_persona y Fk_articulo como en las tablas.
+        /// </summary>
+        public const string DeTabla = "(SELECT `Documento`, `Id`, `Serie`, `Numero`, `Linea`, `Fecha`, `Persona` AS `Fk_persona`, `Centro`, `Articulo` AS `Fk_articulo`, `Cantidad`, `Precio`, `Importe` "
+            + "FROM `V_LineasDocumento` WHERE `Documento` = @p0)";
 
         /// <summary>
         /// Con Estado 1 si alguna línea viene de esta, 0 si no.
@@ -184,5 +199,11 @@ namespace AgrocoopEntities
         public string Codigo { get; set; }
 
         public string Descripcion { get; set; }
+    }
+
+    public class V_PrevisionesLineas
+    {
+        public const string Sql = "SELECT c.`Serie`, c.`Numero`, c.`Fecha`, c.`Fk_persona`, c.`Venta_compra`, l.`Linea`, l.`Fk_articulo`, l.`Cantidad` FROM `Previsione` c "
+            + "JOIN `Previsiones_lineas` l ON (l.`Serie`, l.`Numero`) = (c.`Serie`, c.`Numero`)";
     }
 }

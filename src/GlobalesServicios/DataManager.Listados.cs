@@ -15,9 +15,14 @@ namespace GlobalesServicios
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Las facturas de compra de las personas con retención: su base, el porcentaje y lo retenido.
+        /// </summary>
         public DataSet GetDataSetDiarioRetenciones(FacturacionCondicion condicion)
         {
-            throw new NotImplementedException();
+            return new Repositorio(db, Variables).Listado("DiarioRetenciones", "SELECT l.`Serie`, l.`Numero`, l.`Fecha`, l.`Fk_persona`, l.`Persona`, r.`Porcentaje`, SUM(l.`Importe`) AS `Base`, "
+                + "SUM(l.`Importe`) * r.`Porcentaje` / 100 AS `Importe` FROM (" + Repositorio.ConNombres(V_LineasDocumento.DeTabla) + ") l JOIN `Persona` p ON p.`Codigo` = l.`Fk_persona` "
+                + "JOIN `Retencione` r ON r.`Codigo` = p.`Fk_retencion` GROUP BY 1, 2, 3, 4, 5, 6", new[] { condicion }, "Fac_compra");
         }
 
         public DataSet GetDataSetInformeFotoEmpresa(Condicion condicion)

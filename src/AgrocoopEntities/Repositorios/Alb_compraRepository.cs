@@ -26,7 +26,7 @@ namespace AgrocoopEntities
 
         public DataSet Alb_compra_GetDatasetDiario(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("AlbCompraConsultaDiario", "Alb_compra", condiciones);
         }
 
         public List<Alb_compra_lineas> Alb_compra_lineas_GetByIds(List<Guid> listIds)
@@ -36,12 +36,12 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetConsultaAlbCompra(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("AlbCompraConsulta", "Alb_compra", condiciones, PorDocumento);
         }
 
         public DataSet GetDatasetActaMuestras(List<SerieNumero> seriesNumeros)
         {
-            throw new NotImplementedException();
+            return ActaMuestras("ActaMuestrasComprasAlbaranes", seriesNumeros, "Alb_compra");
         }
     }
 }

@@ -41,27 +41,37 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetConsultaAlbVenta(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("AlbVentaConsulta", "Alb_venta", condiciones, PorDocumento);
         }
 
         public DataSet GetDataSetConsultaDiarioAlbVenta(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("AlbVentaDiarioConsulta", "Alb_venta", condiciones);
         }
 
         public DataSet GetDataSetConsultaDiarioAlbVentaPersonaDirEnvio(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return LineasCon("AlbVentaDiarioPersonaDirEnvioConsulta", condiciones, "d.`Descripcion` AS `Direccion_envio`",
+                "JOIN `Alb_venta` c USING (`Serie`, `Numero`) LEFT JOIN `Personas_direcciones` d ON d.`Id` = c.`Fk_personas_direccion`");
         }
 
         public DataSet GetDataSetVentasEMCS_DO_COLOR(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return LineasCon("Alb_ventaImprimirEmcs_Do_Color", condiciones, "a.`Color`, d.`Descripcion` AS `Denom_origen`",
+                "LEFT JOIN `Articulo` a ON a.`Codigo` = l.`Fk_articulo` LEFT JOIN `Denom_origen` d ON d.`Codigo` = a.`Fk_denom_origen`");
         }
 
         public DataSet GetDatasetActaMuestras(List<SerieNumero> seriesNumeros)
         {
-            throw new NotImplementedException();
+            return ActaMuestras("ActaMuestrasVentasAlbaranes", seriesNumeros, "Alb_venta");
+        }
+
+        /// <summary>
+        /// Las líneas de los albaranes, con nombres y con las columnas de las tablas unidas, que cumplen las condiciones.
+        /// </summary>
+        private DataSet LineasCon(string nombre, List<FacturacionCondicion> condiciones, string columnas, string uniones)
+        {
+            return Listado(nombre, "SELECT l.*, " + columnas + " FROM (" + ConNombres(V_LineasDocumento.DeTabla) + ") l " + uniones, condiciones, "Alb_venta");
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Data;
 using AgrocoopDataDTOs;
@@ -25,7 +24,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDatasetByCondiciones(Condicion condicion)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("AlbarVentaLineas", "Alb_venta", new[] { condicion });
         }
     }
 }

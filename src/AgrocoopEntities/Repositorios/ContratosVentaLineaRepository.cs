@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using AgrocoopDataDTOs;
 using GlobalesServicios;
@@ -14,7 +13,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDatasetByCondiciones(Condicion condicion)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("ContratosVentaLineas", "Contratos_venta", new[] { condicion });
         }
     }
 }

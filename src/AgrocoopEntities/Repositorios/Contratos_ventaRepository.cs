@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Data;
 using AgrocoopDataDTOs;
@@ -15,7 +14,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDatasetDiario(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("FacturasContratosVentaListadoDiario", "Contratos_venta", condiciones);
         }
 
         public Contratos_venta Contratos_venta_GetByIdIncludeLineas(string Serie, long Numero)

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Data;
 using AgrocoopDataDTOs;
@@ -21,17 +20,17 @@ namespace AgrocoopEntities
 
         public DataSet Fac_compra_GetDatasetFacturas(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("FacturasListadoCompra", "Fac_compra", condiciones, PorDocumento);
         }
 
         public DataSet Facturas_compra_GetDatasetDiario(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("FacturasListadoCompraDiario", "Fac_compra", condiciones);
         }
 
         public DataSet Facturas_compra_GetDatasetDiarioAnalitico(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("FacturasListadoDiarioAnaliticoCompra", "Fac_compra", condiciones, PorArticulo);
         }
 
         public Fac_compra GetByIdIncludeLineas(string Serie, long Numero)
@@ -41,12 +40,12 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetAbc(ObjGlobal obj)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("ListadoCastellon", "Fac_compra", obj.DeSerializa<List<FacturacionCondicion>>(), PorPersona);
         }
 
         public DataSet GetDatasetByCondiciones(Condicion condicion)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("FacturasCompra", "Fac_compra", new[] { condicion });
         }
     }
 }

@@ -47,12 +47,12 @@ namespace AgrocoopEntities
 
         public DataSet Facturas_simplificadas_GetDatasetDiario(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("FacturasSimplificadasListadoDiario", "Facturas_simpl_cabecera", condiciones);
         }
 
         public DataSet GetDataSetConsulta(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("FacturasSimplificadasListado", "Facturas_simpl_cabecera", condiciones, PorDocumento);
         }
     }
 }

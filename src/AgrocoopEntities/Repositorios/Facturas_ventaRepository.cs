@@ -17,7 +17,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDatasetByCondiciones(Condicion condicion)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("FacturasVenta", "Facturas_venta", new[] { condicion });
         }
 
         public Facturas_venta Facturas_venta_GetByIdOnlyTablasFactura(string Serie, long Numero)
@@ -27,17 +27,17 @@ namespace AgrocoopEntities
 
         public DataSet Facturas_venta_GetDatasetDiario(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("FacturasListadoDiario", "Facturas_venta", condiciones);
         }
 
         public DataSet Facturas_venta_GetDatasetDiarioAnalitico(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("FacturasListadoDiarioAnalitico", "Facturas_venta", condiciones, PorArticulo);
         }
 
         public DataSet Facturas_venta_GetDatasetFacturas(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("FacturasListado", "Facturas_venta", condiciones, PorDocumento);
         }
 
         public List<DocumentosEstado> Facturas_venta_GetDocumentosEstados(string cliente, string serie, string articulo, int? centro, decimal numeroDesde, decimal numeroHasta, DateTime fechaDesde, DateTime fechaHasta, bool isVenta, bool presupuestos, bool pedidos, bool albaranes, bool abonos, bool contratos, bool hojasCarga)
@@ -81,7 +81,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetAbcVentas(ObjGlobal obj)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("ListadoCastellon", "Facturas_venta", obj.DeSerializa<List<FacturacionCondicion>>(), PorPersona);
         }
 
         /// <summary>

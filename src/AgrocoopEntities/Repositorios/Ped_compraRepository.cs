@@ -25,7 +25,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDatasetActaMuestras(List<SerieNumero> seriesNumeros)
         {
-            throw new NotImplementedException();
+            return ActaMuestras("ActaMuestrasComprasPedidos", seriesNumeros, "Ped_compra");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetConsultaPedVenta(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("PedVentaConsulta", "Ped_venta", condiciones, PorDocumento);
         }
 
         public Ped_venta Ped_venta_GetByIdIncludeLineas(string Serie, long Numero)
@@ -30,12 +30,12 @@ namespace AgrocoopEntities
 
         public DataSet GetDatasetActaMuestras(List<SerieNumero> seriesNumeros)
         {
-            throw new NotImplementedException();
+            return ActaMuestras("ActaMuestras", seriesNumeros, "Ped_venta");
         }
 
         public DataSet GetDatasetDiario(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("Facturas_PedidosVentaListadoDiario", "Ped_venta", condiciones);
         }
     }
 }

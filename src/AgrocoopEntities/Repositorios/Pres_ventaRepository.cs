@@ -15,7 +15,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetConsultaDiarioPresVenta(List<FacturacionCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return ListadoLineas("PresVentaDiarioConsulta", "Pres_venta", condiciones);
         }
 
         public Pres_venta Pres_venta_GetByIdIncludeLineas(string Serie, long Numero)

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Data;
 using AgrocoopDataDTOs;
@@ -15,7 +14,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetConsultaDiarioPrevisiones(List<FacturacionCondicion> condiciones, VentaCompraEnum ventaCompra)
         {
-            throw new NotImplementedException();
+            return Listado("Previsiones" + ventaCompra + "DiarioConsulta", ConNombres("`V_PrevisionesLineas`") + " WHERE `Venta_compra` = @p0", condiciones, ventaCompra);
         }
     }
 }

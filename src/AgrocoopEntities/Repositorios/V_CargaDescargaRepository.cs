@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Data;
 using AgrocoopDataDTOs;
@@ -15,7 +14,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDatasetActaMuestras(List<SerieNumero> seriesNumeros)
         {
-            throw new NotImplementedException();
+            return ActaMuestras("ActaMuestrasCds", seriesNumeros, null, "`V_CargaDescarga`");
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using AgrocoopDataDTOs;
 using GlobalesServicios;
@@ -14,7 +13,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDatasetPrevisionesVentaLineasByCondiciones(Condicion condicion)
         {
-            throw new NotImplementedException();
+            return Listado("PrevisionesVentaLineas", ConNombres("`V_PrevisionesLineas`") + " WHERE `Venta_compra` = @p0", new[] { condicion }, VentaCompraEnum.Venta);
         }
     }
 }
