@@ -65,6 +65,9 @@ namespace AgrocoopEntities
         public bool? Representante { get; set; }
 
         [DataMember]
+        public bool? Envasador { get; set; }
+
+        [DataMember]
         public string Fk_representante { get; set; }
 
         [DataMember]
@@ -458,6 +461,17 @@ namespace AgrocoopEntities
 
         [DataMember]
         public string Codigo_ine { get; set; }
+    }
+
+    [DataContract(IsReference = true)]
+    public class Pais : Entidad
+    {
+        [Key]
+        [DataMember]
+        public string Codigo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
     }
 
     [DataContract(IsReference = true)]

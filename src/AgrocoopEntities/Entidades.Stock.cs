@@ -153,6 +153,52 @@ namespace AgrocoopEntities
     }
 
     /// <summary>
+    /// El valor de un parámetro de análisis de un expediente en una fecha.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class Expedientes_analisis : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public Guid Fk_expediente { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public int Fk_parametros_analisis { get; set; }
+
+        [DataMember]
+        public decimal Valor { get; set; }
+    }
+
+    /// <summary>
+    /// Un control de calidad de un artículo de una persona.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class Ps_calidad : Entidad
+    {
+        [Key]
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public DateTime Fecha { get; set; }
+
+        [DataMember]
+        public string Fk_persona { get; set; }
+
+        [DataMember]
+        public string Fk_articulo { get; set; }
+
+        [DataMember]
+        public string Descripcion { get; set; }
+    }
+
+    /// <summary>
     /// Un asiento de un registro de vinos; Tipo_registro: su TipoRegistroVino.
     /// </summary>
     [DataContract(IsReference = true)]

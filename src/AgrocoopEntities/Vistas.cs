@@ -6,6 +6,16 @@ namespace AgrocoopEntities
     // Resultados de consultas: no son tablas. La que tiene su SQL (el campo público Sql, que solo lee
     // tablas) es una vista, que ActualizarEmpresa crea.
 
+    /// <summary>
+    /// Los valores de los parámetros fijos de las líneas de los albaranes de cosecha, con su socio.
+    /// </summary>
+    public class V_AlbLiqLinParametrosFijosSociosColumnas
+    {
+        public static readonly string Sql = Repositorio.ConNombres("(SELECT c.`Fecha`, c.`Fk_persona`, c.`Fk_campaña`, l.`Serie`, l.`Numero`, l.`Linea`, l.`Fk_articulo`, l.`Cantidad`, "
+            + "a.`Descripcion` AS `Parametro`, v.`Valor` FROM `Alb_liq` c JOIN `Alb_liq_lin` l ON (l.`Serie`, l.`Numero`) = (c.`Serie`, c.`Numero`) "
+            + "JOIN `Alb_liq_lin_parametros` v ON v.`Id_linea` = l.`Id` JOIN `Parametros_analisis` a ON a.`Codigo` = v.`Fk_parametros_analisis` WHERE a.`Fijo`)");
+    }
+
     public class V_ArticulosNombre
     {
         public const string Sql = "SELECT `Codigo`, `Descripcion` FROM `Articulo`";
@@ -175,6 +185,11 @@ namespace AgrocoopEntities
         public decimal Importe { get; set; }
 
         public short? Fk_concepto { get; set; }
+    }
+
+    public class V_Op
+    {
+        public static readonly string Sql = Repositorio.ConNombres("`Op`");
     }
 
     public class V_Personas

@@ -10,9 +10,13 @@ namespace GlobalesServicios
     /// </summary>
     public partial class DataManager
     {
+        /// <summary>
+        /// Los análisis del expediente: el valor de cada parámetro en cada fecha.
+        /// </summary>
         public DataSet EXPEDIENTES_BOLETIN_ANALISIS_GET_DATASET(Guid idExpediente)
         {
-            throw new NotImplementedException();
+            return new Repositorio(db, Variables).Listado("BoletinAnalisis", Repositorio.ConNombres("(SELECT e.`Fk_persona`, e.`Fk_articulo`, e.`Lote`, e.`Grado`, v.`Fecha`, p.`Descripcion` AS `Parametro`, v.`Valor` "
+                + "FROM `Expediente` e JOIN `Expedientes_analisis` v ON v.`Fk_expediente` = e.`Id` JOIN `Parametros_analisis` p ON p.`Codigo` = v.`Fk_parametros_analisis` WHERE e.`Id` = @p0)"), null, idExpediente);
         }
 
         public DataSet GetDataSetDiarioRetenciones(FacturacionCondicion condicion)
@@ -20,14 +24,19 @@ namespace GlobalesServicios
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Por documento y año: cuántas personas, la cantidad y el importe.
+        /// </summary>
         public DataSet GetDataSetInformeFotoEmpresa(Condicion condicion)
         {
-            throw new NotImplementedException();
+            return new Repositorio(db, Variables).Listado("InformeFotoEmpresa", "SELECT `Documento`, YEAR(`Fecha`) AS `Año`, COUNT(DISTINCT `Persona`) AS `Personas`, SUM(`Cantidad`) AS `Cantidad`, "
+                + "SUM(`Importe`) AS `Importe` FROM `V_LineasDocumento` GROUP BY 1, 2", new[] { condicion });
         }
 
         public DataSet GetDataSetMunicipios()
         {
-            throw new NotImplementedException();
+            return new Repositorio(db, Variables).Listado("InformeMunicipios", "SELECT m.*, c.`Codigo_postal` FROM `Municipio` m "
+                + "LEFT JOIN `Codigos_postales` c ON c.`Fk_municipio` = m.`Codigo`", null);
         }
 
         /// <summary>

@@ -30,12 +30,15 @@ namespace AgrocoopEntities
 
         public DataSet GetDatasetTarifas(ArticulosCondicion condicion)
         {
-            throw new NotImplementedException();
+            return Listado("ArticulosControlTarifas", ConNombres("`Tarifas`"), new[] { condicion });
         }
 
+        /// <summary>
+        /// Los movimientos de estoc, con el nombre del artículo.
+        /// </summary>
         public DataSet GetDatasetV_ArticulosNombreByCondiciones(ArticulosCondicion condicion)
         {
-            throw new NotImplementedException();
+            return Listado("ArticulosControlMovimientos", "SELECT * FROM `V_Movimientos`", new[] { condicion });
         }
 
         public List<V_ArticulosNombre> V_ArticulosNombre_GetByIds(List<string> codigosArticulo)

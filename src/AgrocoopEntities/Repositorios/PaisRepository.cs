@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using GlobalesServicios;
 
@@ -13,7 +12,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDataset()
         {
-            throw new NotImplementedException();
+            return Listado("GeneralPaises", "SELECT * FROM `Pais`", null);
         }
     }
 }

@@ -49,52 +49,69 @@ namespace AgrocoopEntities
 
         public DataSet GetDatasetCensoEntidades()
         {
-            throw new NotImplementedException();
+            return Listado("CensoEntidades", "SELECT * FROM `Persona`", null);
         }
 
+        /// <summary>
+        /// Los terceros: los proveedores que no son socios.
+        /// </summary>
         public DataSet GetDatasetCensoTerceros()
         {
-            throw new NotImplementedException();
+            return Listado("RegistroReexpedidores", "SELECT * FROM `Persona` WHERE `Proveedor` AND NOT IFNULL(`Socio`, 0)", null);
         }
 
         public DataSet GetDatasetClientesPorRepresentante(PersonasCondicion condicion)
         {
-            throw new NotImplementedException();
+            return Listado("ClientesPorRepresentante", "SELECT c.*, r.`Descripcion` AS `Nombre_representante` FROM `Persona` c "
+                + "JOIN `Persona` r ON r.`Codigo` = c.`Fk_representante` WHERE c.`Cliente`", new[] { condicion });
         }
 
         public DataSet GetDatasetEtiquetasPersona(PersonasCondicion condicion)
         {
-            throw new NotImplementedException();
+            return Listado("EtiquetasPersonas", "SELECT p.*, t.`Fk_tags_descripciones` AS `Etiqueta` FROM `Persona` p "
+                + "JOIN `Tags` t ON t.`Fk_persona` = p.`Codigo`", new[] { condicion });
         }
 
         public DataSet GetDatasetFichaPersona(PersonasCondicion condicion)
         {
-            throw new NotImplementedException();
+            return Listado("FichaPersona", "SELECT p.*, d.`Descripcion` AS `Direccion` FROM `Persona` p "
+                + "LEFT JOIN `Personas_direcciones` d ON d.`Fk_persona` = p.`Codigo`", new[] { condicion });
         }
 
         public DataSet GetDatasetLibroSocios(PersonasCondicion condicion)
         {
-            throw new NotImplementedException();
+            return Listado("LibroSocios", "SELECT * FROM `Persona` WHERE `Socio`", new[] { condicion });
         }
 
+        /// <summary>
+        /// Los envasadores cuyo nombre contiene el texto.
+        /// </summary>
         public DataSet GetDatasetRegistroEnvasadores(string texto)
         {
-            throw new NotImplementedException();
+            return Listado("RegistroEnvasadores", "SELECT * FROM `Persona` WHERE `Envasador`",
+                new[] { new Condicion { Campo = "Descripcion", Operador = OperadorCondicion.Contiene, Valor = texto ?? "" } });
         }
 
+        /// <summary>
+        /// Los productores de cada finca, con su DNI; obj trae la PersonasCondicion.
+        /// </summary>
         public DataSet GetDatasetRegistroProductores(ObjGlobal obj)
         {
-            throw new NotImplementedException();
+            return Listado("RegistroProductores", "SELECT v.*, p.`Dni` FROM `V_FincasProductoresDescripciones` v "
+                + "JOIN `Persona` p ON p.`Codigo` = v.`Fk_persona`", new[] { obj.DeSerializa<PersonasCondicion>() });
         }
 
         public DataSet GetDatasetRepresentantes(PersonasCondicion condicion)
         {
-            throw new NotImplementedException();
+            return Listado("Representantes", "SELECT * FROM `Persona` WHERE `Representante`", new[] { condicion });
         }
 
+        /// <summary>
+        /// Las líneas de los documentos de cada persona.
+        /// </summary>
         public DataSet GetDatasetV_PersonasByCondiciones(PersonasCondicion condicion)
         {
-            throw new NotImplementedException();
+            return Listado("PersonasControlMovimientos", "SELECT * FROM `V_Personas` p JOIN `V_LineasDocumento` v ON v.`Persona` = p.`Codigo`", new[] { condicion });
         }
 
         public Personas_direcciones GetDireccionPersona(string CodigoPersona, Guid CodigoDireccion)

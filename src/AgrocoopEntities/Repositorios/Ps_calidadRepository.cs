@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using AgrocoopDataDTOs;
 using GlobalesServicios;
@@ -14,7 +13,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetPsCalidad(Condicion condicion)
         {
-            throw new NotImplementedException();
+            return Listado("DatasetLcc", ConNombres("`Ps_calidad`"), new[] { condicion });
         }
     }
 }

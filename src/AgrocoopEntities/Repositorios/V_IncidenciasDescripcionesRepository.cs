@@ -17,7 +17,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDatasetByCondiciones(Condicion condicion)
         {
-            throw new NotImplementedException();
+            return Listado("CalidadIncidencias", "SELECT * FROM `V_IncidenciasDescripciones`", new[] { condicion });
         }
 
         /// <summary>

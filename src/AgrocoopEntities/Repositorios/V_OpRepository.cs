@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using AgrocoopDataDTOs;
 using GlobalesServicios;
@@ -14,7 +13,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDatasetByCondiciones(Condicion condicion)
         {
-            throw new NotImplementedException();
+            return Listado("CalidadOp", "SELECT * FROM `V_Op`", new[] { condicion });
         }
     }
 }
