@@ -368,4 +368,12 @@ namespace AgrocoopEntities
         [DataMember]
         public long? Id_liquidacion { get; set; }
     }
+
+    /// <summary>
+    /// Un asiento de un registro de aceite, con las columnas de los de vino; Tipo_registro: su número.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class Registro_aceite : Libros_movimientos
+    {
+    }
 }

@@ -47,6 +47,14 @@ namespace AgrocoopEntities
         }
 
         /// <summary>
+        /// La Cantidad y el Importe de las filas de la consulta sumados por esas columnas.
+        /// </summary>
+        public static string Suma(string sql, string columnas)
+        {
+            return string.Format("SELECT {1}, SUM(`Cantidad`) AS `Cantidad`, SUM(`Importe`) AS `Importe` FROM ({0}) AS `v` GROUP BY {1}", sql, columnas);
+        }
+
+        /// <summary>
         /// Código y descripción de las filas de la tabla que cumplen el WHERE, por descripción.
         /// </summary>
         protected List<C> Combo<C>(string tabla, string sqlWhere, params object[] valores)

@@ -38,9 +38,12 @@ namespace GlobalesServicios
             return new Repositorio(db, Variables).Listado("InformeProduccion", "SELECT * FROM `V_Movimientos` WHERE `SerieTipoDoc` = 'OP'", new[] { condicion });
         }
 
+        /// <summary>
+        /// Los asientos del registro de aceite de ese número.
+        /// </summary>
         public DataSet GetDatosListadoRegistroAceite(CosechasCondicion condiciones, TipoRegistroAceite tipoRegistro)
         {
-            throw new NotImplementedException();
+            return new Repositorio(db, Variables).Listado("RegistroAceite", Repositorio.ConNombres("`Registro_aceite`") + " WHERE t.`Tipo_registro` = @p0", new[] { condiciones }, (byte)tipoRegistro);
         }
 
         /// <summary>

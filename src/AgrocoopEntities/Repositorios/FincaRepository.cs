@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Data;
 using AgrocoopDataDTOs;
@@ -15,7 +14,7 @@ namespace AgrocoopEntities
 
         public DataSet Alb_liq_GetDatasetListadoDiarioAlbaranesCosecha(List<CosechasCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return new Alb_liqRepository(db, Variables).Alb_liq_GetDatasetListadoDiarioAlbaranesCosecha(condiciones);
         }
 
         public Finca Finca_GetByIdFinca(string idFinca)
@@ -45,7 +44,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDatasetListadoDiarioProductoresFincas(List<CosechasCondicion> condiciones)
         {
-            throw new NotImplementedException();
+            return Listado("ListadoProductoresFincas", "SELECT * FROM `V_FincasProductoresDescripciones`", condiciones);
         }
 
         public List<V_FincasProductoresDescripciones> V_FincasProductoresDescripciones_GetBySeccion(int codigoSeccion)
