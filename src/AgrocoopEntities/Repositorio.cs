@@ -54,8 +54,7 @@ namespace AgrocoopEntities
         {
             var valores = new List<object> { documento };
             var lineas = Entities.Filtra(ConNombres(V_LineasDocumento.DeTabla), condiciones, valores);
-            return Listado(nombre, sumasPor == null ? lineas : string.Format("SELECT {0}, SUM(`Cantidad`) AS `Cantidad`, SUM(`Importe`) AS `Importe` FROM ({1}) AS l GROUP BY {0}",
-                sumasPor, lineas), null, valores.ToArray());
+            return Listado(nombre, sumasPor == null ? lineas : Suma(lineas, sumasPor), null, valores.ToArray());
         }
 
         public const string PorDocumento = "`Serie`, `Numero`, `Fecha`, `Fk_persona`, `Persona`";
@@ -71,6 +70,14 @@ namespace AgrocoopEntities
         {
             return Listado(nombre, ConNombres(desde) + " WHERE 1 = 0" + string.Concat(seriesNumeros.Select((s, i) => string.Format(" OR (t.`Serie`, t.`Numero`) = (@p{0}, @p{1})", 2 * i + 1, 2 * i + 2))),
                 null, new object[] { documento }.Concat(seriesNumeros.SelectMany(s => new object[] { s.Serie, s.Numero })).ToArray());
+        }
+
+        /// <summary>
+        /// La Cantidad y el Importe de las filas de la consulta sumados por esas columnas.
+        /// </summary>
+        public static string Suma(string sql, string columnas)
+        {
+            return string.Format("SELECT {1}, SUM(`Cantidad`) AS `Cantidad`, SUM(`Importe`) AS `Importe` FROM ({0}) AS `v` GROUP BY {1}", sql, columnas);
         }
 
         /// <summary>
