@@ -15,11 +15,12 @@ namespace AgrocoopServiceNetTcp.Tests
     public class EstocTests
     {
         private readonly IAgrocoopService c;
+        private readonly string nombre;
         private static readonly DateTime Enero = new DateTime(2024, 1, 31);
 
         public EstocTests(Servicio servicio)
         {
-            c = servicio.Empresa();
+            c = servicio.Empresa(out nombre);
             var filas = new[] { "E', '2024-01-10', 'C', 1, 'ACE', 'L1', 10, 2", "E', '2024-01-12', 'C', 2, 'ACE', 'L2', 6, 3", "S', '2024-01-15', 'A', 1, 'ACE', 'L1', 4, 0",
                 "E', '2024-01-11', 'C', 1, 'VIN', 'V1', 5, 1", "S', '2024-01-20', 'O', 1, 'ACE', 'L2', 6, 0", "E', '2024-01-20', 'O', 1, 'VIN', 'V2', 3, 0" };
             c.EjecutarSql("INSERT INTO Movimiento (Id, E_S_N, Fecha_hora, Tipo_movimiento, Numero, Articulo, Lote, Cantidad, Precio, SerieTipoDoc, Almacen, Fk_centro) VALUES "
@@ -64,6 +65,14 @@ namespace AgrocoopServiceNetTcp.Tests
             Assert.Equal(-2m, c.GetDatasetConsultaValidaEstoc(TipoSerie.FV, false, "ana", null, null, null, 1, true, null).Tables[0].Rows[0]["Cantidad"]);
             Assert.True(c.Movimientos_temporales_DeleteAllByTipus("FV", "ana"));
             Assert.Equal(6m, c.GetDatasetConsultaValidaEstoc(TipoSerie.FV, true, "ana", null, "ACE", null, 1, false, null).Tables[0].Rows[0]["Cantidad"]);
+
+            var local = new AgrocoopService();
+            local.SetServer(Servicio.Servidor);
+            local.SetDatabase(nombre);
+            var lote = new Alb_venta_lineas_lotes { Id = Guid.NewGuid(), Almacen = "A1", Lote = "L1", Cantidad = 4 };
+            var linea = new Alb_venta_lineas { Fk_articulo = "ACE", Alb_venta = new Alb_venta { Fk_centro = 1 }, Alb_venta_lineas_lotes = new List<Alb_venta_lineas_lotes> { lote } };
+            Assert.True(local.RefrescaEstocTemporal("AV", "ana", Enero, new ObjGlobal(new List<Alb_venta_lineas> { linea })).Estado);
+            Assert.Equal(2m, c.GetDatasetConsultaValidaEstoc(TipoSerie.AV, true, "ana", null, "ACE", null, 1, false, null).Tables[0].Rows[0]["Cantidad"]);
         }
 
         [Fact]

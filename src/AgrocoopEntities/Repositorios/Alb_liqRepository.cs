@@ -18,7 +18,7 @@ namespace AgrocoopEntities
         /// <summary>
         /// Las líneas de los albaranes con su cabecera, los nombres de la finca, la persona y el artículo, y si están liquidadas.
         /// </summary>
-        private static readonly string Lineas = ConNombres("(SELECT c.*, l.`Id`, l.`Linea`, l.`Fk_finca`, l.`Fk_parcela`, l.`Fk_articulo`, l.`Cantidad`, l.`Precio`, l.`Importe`, f.`Descripcion` AS `Finca`, "
+        private static readonly string LineasConNombres = ConNombres("(SELECT c.*, l.`Id`, l.`Linea`, l.`Fk_finca`, l.`Fk_parcela`, l.`Fk_articulo`, l.`Cantidad`, l.`Precio`, l.`Importe`, f.`Descripcion` AS `Finca`, "
             + "EXISTS (SELECT 1 FROM `Liquidaciones_lineas` q WHERE q.`Fk_alb_liq_lin` = l.`Id`) AS `Liquidado` FROM `Alb_liq` c JOIN `Alb_liq_lin` l ON (l.`Serie`, l.`Numero`) = (c.`Serie`, c.`Numero`) LEFT JOIN `Finca` f ON f.`Codigo` = l.`Fk_finca`)");
 
         /// <summary>
@@ -68,17 +68,17 @@ namespace AgrocoopEntities
         /// </summary>
         public DataSet Alb_liq_GetDataSet_ListadoAlbaranesCosechaEstados(List<CosechasCondicion> condiciones)
         {
-            return Listado("ListadoAlbaranesCosechaEstados", Suma(Lineas, Documento + ", `Liquidado`"), condiciones);
+            return Listado("ListadoAlbaranesCosechaEstados", Suma(LineasConNombres, Documento + ", `Liquidado`"), condiciones);
         }
 
         public DataSet Alb_liq_GetDatasetListadoAlbaranesCosecha(Condicion condiciones)
         {
-            return Listado("ListadoAlbaranesCosecha", Lineas, new[] { condiciones });
+            return Listado("ListadoAlbaranesCosecha", LineasConNombres, new[] { condiciones });
         }
 
         public DataSet Alb_liq_GetDatasetListadoAlbaranesCosecha(List<CosechasCondicion> condiciones)
         {
-            return Listado("ListadoAlbaranesCosecha", Lineas, condiciones);
+            return Listado("ListadoAlbaranesCosecha", LineasConNombres, condiciones);
         }
 
         /// <summary>
@@ -86,28 +86,28 @@ namespace AgrocoopEntities
         /// </summary>
         public DataSet Alb_liq_GetDatasetListadoAvisosASociosAlbaranesCosecha(DocumentacionElectronicaInfo condiciones)
         {
-            return Listado("ListadoAvisosASociosAlbaranesCosechaParam", "SELECT v.*, a.`Descripcion` AS `Parametro`, p.`Valor` FROM (" + Lineas + ") v LEFT JOIN `Alb_liq_lin_parametros` p ON p.`Id_linea` = v.`Id` "
+            return Listado("ListadoAvisosASociosAlbaranesCosechaParam", "SELECT v.*, a.`Descripcion` AS `Parametro`, p.`Valor` FROM (" + LineasConNombres + ") v LEFT JOIN `Alb_liq_lin_parametros` p ON p.`Id_linea` = v.`Id` "
                 + "LEFT JOIN `Parametros_analisis` a ON a.`Codigo` = p.`Fk_parametros_analisis` WHERE v.`Serie` = @p0 AND v.`Numero` = @p1", null, condiciones.Serie, condiciones.Numero);
         }
 
         public DataSet Alb_liq_GetDatasetListadoAvisosASociosAlbaranesCosecha(List<CosechasCondicion> condiciones)
         {
-            return Listado("ListadoAvisosASociosAlbaranesCosecha", Lineas, condiciones);
+            return Listado("ListadoAvisosASociosAlbaranesCosecha", LineasConNombres, condiciones);
         }
 
         public DataSet Alb_liq_GetDatasetListadoDiarioABCCosecha(CosechasCondicion condiciones)
         {
-            return Listado("ListadoDiarioABCCosecha", Suma(Lineas, "`Fk_campaña`, `Fk_persona`, `Persona`, `Fk_articulo`, `Articulo`"), new[] { condiciones });
+            return Listado("ListadoDiarioABCCosecha", Suma(LineasConNombres, "`Fk_campaña`, `Fk_persona`, `Persona`, `Fk_articulo`, `Articulo`"), new[] { condiciones });
         }
 
         public DataSet Alb_liq_GetDatasetListadoDiarioAlbaranesCosecha(List<CosechasCondicion> condiciones)
         {
-            return Listado("ListadoDiarioAlbaranesCosecha", Suma(Lineas, Documento), condiciones);
+            return Listado("ListadoDiarioAlbaranesCosecha", Suma(LineasConNombres, Documento), condiciones);
         }
 
         public DataSet Alb_liq_GetDatasetListadoDiarioAlbaranesCosechaSafata(List<CosechasCondicion> condiciones)
         {
-            return Listado("ListadoDiarioAlbaranesCosechaSafata", "SELECT v.*, s.`Cantidad` AS `Cantidad_safata` FROM (" + Lineas + ") v JOIN `Alb_liq_lin_safata` s ON s.`Id_linea` = v.`Id`", condiciones);
+            return Listado("ListadoDiarioAlbaranesCosechaSafata", "SELECT v.*, s.`Cantidad` AS `Cantidad_safata` FROM (" + LineasConNombres + ") v JOIN `Alb_liq_lin_safata` s ON s.`Id_linea` = v.`Id`", condiciones);
         }
 
         public List<AlbaranLineaParticion> Alb_liq_GetProductoresByFincaSeccion(int idFinca, string tipoSeccion)

@@ -18,7 +18,7 @@ namespace AgrocoopEntities
         /// <summary>
         /// Las líneas de las liquidaciones con su cabecera y los nombres de la persona y el artículo.
         /// </summary>
-        private static readonly string Lineas = ConNombres("(SELECT q.*, l.`Linea`, l.`Fk_articulo`, l.`Cantidad`, l.`Precio`, l.`Importe` FROM `Liquidacione` q "
+        private static readonly string LineasConNombres = ConNombres("(SELECT q.*, l.`Linea`, l.`Fk_articulo`, l.`Cantidad`, l.`Precio`, l.`Importe` FROM `Liquidacione` q "
             + "JOIN `Liquidaciones_lineas` l ON (l.`Serie`, l.`Numero`) = (q.`Serie`, q.`Numero`))");
 
         public Liquidacione GetByIdIncludeLineas(string Serie, long Numero)
@@ -28,12 +28,12 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetListadoDiarioLiquidacion(List<CosechasCondicion> condiciones)
         {
-            return Listado("ListadoDiarioLiquidacion", Suma(Lineas, Alb_liqRepository.Documento), condiciones);
+            return Listado("ListadoDiarioLiquidacion", Suma(LineasConNombres, Alb_liqRepository.Documento), condiciones);
         }
 
         public DataSet GetDataSetListadoLiquidacion(List<CosechasCondicion> condiciones)
         {
-            return Listado("ListadoLiquidacion", Lineas, condiciones);
+            return Listado("ListadoLiquidacion", LineasConNombres, condiciones);
         }
 
         public LiquidacionCampos Liquidacione_GetCamposReportBySerieNumero(string serie, long numero)
