@@ -63,7 +63,7 @@ namespace GlobalesServicios
         public ObjGlobal GeneraAjusteInventarioConEstocCDAgrocoop(int fkCentro, string tipoMov, DataTable tablaCDAgrocoop, DateTime fecha)
         {
             var datos = db;
-            return Resultado(() =>
+            return ObjGlobal.Intenta(() =>
             {
                 var estoc = Existencias(datos.Consulta<VEstocLote>, fecha, fkCentro);
                 var numeros = new Tipos_movimientosRepository(datos, Variables);

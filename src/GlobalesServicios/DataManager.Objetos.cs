@@ -28,14 +28,9 @@ namespace GlobalesServicios
             return valor is object[] ? (object[])valor : tipo.IsInstanceOfType(valor) ? Tabla.De(tipo).ValoresClave(valor) : new[] { valor };
         }
 
-        internal static ObjGlobal Resultado(Func<object> accion)
-        {
-            return ObjGlobal.Intenta(accion);
-        }
-
         public ObjGlobal GetByIdGlobal(TipoObjeto tipo, ObjGlobal obj)
         {
-            return Resultado(() => db.Busca(Tipo(tipo), Claves(Tipo(tipo), obj)));
+            return ObjGlobal.Intenta(() => db.Busca(Tipo(tipo), Claves(Tipo(tipo), obj)));
         }
 
         public bool ExisteByIdGlobal(TipoObjeto tipo, ObjGlobal obj)
@@ -45,7 +40,7 @@ namespace GlobalesServicios
 
         public ObjGlobal GetAllGlobal(TipoObjeto tipo)
         {
-            return Resultado(() => db.Lista(Tipo(tipo), null));
+            return ObjGlobal.Intenta(() => db.Lista(Tipo(tipo), null));
         }
 
         /// <summary>
@@ -67,7 +62,7 @@ namespace GlobalesServicios
 
         private ObjGlobal GetByIdIncludes(TipoObjeto tipo, ObjGlobal obj, ICollection<string> hijos)
         {
-            return Resultado(() =>
+            return ObjGlobal.Intenta(() =>
             {
                 var datos = db;
                 var entidad = datos.Busca(Tipo(tipo), Claves(Tipo(tipo), obj));
@@ -81,7 +76,7 @@ namespace GlobalesServicios
         /// </summary>
         public ObjGlobal Documentos_GetBySerieNumeroTablasJustas(TipoObjeto tipo, string serie, long numero)
         {
-            return Resultado(() =>
+            return ObjGlobal.Intenta(() =>
             {
                 var datos = db;
                 var documento = datos.Lista(Tipo(tipo), "`Serie` = @p0 AND `Numero` = @p1", serie, numero).Cast<Entidad>().FirstOrDefault();
@@ -95,7 +90,7 @@ namespace GlobalesServicios
         /// </summary>
         public ObjGlobal UpdateObjetoGlobal(TipoObjeto tipoObjeto, ObjGlobal obj)
         {
-            return Resultado(() =>
+            return ObjGlobal.Intenta(() =>
             {
                 var entidad = (Entidad)obj.DeSerializa<object>();
                 db.Guarda(entidad);
@@ -108,7 +103,7 @@ namespace GlobalesServicios
         /// </summary>
         public ObjGlobal DeleteObjetoGlobal(TipoObjeto tipoObjeto, ObjGlobal obj)
         {
-            var resultado = Resultado(() =>
+            var resultado = ObjGlobal.Intenta(() =>
             {
                 var datos = db;
                 var entidad = datos.Busca(Tipo(tipoObjeto), Claves(Tipo(tipoObjeto), obj));
@@ -165,7 +160,7 @@ namespace GlobalesServicios
         /// </summary>
         private static ObjGlobal Errores(Func<List<string>> validacion)
         {
-            var resultado = Resultado(validacion);
+            var resultado = ObjGlobal.Intenta(validacion);
             if (resultado.Estado)
             {
                 var errores = resultado.DeSerializa<List<string>>();
@@ -177,12 +172,12 @@ namespace GlobalesServicios
 
         public ObjGlobal GetW(TipoObjeto tipoObjeto, string sqlBuscaCualquierCampo, string sqlAnd)
         {
-            return Resultado(() => db.Lista(Tipo(tipoObjeto), Entities.Where(sqlBuscaCualquierCampo, sqlAnd)));
+            return ObjGlobal.Intenta(() => db.Lista(Tipo(tipoObjeto), Entities.Where(sqlBuscaCualquierCampo, sqlAnd)));
         }
 
         public ObjGlobal GetWPag(TipoObjeto tipoObjeto, ushort nPag, string sqlWhere, string sqlAnd)
         {
-            return Resultado(() => db.Pagina(Tipo(tipoObjeto), nPag, Entities.Where(sqlWhere, sqlAnd)));
+            return ObjGlobal.Intenta(() => db.Pagina(Tipo(tipoObjeto), nPag, Entities.Where(sqlWhere, sqlAnd)));
         }
 
         public int GetWNumPages(TipoObjeto tipoObjeto, string sqlWhere, string sqlAnd)
@@ -198,7 +193,7 @@ namespace GlobalesServicios
 
         public ObjGlobal GetPagFiltrado(TipoObjeto tipoObjeto, FiltroBusquedaServicio filtro)
         {
-            return Resultado(() =>
+            return ObjGlobal.Intenta(() =>
             {
                 var datos = db;
                 return datos.Pagina(Tipo(tipoObjeto), filtro.Pagina, Busqueda(datos, tipoObjeto.ToString(), filtro.Busqueda, filtro.SqlAnd), "%" + filtro.Busqueda + "%");

@@ -14,7 +14,7 @@ namespace GlobalesServicios
     {
         public ObjGlobal DATISA_GenerarIntegracionContable(IntegracionDatisaDTO dto)
         {
-            return Resultado(() =>
+            return ObjGlobal.Intenta(() =>
             {
                 var datos = db;
                 var lineas = DATISA_GetDocumentosAIntegrar(dto).Where(d => dto.Documentos.Any(e => e.Documento == d.Documento && e.Serie == d.Serie && e.Numero == d.Numero)).ToList();

@@ -154,7 +154,7 @@ namespace AgrocoopEntities
         /// </summary>
         public ObjGlobal V_movimientos_ConsolidacionMovimientos(DateTime fechaCierre, List<ExistenciasPmpArticuloLote> listExistenciasPmp)
         {
-            return DataManager.Resultado(() =>
+            return ObjGlobal.Intenta(() =>
             {
                 var movimientos = listExistenciasPmp.Where(e => e.Cantidad != 0).Select((e, i) => Nuevo(e, e.Cantidad, fechaCierre, "CI", "CI", fechaCierre.Year, i + 1, e.Precio)).ToList();
                 db.EnTransaccion(() =>

@@ -19,7 +19,7 @@ namespace AgrocoopEntities
 
         public ObjGlobal RefrescaEstocTemporal(string serieTipoDoc, string Id_usuario, List<Movimientos_temporales> listMovimientos)
         {
-            return DataManager.Resultado(() =>
+            return ObjGlobal.Intenta(() =>
             {
                 db.EnTransaccion(() =>
                 {
@@ -38,7 +38,7 @@ namespace AgrocoopEntities
 
         public ObjGlobal Update(ObjGlobal obj)
         {
-            return DataManager.Resultado(() =>
+            return ObjGlobal.Intenta(() =>
             {
                 var movimiento = obj.DeSerializa<Movimientos_temporales>();
                 movimiento.ChangeTracker.State = Existe(movimiento.Id, movimiento.E_S_N) ? ObjectState.Modified : ObjectState.Added;
