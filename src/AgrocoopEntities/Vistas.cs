@@ -145,7 +145,7 @@ namespace AgrocoopEntities
         private static string Parte(Type tipo)
         {
             var c = Tabla.De(tipo);
-            var hijo = c.Hijos.FirstOrDefault(h => Tabla.De(Tabla.TipoHijo(h)).Columna("Linea") != null);
+            var hijo = c.Hijos.FirstOrDefault(h => h.Name.Contains("_lin"));
             var l = hijo == null ? c : Tabla.De(Tabla.TipoHijo(hijo));
             Func<Tabla, string, string> col = (t, n) => t.Columna(n) == null ? "NULL" : (t == c ? "c.`" : "l.`") + n + "`";
             return string.Format("SELECT '{0}' AS `Documento`, {1} AS `Id`, {2} AS `Serie`, {3} AS `Numero`, {4} AS `Linea`, {5} AS `Fecha`, {6} AS `Persona`, {7} AS `Centro`, {8} AS `Articulo`, {9} AS `Cantidad`, {10} AS `Precio`, {11} AS `Importe`, {12} AS `Id_linea_origen` FROM `{0}` c{13}",
