@@ -128,13 +128,21 @@ namespace AgrocoopServiceNetTcp.Tests
             var factura = Doc<Facturas_venta>("F", 1, 1);
             albaran.Alb_venta_lineas[0].Id_linea_origen = pedido.Ped_venta_lineas[0].Id;
             factura.Facturas_venta_lineas[0].Id_linea_origen = albaran.Alb_venta_lineas[0].Id;
-            Guarda(c, pedido, albaran, factura, Doc<Op>("O", 1, 1), Doc<Incidencia>("", 0), Doc<Liquidacione>("L", 1, 1), Doc<Alb_liq>("Q", 1, 1));
+            var liquidacion = Doc<Liquidacione>("L", 1, 1);
+            var cosecha = Doc<Alb_liq>("Q", 1, 1);
+            liquidacion.Liquidaciones_lineas[0].Fk_alb_liq_lin = cosecha.Alb_liq_lin[0].Id;
+            Guarda(c, pedido, albaran, factura, Doc<Op>("O", 1, 1), Doc<Incidencia>("", 0), liquidacion, cosecha, Doc<Alb_liq>("Q", 2, 1));
             Func<OperacionEspecial, object, List<LineaDocumentoDTO>> lineas = (o, f) => c.OperacionesEspeciales(o, new ObjGlobal(f)).DeSerializa<List<LineaDocumentoDTO>>();
             var filtro = new TrazabilidadConsultaDTO { SerieTipoDoc = "AV", Serie = "A", Numero = 1, Persona = "C1" };
             Assert.Equal(new byte[] { 1, 0 }, lineas(LineasDocumento, filtro).Select(l => l.Estado));
             Assert.Equal(2, lineas(LineasDocumentosAsociados, filtro).Count);
             filtro.Estado = 0;
             Assert.All(new[] { "AV", "OP", "CRM", "LIQ", "AL" }, t => Assert.Single(lineas(LineasDocumentoPersonaByFiltro, Pon(filtro, "SerieTipoDoc", t))));
+            // La línea de albarán de cosecha liquidada tiene Estado 1 y su línea de liquidación asociada.
+            Pon(filtro, "Serie", "Q");
+            Assert.Equal(2, lineas(LineasDocumentoPersonaByFiltro, filtro).Single().Numero);
+            Assert.Equal(1, lineas(LineasDocumento, filtro).Single().Estado);
+            Assert.Equal("L", lineas(LineasDocumentosAsociados, filtro).Single().Serie);
             Assert.Single(lineas(LineasDocumentosByFiltro, new LineasPreciosConsultaDTO { SerieTipoDoc = "FV", Persona = "C1", FechaDesde = Hoy }));
             Assert.Throws<FaultException>(() => c.OperacionesEspeciales(ListadoDiarioInventario, null));
         }

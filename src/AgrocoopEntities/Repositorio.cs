@@ -52,9 +52,18 @@ namespace AgrocoopEntities
         /// </summary>
         public DataSet ListadoLineas(string nombre, string documento, IEnumerable<Condicion> condiciones, string sumasPor = null)
         {
-            var valores = new List<object> { documento };
-            var lineas = Entities.Filtra(ConNombres(V_LineasDocumento.DeTabla), condiciones, valores);
-            return Listado(nombre, sumasPor == null ? lineas : Suma(lineas, sumasPor), null, valores.ToArray());
+            return ListadoSuma(nombre, ConNombres(V_LineasDocumento.DeTabla), condiciones, sumasPor, documento);
+        }
+
+        /// <summary>
+        /// Las filas de la consulta (con sus valores) que cumplen las condiciones; con sumasPor, sus cantidades
+        /// e importes sumados después por esas columnas.
+        /// </summary>
+        public DataSet ListadoSuma(string nombre, string sql, IEnumerable<Condicion> condiciones, string sumasPor, params object[] valores)
+        {
+            var todos = valores.ToList();
+            var filas = Entities.Filtra(sql, condiciones, todos);
+            return Listado(nombre, sumasPor == null ? filas : Suma(filas, sumasPor), null, todos.ToArray());
         }
 
         public const string PorDocumento = "`Serie`, `Numero`, `Fecha`, `Fk_persona`, `Persona`";

@@ -121,7 +121,8 @@ namespace AgrocoopEntities
 
     /// <summary>
     /// Las líneas de los documentos con la fecha, la persona y el centro de su cabecera (Documento); los que no
-    /// tienen líneas dan una fila. Id_linea_origen es la línea de la que viene; la columna que falta es NULL.
+    /// tienen líneas dan una fila. Id_linea_origen es la línea de la que viene (la de una liquidación, su línea de
+    /// albarán de cosecha); la columna que falta es NULL.
     /// </summary>
     public class V_LineasDocumento
     {
@@ -150,7 +151,7 @@ namespace AgrocoopEntities
             Func<Tabla, string, string> col = (t, n) => t.Columna(n) == null ? "NULL" : (t == c ? "c.`" : "l.`") + n + "`";
             return string.Format("SELECT '{0}' AS `Documento`, {1} AS `Id`, {2} AS `Serie`, {3} AS `Numero`, {4} AS `Linea`, {5} AS `Fecha`, {6} AS `Persona`, {7} AS `Centro`, {8} AS `Articulo`, {9} AS `Cantidad`, {10} AS `Precio`, {11} AS `Importe`, {12} AS `Id_linea_origen` FROM `{0}` c{13}",
                 c.Nombre, col(l, "Id"), col(c, "Serie"), col(c, "Numero"), col(l, "Linea"), col(c, "Fecha"), col(c, "Fk_persona"), col(c, "Fk_centro"),
-                col(l, l.Columna("Articulo") == null ? "Fk_articulo" : "Articulo"), col(l, "Cantidad"), col(l, "Precio"), col(l, "Importe"), col(l, "Id_linea_origen"),
+                col(l, l.Columna("Articulo") == null ? "Fk_articulo" : "Articulo"), col(l, "Cantidad"), col(l, "Precio"), col(l, "Importe"), col(l, l.Columna("Fk_alb_liq_lin") == null ? "Id_linea_origen" : "Fk_alb_liq_lin"),
                 hijo == null ? "" : string.Format(" JOIN `{0}` l ON {1}", l.Nombre, string.Join(" AND ", c.ColumnasHijo(hijo).Zip(c.Claves, (h, k) => string.Format("l.`{0}` = c.`{1}`", h, k.Name)))));
         }
     }

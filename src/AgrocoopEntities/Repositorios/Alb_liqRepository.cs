@@ -68,7 +68,7 @@ namespace AgrocoopEntities
         /// </summary>
         public DataSet Alb_liq_GetDataSet_ListadoAlbaranesCosechaEstados(List<CosechasCondicion> condiciones)
         {
-            return Listado("ListadoAlbaranesCosechaEstados", Suma(LineasConNombres, Documento + ", `Liquidado`"), condiciones);
+            return ListadoSuma("ListadoAlbaranesCosechaEstados", LineasConNombres, condiciones, Documento + ", `Liquidado`");
         }
 
         public DataSet Alb_liq_GetDatasetListadoAlbaranesCosecha(Condicion condiciones)
@@ -97,12 +97,12 @@ namespace AgrocoopEntities
 
         public DataSet Alb_liq_GetDatasetListadoDiarioABCCosecha(CosechasCondicion condiciones)
         {
-            return Listado("ListadoDiarioABCCosecha", Suma(LineasConNombres, "`Fk_campaña`, `Fk_persona`, `Persona`, `Fk_articulo`, `Articulo`"), new[] { condiciones });
+            return ListadoSuma("ListadoDiarioABCCosecha", LineasConNombres, new[] { condiciones }, "`Fk_campaña`, `Fk_persona`, `Persona`, `Fk_articulo`, `Articulo`");
         }
 
         public DataSet Alb_liq_GetDatasetListadoDiarioAlbaranesCosecha(List<CosechasCondicion> condiciones)
         {
-            return Listado("ListadoDiarioAlbaranesCosecha", Suma(LineasConNombres, Documento), condiciones);
+            return ListadoSuma("ListadoDiarioAlbaranesCosecha", LineasConNombres, condiciones, Documento);
         }
 
         public DataSet Alb_liq_GetDatasetListadoDiarioAlbaranesCosechaSafata(List<CosechasCondicion> condiciones)

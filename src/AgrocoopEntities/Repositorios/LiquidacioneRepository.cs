@@ -28,7 +28,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetListadoDiarioLiquidacion(List<CosechasCondicion> condiciones)
         {
-            return Listado("ListadoDiarioLiquidacion", Suma(LineasConNombres, Alb_liqRepository.Documento), condiciones);
+            return ListadoSuma("ListadoDiarioLiquidacion", LineasConNombres, condiciones, Alb_liqRepository.Documento);
         }
 
         public DataSet GetDataSetListadoLiquidacion(List<CosechasCondicion> condiciones)
