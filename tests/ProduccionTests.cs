@@ -58,9 +58,12 @@ namespace AgrocoopServiceNetTcp.Tests
 
             op.Cantidad_fabricada = 11;
             Assert.False(c.OPOperaciones(OrdenMontagem_Lanzar, op).Estado);
+            // A tiene un lote comprado, del que sale lo que se usa; B no tiene estoc y sale sin lote.
+            c.EjecutarSql("SET sql_mode = ''; INSERT INTO `Movimiento` (`Id`, `E_S_N`, `Fecha_hora`, `SerieTipoDoc`, `Articulo`, `Almacen`, `Lote`, `Cantidad`) VALUES (UUID(), 'E', NOW() - INTERVAL 1 DAY, 'AC', 'A', 'AL', 'L1', 20)");
             op.Cantidad_fabricada = 6;
             Assert.True(c.OPOperaciones(OrdenMontagem_Lanzar, op).Estado);
-            Assert.Equal("SA12,SB18,EP6", c.TornaDataTableConsulta("SELECT GROUP_CONCAT(`E_S_N`, `Articulo`, ROUND(`Cantidad`) ORDER BY `Articulo`) FROM `Movimiento`").Rows[0][0]);
+            Assert.Equal("SA12L1,SB18,EP6", c.TornaDataTableConsulta("SELECT GROUP_CONCAT(`E_S_N`, `Articulo`, ROUND(`Cantidad`), IFNULL(`Lote`, '') ORDER BY `Articulo`) FROM `Movimiento` WHERE `SerieTipoDoc` = 'OP'").Rows[0][0]);
+            Assert.Equal(8m, c.EstocAFecha(null, "AL", "A", "L1", DateTime.Now).Single().Cantidad);
 
             Assert.True(c.OPOperaciones(OrdenMontagem_AnularRestante, op).Estado);
             Assert.False(c.OPOperaciones(OrdenMontagem_ValidaCerrar, op).Estado);

@@ -115,7 +115,7 @@ namespace AgrocoopEntities
                 op.Estado = Lanzada;
                 db.EnTransaccion(() =>
                 {
-                    op.Op_componentes.ForEach(c => Mueve(op, "S", c.Linea, c.Fk_articulo, null, c.Cantidad * nueva / op.Cantidad));
+                    op.Op_componentes.ForEach(c => Sale(op, c, c.Cantidad * nueva / op.Cantidad));
                     Mueve(op, "E", 0, op.Fk_articulo, op.Lote, nueva);
                     Guarda(op, db);
                 });
@@ -177,6 +177,21 @@ namespace AgrocoopEntities
         {
             datos.Guarda(op);
             return op;
+        }
+
+        /// <summary>
+        /// Lo que se usa del componente sale de sus lotes, los primeros en entrar primero; lo que no cubren, sin lote.
+        /// </summary>
+        private void Sale(Op op, Op_componentes componente, decimal cantidad)
+        {
+            var lotes = new DataManager(Variables).BuscaLotesFuncion(null, null, DateTime.Now, null, BuscarLotesEnum.Fifo,
+                new LineaLoteGenerica { Articulo = componente.Fk_articulo, Almacen = op.Fk_almacen, Fk_centro = op.Fk_centro, Cantidad = cantidad }, false, db).DeSerializa<List<LineaLoteGenerica>>();
+            lotes.ForEach(l => Mueve(op, "S", componente.Linea, componente.Fk_articulo, l.Lote, l.Cantidad));
+            var resto = cantidad - lotes.Sum(l => l.Cantidad);
+            if (resto > 0)
+            {
+                Mueve(op, "S", componente.Linea, componente.Fk_articulo, null, resto);
+            }
         }
 
         private void Mueve(Op op, string entradaSalida, int linea, string articulo, string lote, decimal cantidad)
