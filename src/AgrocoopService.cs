@@ -136,6 +136,7 @@ namespace AgrocoopServiceNetTcp
         public void SetDatabase(string BaseDades)
         {
             dataManager.SetDatabase(BaseDades);
+            db = null;
         }
 
         public void SetDabase_BDAux(string BaseDades_BDAux)

@@ -57,8 +57,8 @@ namespace AgrocoopServiceNetTcp.Tests
             c.Control_importaciones_N43_UpdateAll(new List<Control_importaciones_N43> { new Control_importaciones_N43 { Id = Guid.NewGuid(), Movimientos_N43 = m } });
             c.EjecutarSql("INSERT INTO `Relacion_Conceptos_propios_banco` VALUES (1, 'B', 5, '01')");
             Assert.Equal((short)5, c.Movimientos_N43_GetByEntidad("B", true).Single().Fk_concepto);
-            m[0].ChangeTracker.State = ObjectState.Modified;
-            c.UpdateMovimientoVencimientos(m[0], new cartera_pagos { Id = Guid.NewGuid() }, new Asientos_cabecera { Id = Guid.NewGuid() });
+            // El movimiento tal como el servicio lo da (Unchanged) queda conciliado.
+            c.UpdateMovimientoVencimientos(c.GetByIdGlobal(TipoObjeto.Movimientos_N43, new ObjGlobal(new object[] { m[0].Id })).DeSerializa<Movimientos_N43>(), new cartera_pagos { Id = Guid.NewGuid() }, new Asientos_cabecera { Id = Guid.NewGuid() });
             Assert.Equal(m[1].Id, c.Movimientos_N43_GetByEntidad("B", false).Single().Id);
             Assert.Equal(1L, c.TornaDataTableConsulta("SELECT COUNT(*) FROM `cartera_pagos`, `Asientos_cabecera`").Rows[0][0]);
         }

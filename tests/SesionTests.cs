@@ -28,6 +28,13 @@ namespace AgrocoopServiceNetTcp.Tests
             cliente.CompruebaCadenaConexion(usuario, "clave", empresa, Servicio.Servidor, "Agrocoop");
 
             Assert.Equal(empresa, cliente.TornaDataTableConsulta("SELECT DATABASE()").Rows[0][0]);
+            // Tras cambiar de empresa, la sesión lee la nueva.
+            cliente.EjecutarSql("INSERT INTO `Tags_descripciones` (`Descripcion`) VALUES ('vip')");
+            Assert.Single(cliente.Tags_descripciones_GetAllDesc());
+            string otra;
+            servicio.Empresa(out otra);
+            cliente.SetDatabase(otra);
+            Assert.Empty(cliente.Tags_descripciones_GetAllDesc());
             Assert.Equal(1, cliente.GetCuenta());
             Assert.Equal(2, cliente.GetCuenta());
             Assert.Equal(typeof(AgrocoopService).Assembly.GetName().Version.ToString(), cliente.GetVersion());

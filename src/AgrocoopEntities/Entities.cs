@@ -195,11 +195,12 @@ namespace AgrocoopEntities
         }
 
         /// <summary>
-        /// La columna tiene uno de tantos valores, dados como parámetros desde @p{primero}; nunca, sin valores.
+        /// La columna ("tabla.columna" si hace falta) tiene uno de tantos valores, dados como parámetros desde @p{primero};
+        /// nunca, sin valores.
         /// </summary>
         public static string In(string columna, int cuantos, int primero = 0)
         {
-            return cuantos == 0 ? "1 = 0" : string.Format("`{0}` IN ({1})", columna, string.Join(", ", Enumerable.Range(primero, cuantos).Select(i => "@p" + i)));
+            return cuantos == 0 ? "1 = 0" : string.Format("`{0}` IN ({1})", columna.Replace(".", "`.`"), string.Join(", ", Enumerable.Range(primero, cuantos).Select(i => "@p" + i)));
         }
 
         /// <summary>

@@ -54,7 +54,7 @@ namespace AgrocoopEntities
         {
             var albaran = db.Busca<Alb_liq>(serie, numero);
             db.CargaHijos(albaran, 1);
-            albaran.Alb_liq_lin.ForEach(l => db.CargaHijos(l, 1, new[] { "Alb_liq_lin_safata" }));
+            albaran?.Alb_liq_lin.ForEach(l => db.CargaHijos(l, 1, new[] { "Alb_liq_lin_safata" }));
             return albaran;
         }
 

@@ -19,7 +19,7 @@ namespace AgrocoopEntities
 
         public Asientos_linea Asientos_Linea_GetByIdIncludesTotal(Guid id)
         {
-            return new Asientos_cabeceraRepository(db, Variables).GetByIdIncludes(GetById(id).Fk_asientos_cabecera).Asientos_linea.Single(l => l.Id == id);
+            return new Asientos_cabeceraRepository(db, Variables).GetByIdIncludes(GetById(id)?.Fk_asientos_cabecera)?.Asientos_linea.Single(l => l.Id == id);
         }
 
         public List<LineaBalance> Asientos_Lineas_GetBalance(DateTime fechaInicioDetalle, DateTime fechaFinDetalle, DateTime fechaInicioAcumulado, DateTime fechaFinAcumulado)

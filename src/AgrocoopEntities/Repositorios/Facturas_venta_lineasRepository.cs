@@ -14,7 +14,7 @@ namespace AgrocoopEntities
 
         public Dictionary<string, decimal?> Facturas_venta_GetArticulosEstadisticaByCliente(string cliente)
         {
-            return new Facturas_ventaRepository(db, Variables).Facturas_venta_GetVentasClienteArticulo(new FacturacionCondicion { Campo = "Persona", Valor = cliente }).ToDictionary(v => v.Articulo, v => (decimal?)v.Cantidad);
+            return new Facturas_ventaRepository(db, Variables).Facturas_venta_GetVentasClienteArticulo(new FacturacionCondicion { Campo = "Persona", Valor = cliente }).Where(v => v.Articulo != null).ToDictionary(v => v.Articulo, v => (decimal?)v.Cantidad);
         }
 
         public List<Facturas_venta_lineas> Facturas_venta_lineas_GetByFactura(string Serie, long Numero)

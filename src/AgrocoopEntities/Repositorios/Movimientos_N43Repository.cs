@@ -24,6 +24,10 @@ namespace AgrocoopEntities
         public ClsEstado<Movimientos_N43> UpdateMovimientoVencimientos(Movimientos_N43 n43, cartera_pagos p, Asientos_cabecera c)
         {
             n43.Fk_asientos_cabecera = c.Id;
+            if (n43.ChangeTracker.State == ObjectState.Unchanged)
+            {
+                n43.ChangeTracker.State = ObjectState.Modified;
+            }
             return GuardaTodo(new Entidad[] { c, p, n43 }, n43);
         }
     }

@@ -147,8 +147,8 @@ namespace AgrocoopEntities
         public Dictionary<string, PorcentajeTipoIRPF> Personas_GetPorcentajesIRPF(IEnumerable<string> listPersonas)
         {
             var lista = listPersonas.Cast<object>().ToArray();
-            return db.Consulta<PorcentajeTipoIRPF>("SELECT `p`.`Codigo` AS `Persona`, `r`.`Codigo` AS `Tipo`, `r`.`Porcentaje` FROM `Retencione` `r` JOIN `Persona` `p` ON `p`.`Fk_retencion` = `r`.`Codigo` WHERE `p`."
-                + Entities.In("Codigo", lista.Length), lista).ToDictionary(p => p.Persona);
+            return db.Consulta<PorcentajeTipoIRPF>("SELECT `p`.`Codigo` AS `Persona`, `r`.`Codigo` AS `Tipo`, `r`.`Porcentaje` FROM `Retencione` `r` JOIN `Persona` `p` ON `p`.`Fk_retencion` = `r`.`Codigo` WHERE "
+                + Entities.In("p.Codigo", lista.Length), lista).ToDictionary(p => p.Persona);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace AgrocoopEntities
         public List<RepresentanteVisitasClienteService> Representante_visita_GetVisitasReportRepresentantesByFechas(List<string> listRepresentantes, DateTime fechaDesde, DateTime fechaHasta)
         {
             return db.Consulta<RepresentanteVisitasClienteService>("SELECT v.`Fk_representante`, `Fk_persona`, p.`Descripcion` AS `Persona`, COUNT(*) AS `Visitas` FROM `Representante_visita` v "
-                + "LEFT JOIN `V_Personas` p ON p.`Codigo` = `Fk_persona` WHERE DATE(`Fecha`) BETWEEN @p0 AND @p1 AND v." + Entities.In("Fk_representante", listRepresentantes.Count, 2)
+                + "LEFT JOIN `V_Personas` p ON p.`Codigo` = `Fk_persona` WHERE DATE(`Fecha`) BETWEEN @p0 AND @p1 AND " + Entities.In("v.Fk_representante", listRepresentantes.Count, 2)
                 + " GROUP BY v.`Fk_representante`, `Fk_persona`, p.`Descripcion` ORDER BY 1, 2", new object[] { fechaDesde, fechaHasta }.Concat(listRepresentantes).ToArray());
         }
 
