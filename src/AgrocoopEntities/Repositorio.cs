@@ -84,7 +84,7 @@ namespace AgrocoopEntities
         /// <summary>
         /// La Cantidad y el Importe de las filas de la consulta sumados por esas columnas.
         /// </summary>
-        public static string Suma(string sql, string columnas)
+        private static string Suma(string sql, string columnas)
         {
             return string.Format("SELECT {1}, SUM(`Cantidad`) AS `Cantidad`, SUM(`Importe`) AS `Importe` FROM ({0}) AS `v` GROUP BY {1}", sql, columnas);
         }

@@ -50,9 +50,6 @@ namespace AgrocoopEntities
     }
 
     /// <summary>
-    /// Lo cosechado de cada artículo en cada parcela, por campaña y socio.
-    /// </summary>
-    /// <summary>
     /// Las hojas de carga con las líneas de sus albaranes.
     /// </summary>
     public class V_CargaDescarga
@@ -61,6 +58,9 @@ namespace AgrocoopEntities
             + "JOIN `Alb_venta` a ON (a.`Serie_hoja_carga`, a.`Numero_hoja_carga`) = (h.`Serie`, h.`Numero`) JOIN `Alb_venta_lineas` l ON (l.`Serie`, l.`Numero`) = (a.`Serie`, a.`Numero`)";
     }
 
+    /// <summary>
+    /// Lo cosechado de cada artículo en cada parcela, por campaña y socio.
+    /// </summary>
     public class V_DeclaracionCosechaPrimera
     {
         public static readonly string Sql = Repositorio.ConNombres("(SELECT c.`Fk_campaña`, c.`Fk_persona`, l.`Fk_finca`, l.`Fk_parcela`, l.`Fk_articulo`, SUM(l.`Cantidad`) AS `Cantidad` "
