@@ -372,7 +372,7 @@ namespace AgrocoopServiceNetTcp
 
         public Globales.ObjGlobal RefrescaEstocTemporal(String serieTipoDoc, string Id_usuario, DateTime Fecha_hora, Globales.ObjGlobal Lineas)
         {
-            Globales.ObjGlobal respuesta = new Globales.ObjGlobal();
+            Globales.ObjGlobal respuesta = new Globales.ObjGlobal { Estado = true };
             try
             {
                 switch (serieTipoDoc)
@@ -403,7 +403,6 @@ namespace AgrocoopServiceNetTcp
                         respuesta.Estado = false;
                         break;
                 }
-                respuesta.Estado = true;
 
                 return respuesta;
             }

@@ -72,6 +72,7 @@ namespace AgrocoopServiceNetTcp.Tests
             var lote = new Alb_venta_lineas_lotes { Id = Guid.NewGuid(), Almacen = "A1", Lote = "L1", Cantidad = 4 };
             var linea = new Alb_venta_lineas { Fk_articulo = "ACE", Alb_venta = new Alb_venta { Fk_centro = 1 }, Alb_venta_lineas_lotes = new List<Alb_venta_lineas_lotes> { lote } };
             Assert.True(local.RefrescaEstocTemporal("AV", "ana", Enero, new ObjGlobal(new List<Alb_venta_lineas> { linea })).Estado);
+            Assert.False(local.RefrescaEstocTemporal("XX", "ana", Enero, new ObjGlobal(new List<Alb_venta_lineas>())).Estado);
             Assert.Equal(2m, c.GetDatasetConsultaValidaEstoc(TipoSerie.AV, true, "ana", null, "ACE", null, 1, false, null).Tables[0].Rows[0]["Cantidad"]);
         }
 
