@@ -46,7 +46,7 @@ namespace AgrocoopServiceNetTcp
 
                     var currentVersion = GetVersion();
                     logger.LogInfoMessage(string.Format("VERSION SERVICIO ACTUAL: {0}, VERSION SERVICIO PARA DESCARGAR: {1}", currentVersion, newVersion));
-                    var newVersionAvailable = (!string.IsNullOrEmpty(currentVersion) && !string.IsNullOrEmpty(newVersion) && string.Compare(newVersion, currentVersion) > 0);
+                    var newVersionAvailable = (!string.IsNullOrEmpty(currentVersion) && !string.IsNullOrEmpty(newVersion) && new Version(newVersion) > new Version(currentVersion));
                     logger.LogInfoMessage("HAY NUEVA VERSION? :" + newVersionAvailable.ToString());
                     obj.Serializa(newVersionAvailable);
                     obj.Estado = true;
@@ -97,7 +97,7 @@ namespace AgrocoopServiceNetTcp
                                                 : string.Empty;
                     }
                 }
-                if (string.Compare(newVersion, "2.0.0.0") > 0)
+                if (Version.TryParse(newVersion, out var version) && version > new Version("2.0.0.0"))
                 {
                     setupFilePath = string.Format("{0}\\{1}", updateSetupPath, "AgrocoopSetup.msi");
                 }
@@ -130,16 +130,20 @@ namespace AgrocoopServiceNetTcp
                 if (File.Exists(serviceZipFilePath) && File.Exists(setupFilePath))
                 {
                     if (Globales.Extensores.ToInt(ConfigurationManager.AppSettings["UG_REST"]) != 0) StopAppPoolAndService("AgrocoopNetCoreRest", "AgrocoopNetCoreRest", Globales.Extensores.ToInt(segundosEspera));
-                    var retorno = UnzipFile(serviceZipFilePath, servicePath);
-                    logger.LogInfoMessage("Acaba de descomprimir y va a arrancar servicios si procede");
-                    //Arranco de nuevo el pool y la página.
-                    if (Globales.Extensores.ToInt(ConfigurationManager.AppSettings["UG_REST"]) != 0)
+                    try
                     {
-                        StartAppPoolAndService("AgrocoopNetCoreRest", "AgrocoopNetCoreRest");
-                        logger.LogInfoMessage("Fin iniciar servicios");
+                        return UnzipFile(serviceZipFilePath, servicePath);
                     }
-                    
-                    return retorno;
+                    finally
+                    {
+                        logger.LogInfoMessage("Acaba de descomprimir y va a arrancar servicios si procede");
+                        //Arranco de nuevo el pool y la página, también si la descompresión ha fallado.
+                        if (Globales.Extensores.ToInt(ConfigurationManager.AppSettings["UG_REST"]) != 0)
+                        {
+                            StartAppPoolAndService("AgrocoopNetCoreRest", "AgrocoopNetCoreRest");
+                            logger.LogInfoMessage("Fin iniciar servicios");
+                        }
+                    }
                 }
                 else
                 {
@@ -184,24 +188,23 @@ namespace AgrocoopServiceNetTcp
 
                     if (fileName != string.Empty)
                     {
-                        var streamWriter = File.Create(serverFolder + theEntry.Name);
-
-                        var size = 2048;
-                        var data = new byte[2048];
-                        while (true)
+                        using (var streamWriter = File.Create(serverFolder + theEntry.Name))
                         {
-                            size = s.Read(data, 0, data.Length);
-                            if (size > 0)
+                            var size = 2048;
+                            var data = new byte[2048];
+                            while (true)
                             {
-                                streamWriter.Write(data, 0, size);
-                            }
-                            else
-                            {
-                                break;
+                                size = s.Read(data, 0, data.Length);
+                                if (size > 0)
+                                {
+                                    streamWriter.Write(data, 0, size);
+                                }
+                                else
+                                {
+                                    break;
+                                }
                             }
                         }
-                        streamWriter.Close();
-                        streamWriter.Dispose();
                     }
                 }
                 clsEstado.Estado = true;

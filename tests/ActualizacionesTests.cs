@@ -42,6 +42,11 @@ namespace AgrocoopServiceNetTcp.Tests
             {
                 Assert.False(cliente.HasNewVersion().DeSerializa<bool>());
             }
+            using (Sirve("<version>9.0.0.0</version>", Encoding.UTF8.GetBytes(new string('x', 100)), setup))
+            {
+                Assert.False(cliente.RefreshVersion().Estado);
+            }
+            Assert.Equal(ObjectState.Started, pool.State);
             using (Sirve("<version>9.0.0.0</version>", Zip("bin/nuevo.txt", "nuevo"), setup))
             {
                 var hay = cliente.HasNewVersion();
