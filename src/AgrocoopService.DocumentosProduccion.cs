@@ -90,17 +90,12 @@ namespace AgrocoopServiceNetTcp
 		}
 	    public AgrocoopEntities.Contratos_compra Contratos_compra_GetByIdIncludeLineas(string Serie, long Numero)
         {
-
-            AgrocoopEntities.Contratos_compraRepository repository = new AgrocoopEntities.Contratos_compraRepository(this.db, this.dataManager.Variables);
-            AgrocoopEntities.Contratos_compra contrato = repository.Contratos_compra_GetByIdIncludeLineas(Serie, Numero);
-            return contrato;
+            return new AgrocoopEntities.Contratos_compraRepository(this.db, this.dataManager.Variables).Contratos_compra_GetByIdIncludeLineas(Serie, Numero);
         }
 
         public AgrocoopEntities.Contratos_venta Contratos_venta_GetByIdIncludeLineas(string Serie, long Numero)
         {
-            AgrocoopEntities.Contratos_ventaRepository repository = new AgrocoopEntities.Contratos_ventaRepository(db, dataManager.Variables);
-            return repository.Contratos_venta_GetByIdIncludeLineas(Serie, Numero);
-
+            return new AgrocoopEntities.Contratos_ventaRepository(db, dataManager.Variables).Contratos_venta_GetByIdIncludeLineas(Serie, Numero);
         }
         public Boolean Ped_compra_Existe(string serie, long numero)
 		{
@@ -265,7 +260,7 @@ namespace AgrocoopServiceNetTcp
         }
         public List<Globales.AlmacenCantidades> Almacenes_GetCandidadesByCodigos(List<string> codigosAlmacen)
         {
-            return new AgrocoopEntities.AlmaceneRepository(db, dataManager.Variables).Almacenes_GetCandidadesByCodigos(codigosAlmacen);
+            return new AgrocoopEntities.AlmaceneRepository(db, dataManager.Variables).Almacenes_GetCantidadesByCodigos(codigosAlmacen);
         }
         public List<Globales.DATISADocumentoIntegrar> DATISA_GetDocumentosIntegrar(Globales.IntegracionDatisaDTO dto)
         {
@@ -277,8 +272,7 @@ namespace AgrocoopServiceNetTcp
         }
         public Globales.ClsEstado<bool> ActualizarBDMelnolix()
         {
-            CDMelnolixEntities.BBDDMelnolix bBDD = new CDMelnolixEntities.BBDDMelnolix(this.Variables);
-            return bBDD.ActualizarBDMelnolix();
+            return new CDMelnolixEntities.BBDDMelnolix(this.Variables).ActualizarBDMelnolix();
         }
         
         public Globales.ClsEstado<DBNull> ActualizarEmpresas()
@@ -356,7 +350,7 @@ namespace AgrocoopServiceNetTcp
         }
         public Globales.ObjGlobal BuscaLotesFuncion(AgrocoopDataDTOs.SerieNumero docAValidar, List<AgrocoopDataDTOs.SerieNumero> docsAsociados, DateTime fechaHasta, string usuario, Globales.BuscarLotesEnum tipo, Globales.LineaLoteGenerica linea)
         {
-            return this.dataManager.BuscaLotesFuncion(docAValidar, docsAsociados, fechaHasta, usuario, tipo, linea, true, (AgrocoopEntities.Entities)null);
+            return this.dataManager.BuscaLotesFuncion(docAValidar, docsAsociados, fechaHasta, usuario, tipo, linea, true, null);
         }
         public Globales.ClsEstado<List<AgrocoopEntities.Alb_venta_lineas_lotes>> BuscaLotesAlbVenta(AgrocoopDataDTOs.TipoSerie tipoSerie, string usuario, AgrocoopEntities.Alb_venta_lineas linea)
         {
@@ -365,9 +359,7 @@ namespace AgrocoopServiceNetTcp
 
         public Globales.ObjGlobal RefrescaEstocTemporal(String serieTipoDoc, string Id_usuario, List<AgrocoopEntities.Movimientos_temporales> listMovimientos)
         {
-            AgrocoopEntities.Movimientos_temporalesRepository repo = new AgrocoopEntities.Movimientos_temporalesRepository(db,Variables);
-            
-            return repo.RefrescaEstocTemporal(serieTipoDoc, Id_usuario, listMovimientos);
+            return new AgrocoopEntities.Movimientos_temporalesRepository(db,Variables).RefrescaEstocTemporal(serieTipoDoc, Id_usuario, listMovimientos);
         }
 
         public Globales.ObjGlobal RefrescaEstocTemporal(String serieTipoDoc, string Id_usuario, DateTime Fecha_hora, Globales.ObjGlobal Lineas)
@@ -378,15 +370,15 @@ namespace AgrocoopServiceNetTcp
                 switch (serieTipoDoc)
                 {
                     case "AC":
-                        var alb_venta_Lineas = Lineas.DeSerializa<List<AgrocoopEntities.Alb_compra_lineas>>();
+                        Lineas.DeSerializa<List<AgrocoopEntities.Alb_compra_lineas>>();
                     break;
                     
                     case "FC":
-                        var Fac_compra_Lineas = Lineas.DeSerializa<List<AgrocoopEntities.Fac_compra_lineas>>();
+                        Lineas.DeSerializa<List<AgrocoopEntities.Fac_compra_lineas>>();
                     break;
 
                     case "AL":
-                        var Alb_liq_Lineas = Lineas.DeSerializa<List<AgrocoopEntities.Alb_liq_lin>>();
+                        Lineas.DeSerializa<List<AgrocoopEntities.Alb_liq_lin>>();
                     break;
                     
                     case "AV":

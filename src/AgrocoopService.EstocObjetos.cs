@@ -34,7 +34,7 @@ namespace AgrocoopServiceNetTcp
                         m.SerieTipoDoc = "FV";
                         m.Tipo_movimiento = linea.Serie;
                         m.Movimiento = linea.Numero;
-                        m.Linea = (int?)linea.Linea;
+                        m.Linea = linea.Linea;
                         m.Articulo = linea.Articulo;
                         m.Articulo_descripcion = linea.Articulo_descripcion;
                         m.Almacen = lote.Almacen;
@@ -55,7 +55,7 @@ namespace AgrocoopServiceNetTcp
                         SerieTipoDoc = "FV",
                         Tipo_movimiento = linea.Serie,
                         Movimiento = linea.Numero,
-                        Linea = (int?)linea.Linea,
+                        Linea = linea.Linea,
                         Articulo = linea.Articulo,
                         Articulo_descripcion = linea.Articulo_descripcion,
                         Almacen = lote.Almacen,
@@ -81,8 +81,6 @@ namespace AgrocoopServiceNetTcp
             {
                 foreach (Alb_venta_lineas_lotes lote in linea.Alb_venta_lineas_lotes)
                 {
-                    ClsEstado<Movimientos_temporales> estado = new ClsEstado<Movimientos_temporales>();
-
                     Movimientos_temporales m = new Movimientos_temporales();
                     //D'alguna manera imitem el trigger SQL de quan s'efectua un moviment d'estoc
                     //Entrada (Descomptem): de la quantitat cal descomptar la quantitat total de l'unitat de mesura principal de l'article de la comanda de client per poder comprovar si es possible servir tota la comanda de client
@@ -95,7 +93,7 @@ namespace AgrocoopServiceNetTcp
                         m.SerieTipoDoc = "AV";
                         m.Tipo_movimiento = linea.Serie;
                         m.Movimiento = linea.Numero;
-                        m.Linea = (int?)linea.Linea;
+                        m.Linea = linea.Linea;
                         m.Articulo = linea.Fk_articulo;
                         m.Articulo_descripcion = linea.Articulo_descripcion;
                         m.Almacen = lote.Almacen;
@@ -117,7 +115,7 @@ namespace AgrocoopServiceNetTcp
                         SerieTipoDoc = "AV",
                         Tipo_movimiento = linea.Serie,
                         Movimiento = linea.Numero,
-                        Linea = (int?)linea.Linea,
+                        Linea = linea.Linea,
                         Articulo = linea.Fk_articulo,
                         Articulo_descripcion = linea.Articulo_descripcion,
                         Almacen = lote.Almacen,

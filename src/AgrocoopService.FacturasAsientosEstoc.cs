@@ -20,7 +20,6 @@ namespace AgrocoopServiceNetTcp
     public partial class AgrocoopService : IAgrocoopService
     {
         #region IVA
-        #region IVA
         public Iva Ivas_GetByGrupoIvaVentasPersonaGrupoIvaArticulo(string Persona, string Articulo)
         {
             return new IvaRepository(this.db, this.dataManager.Variables).GetByGrupoIvaVentasPersonaGrupoIvaArticulo(Persona, Articulo);
@@ -30,7 +29,6 @@ namespace AgrocoopServiceNetTcp
         {
             return new IvaRepository(this.db, this.dataManager.Variables).GetByGrupoIvaComprasPersonaGrupoIvaArticulo(Persona, Articulo);
         }
-        #endregion
         #endregion
 
         #region FACTURAS
@@ -219,9 +217,9 @@ namespace AgrocoopServiceNetTcp
 
 
         #region BUSQUEDAS
-        public string GetValoresAsientos(string sqlOperacion, char tipo, DateTime fechaInicio, DateTime fechaFin, short? codigoAsiento)
+        public string GetValoresAsientos(string sqlOperacion, char tipo, DateTime fechaInicio, DateTime fechaFin, short? codigoReparto)
         {
-            return new Asientos_lineaRepository(this.db, this.dataManager.Variables).GetValoresAsientos(sqlOperacion, tipo, fechaInicio, fechaFin, codigoAsiento);
+            return new Asientos_lineaRepository(this.db, this.dataManager.Variables).GetValoresAsientos(sqlOperacion, tipo, fechaInicio, fechaFin, codigoReparto);
         }
 
         public Asientos_linea Asientos_Linea_GetByIdIncludesTotal(Guid id)
@@ -258,9 +256,9 @@ namespace AgrocoopServiceNetTcp
         #endregion
 
         #region ASIENTOS_CODIGOS_REPARTO
-        public short? Asientos_codigos_reparto_GetByProyecto(string codigoPersona)
+        public short? Asientos_codigos_reparto_GetByProyecto(string codigoProyecto)
         {
-            return new Asientos_codigos_repartoRepository(this.db, this.dataManager.Variables).Asientos_codigos_reparto_GetByProyecto(codigoPersona);
+            return new Asientos_codigos_repartoRepository(this.db, this.dataManager.Variables).Asientos_codigos_reparto_GetByProyecto(codigoProyecto);
         }
 
         public short? Asientos_codigos_reparto_GetByPersona(string codigoPersona)

@@ -15,7 +15,7 @@ namespace AgrocoopServiceNetTcp
     {
         #region Listados
 
-        #region DataSet (1.0)
+        #region DataSet
 
         /// <summary>
         /// Dispatches on the report type: each case reads the caller's filter out of obj as the
@@ -287,7 +287,7 @@ namespace AgrocoopServiceNetTcp
                         return resultado;
                     }
                 #endregion
-                #region Expedientes (1.1)
+                #region Expedientes
 
                 case ListadosEnum.ListadoPagosCuenta:
                     {
@@ -350,8 +350,8 @@ namespace AgrocoopServiceNetTcp
                 case ListadosEnum.ListadoProductoresFincas:
                     {
                         var condiciones = obj.DeSerializa<List<CosechasCondicion>>();
-                        var respositorio = new FincaRepository(db, dataManager.Variables);
-                        var resultado = respositorio.GetDatasetListadoDiarioProductoresFincas(condiciones);
+                        var repositorio = new FincaRepository(db, dataManager.Variables);
+                        var resultado = repositorio.GetDatasetListadoDiarioProductoresFincas(condiciones);
                         return resultado;
                     }
                 #endregion
@@ -399,7 +399,7 @@ namespace AgrocoopServiceNetTcp
                     }
                 #endregion
 
-                #region Operaciones especiales (1.4)
+                #region Operaciones especiales
                 case ListadosEnum.RegistroAceite:
                     {
                         var condiciones = obj.DeSerializa<CosechasCondicion>();
@@ -429,7 +429,7 @@ namespace AgrocoopServiceNetTcp
                     }
                 #endregion
 
-                #region Enología (1.5)
+                #region Enología
 
                 case ListadosEnum.RegistroEtiquetas:
                 case ListadosEnum.RegistroEntrada:
@@ -745,7 +745,7 @@ namespace AgrocoopServiceNetTcp
 
                     }
                 #endregion
-                #region Operaciones del Libro de Control de Existencias (1.3)
+                #region Operaciones del Libro de Control de Existencias
                 case ListadosEnum.ListadoExpedientes:
                     {
                         var condiciones = obj.DeSerializa<List<ExpedientesCondicion>>();
@@ -755,7 +755,7 @@ namespace AgrocoopServiceNetTcp
                     }
 
                 #endregion
-                #region Censo Cosecha Vinos (1.6)
+                #region Censo Cosecha Vinos
 
                 case ListadosEnum.PropuestasModificacionCenso:
                     {
@@ -819,14 +819,10 @@ namespace AgrocoopServiceNetTcp
                 case ListadosEnum.ListadoLibroFiscalSalidas:
                 case ListadosEnum.ListadoLibroFiscalExistencias:
                 case ListadosEnum.ListadoBasesAlcohol:
-                    // This case has no braces, so its locals are named with a trailing 1 to avoid
-                    // clashing with the names used in the braced cases of the same switch. The
-                    // report type itself is passed on, so the repository picks which of these six
+                    // The report type itself is passed on, so the repository picks which of these six
                     // listings to build from the same list of file ids.
                     var idExpedientes = obj.DeSerializa<List<Guid>>();
-                    var repositorio1 = new ExpedienteRepository(db, dataManager.Variables);
-                    var resultado1 = repositorio1.GetDataSetListadoExpedientesByIds(idExpedientes, tipo);
-                    return resultado1;
+                    return new ExpedienteRepository(db, dataManager.Variables).GetDataSetListadoExpedientesByIds(idExpedientes, tipo);
                 #endregion
 
                 case ListadosEnum.FichaTecnica:
@@ -845,7 +841,7 @@ namespace AgrocoopServiceNetTcp
             
         }
 
-        #region DataSet 1.2
+        #region DataSet
 
         /// <summary>
         /// Separate entry point from GetDatasetByCondiciones: here ListadoAlbaranesCosecha takes a

@@ -98,10 +98,10 @@ namespace AgrocoopServiceNetTcp
         {
             if (Variables.CadenaConexio == "")
             {
-                Usuario UsuaratDb = SetLogin(server, usuario, pwd, nombreAplicacion);
-                if (UsuaratDb != null)
+                Usuario usuarioDb = SetLogin(server, usuario, pwd, nombreAplicacion);
+                if (usuarioDb != null)
                 {
-                    Variables.UsuarioApp = UsuaratDb.Id_usuario;
+                    Variables.UsuarioApp = usuarioDb.Id_usuario;
 
                     if (!string.IsNullOrEmpty(bd))
                     {
@@ -114,9 +114,9 @@ namespace AgrocoopServiceNetTcp
         public string GetVersion()
         {
             var assembly = System.Reflection.Assembly.GetExecutingAssembly();
-            var assemblyFileName = assembly.GetName().Version.ToString();
+            var assemblyVersion = assembly.GetName().Version.ToString();
 
-            return assemblyFileName;
+            return assemblyVersion;
         }
 
         public ObjGlobal HasNewVersion()
@@ -139,7 +139,7 @@ namespace AgrocoopServiceNetTcp
             db = null;
         }
 
-        public void SetDabase_BDAux(string BaseDades_BDAux)
+        public void SetDatabase_BDAux(string BaseDades_BDAux)
         {
             dataManager.SetDatabase_BDAux(BaseDades_BDAux);
         }
@@ -163,8 +163,7 @@ namespace AgrocoopServiceNetTcp
                 SetServer(IDServidor);
             }
 
-            Usuario UsuaratDb = cdMelnolix.SetLogin(IDServidor, IDUsuari, IDPassword, nombreAplicacion);
-            return UsuaratDb;
+            return cdMelnolix.SetLogin(IDServidor, IDUsuari, IDPassword, nombreAplicacion);
         }
 
         public bool CambiaPassword(string Id, string NouPassword)
@@ -174,11 +173,11 @@ namespace AgrocoopServiceNetTcp
 
         public ClsEstado<List<ClsEmpresa>> TornaEmpreses(string idUsuario, string NomAplicacio)
         {
-            Logger l = new Logger();
-            l.LogInfoMessage($"Entra a TornaEmpreses. NomAplicacio: {NomAplicacio}");
+            Logger logger = new Logger();
+            logger.LogInfoMessage($"Entra a TornaEmpreses. NomAplicacio: {NomAplicacio}");
 
             ClsEstado<List<ClsEmpresa>> resul = cdMelnolix.TornaEmpreses(idUsuario,NomAplicacio);
-            l.LogInfoMessage($"Sale de TornaEmpreses. NomAplicacio: {NomAplicacio}. Resultado: {resul.Estado}");
+            logger.LogInfoMessage($"Sale de TornaEmpreses. NomAplicacio: {NomAplicacio}. Resultado: {resul.Estado}");
             return resul;
         }
 
@@ -615,7 +614,7 @@ namespace AgrocoopServiceNetTcp
 
         public Iva Ivas_GetByIvaReIrpf(decimal? iva, decimal? re)
         {
-            return new IvaRepository(db, dataManager.Variables).GetByIvaReIprf(iva, re);
+            return new IvaRepository(db, dataManager.Variables).GetByIvaReIrpf(iva, re);
         }
 
         public Iva Ivas_GetByAuxCodigo(string auxCodigo)

@@ -25,10 +25,6 @@ namespace AgrocoopServiceNetTcp
             // repository is built on db.
             if (dataManager.Variables.CadenaConexio == "")
             { SetDatabase("master"); }
-               
-            // rMov is built here but no case below uses it.
-            MovimientoRepository rMov = new MovimientoRepository(db, dataManager.Variables);
-            ObjGlobal resultat = new ObjGlobal();
 
             switch (operacion)
             {

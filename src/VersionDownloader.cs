@@ -78,16 +78,16 @@ namespace AgrocoopServiceNetTcp
                 var servicePath = ConfigurationManager.AppSettings["ServicePath"];
                 var updateSetupPath = ConfigurationManager.AppSettings["UpdateSetupPath"];
 
-                var versionServerUrl = ConfigurationManager.AppSettings["UnioGestioServiceUpdatesURL"];
-                var updateServerUrl = ConfigurationManager.AppSettings["UnioGestioServiceUpdateSetupURL"];
-                var metaDatos = ConfigurationManager.AppSettings["UnioGestioServiceVersionURL"];
+                var serviceUpdateUrl = ConfigurationManager.AppSettings["UnioGestioServiceUpdatesURL"];
+                var setupUpdateUrl = ConfigurationManager.AppSettings["UnioGestioServiceUpdateSetupURL"];
+                var versionServerUrl = ConfigurationManager.AppSettings["UnioGestioServiceVersionURL"];
                 var transfer = new WebClient();
                 var transferSetup = new WebClient();
 
                 var serviceZipFilePath = string.Format("{0}{1}", servicePath, "AgrocoopWCF.zip");
                 var setupFilePath = "";
                 var newVersion = "";
-                using (var streamReader = new StreamReader(WebRequest.Create(metaDatos).GetResponse().GetResponseStream()))
+                using (var streamReader = new StreamReader(WebRequest.Create(versionServerUrl).GetResponse().GetResponseStream()))
                 {
                     var versionDoc = XDocument.Parse(streamReader.ReadToEnd());
                     if (versionDoc.Root != null && versionDoc.Root.FirstNode != null)
@@ -107,17 +107,17 @@ namespace AgrocoopServiceNetTcp
                 }
 
 
-                logger.LogInfoMessage("REMOTE URI SERVICE: " + versionServerUrl);
-                logger.LogInfoMessage("REMOTE URI PATH: " + updateServerUrl);
+                logger.LogInfoMessage("REMOTE URI SERVICE: " + serviceUpdateUrl);
+                logger.LogInfoMessage("REMOTE URI PATH: " + setupUpdateUrl);
                 logger.LogInfoMessage("VERSION SERVICE PATH: " + serviceZipFilePath);
                 logger.LogInfoMessage("VERSION SETUP PATH: " + setupFilePath);
 
                 logger.LogInfoMessage("DESCARGANDO NUEVO SERVICIO");
-                transfer.DownloadFile(versionServerUrl, serviceZipFilePath);
+                transfer.DownloadFile(serviceUpdateUrl, serviceZipFilePath);
 
 
                 logger.LogInfoMessage("DESCARGANDO NUEVO SETUP");
-                transferSetup.DownloadFile(updateServerUrl, setupFilePath);
+                transferSetup.DownloadFile(setupUpdateUrl, setupFilePath);
 
                 logger.LogInfoMessage("EXTRAYENDO SERVICIO NUEVO SERVICIO");
 
@@ -129,7 +129,7 @@ namespace AgrocoopServiceNetTcp
 
                 if (File.Exists(serviceZipFilePath) && File.Exists(setupFilePath))
                 {
-                    if (Globales.Extensores.ToInt(ConfigurationManager.AppSettings["UG_REST"]) != 0) StopAppPoolAndService("AgrocoopNetCoreRest", "AgrocoopNetCoreRest", Globales.Extensores.ToInt(segundosEspera));
+                    if (Globales.Extensores.ToInt(ConfigurationManager.AppSettings["UG_REST"]) != 0) StopAppPoolAndService("AgrocoopNetCoreRest", "AgrocoopNetCoreRest", segundosEspera.Value);
                     try
                     {
                         return UnzipFile(serviceZipFilePath, servicePath);
@@ -171,11 +171,11 @@ namespace AgrocoopServiceNetTcp
 
             var clsEstado = new ClsEstado<bool>();
             clsEstado.Tag = true;
-            var s = new ZipInputStream(File.OpenRead(zipFilePath));
+            var zipStream = new ZipInputStream(File.OpenRead(zipFilePath));
             try
             {
                 ZipEntry theEntry;
-                while ((theEntry = s.GetNextEntry()) != null)
+                while ((theEntry = zipStream.GetNextEntry()) != null)
                 {
                     if (!IsRelativeEntryName(theEntry.Name))
                     {
@@ -194,7 +194,7 @@ namespace AgrocoopServiceNetTcp
                             var data = new byte[2048];
                             while (true)
                             {
-                                size = s.Read(data, 0, data.Length);
+                                size = zipStream.Read(data, 0, data.Length);
                                 if (size > 0)
                                 {
                                     streamWriter.Write(data, 0, size);
@@ -211,8 +211,8 @@ namespace AgrocoopServiceNetTcp
             }
             finally
             {
-                s.Close();
-                s.Dispose();
+                zipStream.Close();
+                zipStream.Dispose();
             }
 
             return clsEstado;
@@ -230,7 +230,6 @@ namespace AgrocoopServiceNetTcp
 
         public static Stream DownloadSetup()
         {
-            var newVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             var updateSetupPath = ConfigurationManager.AppSettings["UpdateSetupPath"];
             var setupFilePath = string.Format("{0}\\{1}", updateSetupPath, "AgrocoopSetup.msi");
             if (!File.Exists(setupFilePath))

@@ -13,7 +13,7 @@ namespace AgrocoopEntities
         {
         }
 
-        public List<AlmacenCantidades> Almacenes_GetCandidadesByCodigos(List<string> codigosAlmacen)
+        public List<AlmacenCantidades> Almacenes_GetCantidadesByCodigos(List<string> codigosAlmacen)
         {
             return Existencias(db.Consulta<AlmacenCantidades>, null).Where(e => codigosAlmacen.Contains(e.Almacen)).ToList();
         }

@@ -15,9 +15,9 @@ namespace AgrocoopEntities
             return Codigo("Fk_persona", codigoPersona);
         }
 
-        public short? Asientos_codigos_reparto_GetByProyecto(string codigoPersona)
+        public short? Asientos_codigos_reparto_GetByProyecto(string codigoProyecto)
         {
-            return Codigo("Fk_proyecto", codigoPersona);
+            return Codigo("Fk_proyecto", codigoProyecto);
         }
 
         private short? Codigo(string columna, string valor)

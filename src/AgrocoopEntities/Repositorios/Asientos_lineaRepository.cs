@@ -37,10 +37,10 @@ namespace AgrocoopEntities
         /// <summary>
         /// El debe (tipo D), haber (H) o saldo de las líneas que cumplen sqlOperacion, en las fechas y el reparto.
         /// </summary>
-        public string GetValoresAsientos(string sqlOperacion, char tipo, DateTime fechaInicio, DateTime fechaFin, short? codigoAsiento)
+        public string GetValoresAsientos(string sqlOperacion, char tipo, DateTime fechaInicio, DateTime fechaFin, short? codigoReparto)
         {
             return Convert.ToString(Suma(tipo == 'D' ? "`Debe`" : tipo == 'H' ? "`Haber`" : Saldo,
-                Entities.Where(sqlOperacion, "`Fecha` BETWEEN @p0 AND @p1 AND (@p2 IS NULL OR `Fk_asientos_codigos_reparto` = @p2)"), fechaInicio, fechaFin, codigoAsiento), CultureInfo.InvariantCulture);
+                Entities.Where(sqlOperacion, "`Fecha` BETWEEN @p0 AND @p1 AND (@p2 IS NULL OR `Fk_asientos_codigos_reparto` = @p2)"), fechaInicio, fechaFin, codigoReparto), CultureInfo.InvariantCulture);
         }
 
         public List<V_AsientosCabecera> V_AsientosCabecera_GetByCuenta(out decimal saldoAnterior, out decimal saldoActual, string codigoCuenta, DateTime desde, DateTime hasta)

@@ -20,7 +20,7 @@ namespace AgrocoopEntities
             return GetByGrupos("Iva_ventas", Persona, Articulo);
         }
 
-        public Iva GetByIvaReIprf(decimal? iva, decimal? re)
+        public Iva GetByIvaReIrpf(decimal? iva, decimal? re)
         {
             return db.Lista<Iva>("`Porcentaje` = @p0 AND `Recargo` = @p1", iva ?? 0, re ?? 0).FirstOrDefault();
         }
