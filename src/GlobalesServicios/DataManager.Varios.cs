@@ -17,9 +17,9 @@ namespace GlobalesServicios
             return ObjGlobal.Intenta(() =>
             {
                 var datos = db;
-                var lineas = DATISA_GetDocumentosAIntegrar(dto).Where(d => dto.Documentos.Any(e => e.Documento == d.Documento && e.Serie == d.Serie && e.Numero == d.Numero)).ToList();
-                datos.EnTransaccion(() => lineas.ForEach(d => datos.Ejecuta(string.Format("UPDATE `{0}` SET `Fecha_integracion` = NOW() WHERE `Serie` = @p0 AND `Numero` = @p1", d.Documento), d.Serie, d.Numero)));
-                return lineas;
+                var documentos = DATISA_GetDocumentosAIntegrar(dto).Where(d => dto.Documentos.Any(e => e.Documento == d.Documento && e.Serie == d.Serie && e.Numero == d.Numero)).ToList();
+                datos.EnTransaccion(() => documentos.ForEach(d => datos.Ejecuta(string.Format("UPDATE `{0}` SET `Fecha_integracion` = NOW() WHERE `Serie` = @p0 AND `Numero` = @p1", d.Documento), d.Serie, d.Numero)));
+                return documentos;
             });
         }
 
@@ -37,18 +37,18 @@ namespace GlobalesServicios
         /// <summary>
         /// Por cliente, sus facturas de los últimos meses, la última y los días de media entre dos.
         /// </summary>
-        public List<PeriodicidadClientes> Estadisticas_GetPeriodicidadClientes(int month)
+        public List<PeriodicidadClientes> Estadisticas_GetPeriodicidadClientes(int meses)
         {
             return db.Consulta<PeriodicidadClientes>("SELECT `Fk_persona` AS `Persona`, COUNT(*) AS `Facturas`, MAX(`Fecha`) AS `Ultima`, DATEDIFF(MAX(`Fecha`), MIN(`Fecha`)) / NULLIF(COUNT(*) - 1, 0) AS `Dias` " +
-                "FROM `Facturas_venta` WHERE `Fecha` >= DATE_SUB(CURDATE(), INTERVAL @p0 MONTH) GROUP BY `Fk_persona` ORDER BY `Fk_persona`", month);
+                "FROM `Facturas_venta` WHERE `Fecha` >= DATE_SUB(CURDATE(), INTERVAL @p0 MONTH) GROUP BY `Fk_persona` ORDER BY `Fk_persona`", meses);
         }
 
         /// <summary>
         /// Si algo usa ese código de reparto de los asientos.
         /// </summary>
-        public bool HasAsientoReferences(short idAsiento)
+        public bool HasAsientoReferences(short codigoReparto)
         {
-            return !ValidaObjetoBorrarGlobal(TipoObjeto.Asientos_codigos_reparto, new ObjGlobal(idAsiento)).Estado;
+            return !ValidaObjetoBorrarGlobal(TipoObjeto.Asientos_codigos_reparto, new ObjGlobal(codigoReparto)).Estado;
         }
 
         public Municipio Municipio_GetByCodigoIne(string codigoIne)

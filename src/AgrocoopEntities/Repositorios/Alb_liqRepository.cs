@@ -21,11 +21,6 @@ namespace AgrocoopEntities
         private static readonly string LineasConNombres = ConNombres("(SELECT c.*, l.`Id`, l.`Linea`, l.`Fk_finca`, l.`Fk_parcela`, l.`Fk_articulo`, l.`Cantidad`, l.`Precio`, l.`Importe`, f.`Descripcion` AS `Finca`, "
             + "EXISTS (SELECT 1 FROM `Liquidaciones_lineas` q WHERE q.`Fk_alb_liq_lin` = l.`Id`) AS `Liquidado` FROM `Alb_liq` c JOIN `Alb_liq_lin` l ON (l.`Serie`, l.`Numero`) = (c.`Serie`, c.`Numero`) LEFT JOIN `Finca` f ON f.`Codigo` = l.`Fk_finca`)");
 
-        /// <summary>
-        /// Las columnas de un documento con su persona.
-        /// </summary>
-        public const string Documento = "`Serie`, `Numero`, `Fecha`, `Fk_persona`, `Persona`";
-
         public bool Alb_liq_ExistsSerieNumero(string serie, long numero)
         {
             return Existe(serie, numero);
@@ -68,7 +63,7 @@ namespace AgrocoopEntities
         /// </summary>
         public DataSet Alb_liq_GetDataSet_ListadoAlbaranesCosechaEstados(List<CosechasCondicion> condiciones)
         {
-            return ListadoSuma("ListadoAlbaranesCosechaEstados", LineasConNombres, condiciones, Documento + ", `Liquidado`");
+            return ListadoSuma("ListadoAlbaranesCosechaEstados", LineasConNombres, condiciones, PorDocumento + ", `Liquidado`");
         }
 
         public DataSet Alb_liq_GetDatasetListadoAlbaranesCosecha(Condicion condiciones)
@@ -84,10 +79,10 @@ namespace AgrocoopEntities
         /// <summary>
         /// Las líneas de ese albarán con los valores de sus parámetros de análisis.
         /// </summary>
-        public DataSet Alb_liq_GetDatasetListadoAvisosASociosAlbaranesCosecha(DocumentacionElectronicaInfo condiciones)
+        public DataSet Alb_liq_GetDatasetListadoAvisosASociosAlbaranesCosecha(DocumentacionElectronicaInfo albaran)
         {
             return Listado("ListadoAvisosASociosAlbaranesCosechaParam", "SELECT v.*, a.`Descripcion` AS `Parametro`, p.`Valor` FROM (" + LineasConNombres + ") v LEFT JOIN `Alb_liq_lin_parametros` p ON p.`Id_linea` = v.`Id` "
-                + "LEFT JOIN `Parametros_analisis` a ON a.`Codigo` = p.`Fk_parametros_analisis` WHERE v.`Serie` = @p0 AND v.`Numero` = @p1", null, condiciones.Serie, condiciones.Numero);
+                + "LEFT JOIN `Parametros_analisis` a ON a.`Codigo` = p.`Fk_parametros_analisis` WHERE v.`Serie` = @p0 AND v.`Numero` = @p1", null, albaran.Serie, albaran.Numero);
         }
 
         public DataSet Alb_liq_GetDatasetListadoAvisosASociosAlbaranesCosecha(List<CosechasCondicion> condiciones)
@@ -102,7 +97,7 @@ namespace AgrocoopEntities
 
         public DataSet Alb_liq_GetDatasetListadoDiarioAlbaranesCosecha(List<CosechasCondicion> condiciones)
         {
-            return ListadoSuma("ListadoDiarioAlbaranesCosecha", LineasConNombres, condiciones, Documento);
+            return ListadoSuma("ListadoDiarioAlbaranesCosecha", LineasConNombres, condiciones, PorDocumento);
         }
 
         public DataSet Alb_liq_GetDatasetListadoDiarioAlbaranesCosechaSafata(List<CosechasCondicion> condiciones)

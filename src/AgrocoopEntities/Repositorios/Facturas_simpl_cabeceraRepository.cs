@@ -20,11 +20,11 @@ namespace AgrocoopEntities
             var resultado = ClsEstado<Alb_venta>.Intenta(() =>
             {
                 var toma = guardar && !simulacion;
-                var series = new DataManager(Variables);
+                var dataManager = new DataManager(Variables);
                 var albaran = new Alb_venta
                 {
                     Serie = SeriePorPc,
-                    Numero = toma ? series.GetNumeroLibreSeries(SeriePorPc, TipoSerie.AV) : series.GetUltimoContadorMasUnoSeries(SeriePorPc, TipoSerie.AV),
+                    Numero = toma ? dataManager.GetNumeroLibreSeries(SeriePorPc, TipoSerie.AV) : dataManager.GetUltimoContadorMasUnoSeries(SeriePorPc, TipoSerie.AV),
                     Fecha = obj.Fecha,
                     Fk_persona = obj.Fk_persona,
                     Fk_forma_pago = fk_forma_pago,

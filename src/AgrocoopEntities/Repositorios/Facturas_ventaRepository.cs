@@ -63,9 +63,9 @@ namespace AgrocoopEntities
             return Agrupa<VentasClienteArticulo>("`Persona`, `Articulo`, SUM(`Cantidad`) AS `Cantidad`, SUM(`Importe`) AS `Importe`", "`Persona`, `Articulo`", new[] { condicion });
         }
 
-        public ClsEstado<List<long>> Facturas_venta_UpdateAll(List<Facturas_venta> listFacturas, List<long> Patrones)
+        public ClsEstado<List<long>> Facturas_venta_UpdateAll(List<Facturas_venta> listFacturas, List<long> codigosPatrones)
         {
-            var patrones = db.ListaEn<Patron>("Codigo", Patrones ?? new List<long>());
+            var patrones = db.ListaEn<Patron>("Codigo", codigosPatrones ?? new List<long>());
             foreach (var patron in patrones)
             {
                 patron.Fecha = patron.Fecha.AddMonths(patron.Periodicidad);

@@ -18,12 +18,12 @@ namespace AgrocoopEntities
             return db.Consulta<InformeSegurosTotal>("SELECT COUNT(*) AS `Incidencias`, SUM(`Controlada`) AS `Controladas` FROM `Incidencia` WHERE `Seguro`")[0];
         }
 
-        public ClsEstado<V_IncidenciasDescripciones> Incidencias_UpdateIncidencia(Incidencia Pr)
+        public ClsEstado<V_IncidenciasDescripciones> Incidencias_UpdateIncidencia(Incidencia incidencia)
         {
             return ClsEstado<V_IncidenciasDescripciones>.Intenta(() =>
             {
-                db.Guarda(Pr);
-                return db.Consulta<V_IncidenciasDescripciones>("SELECT * FROM `V_IncidenciasDescripciones` WHERE `Id` = @p0", Pr.Id).FirstOrDefault();
+                db.Guarda(incidencia);
+                return db.Consulta<V_IncidenciasDescripciones>("SELECT * FROM `V_IncidenciasDescripciones` WHERE `Id` = @p0", incidencia.Id).FirstOrDefault();
             });
         }
 

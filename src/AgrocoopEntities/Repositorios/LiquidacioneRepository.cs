@@ -28,7 +28,7 @@ namespace AgrocoopEntities
 
         public DataSet GetDataSetListadoDiarioLiquidacion(List<CosechasCondicion> condiciones)
         {
-            return ListadoSuma("ListadoDiarioLiquidacion", LineasConNombres, condiciones, Alb_liqRepository.Documento);
+            return ListadoSuma("ListadoDiarioLiquidacion", LineasConNombres, condiciones, PorDocumento);
         }
 
         public DataSet GetDataSetListadoLiquidacion(List<CosechasCondicion> condiciones)
@@ -102,9 +102,9 @@ namespace AgrocoopEntities
             return series;
         }
 
-        public ObjGlobal Liquidaciones_UpdateAll(List<Liquidacione> listImportaciones)
+        public ObjGlobal Liquidaciones_UpdateAll(List<Liquidacione> liquidaciones)
         {
-            var estado = GuardaTodo(listImportaciones, listImportaciones);
+            var estado = GuardaTodo(liquidaciones, liquidaciones);
             return new ObjGlobal(estado.Tag) { Estado = estado.Estado, Mensaje = estado.Mensaje };
         }
     }

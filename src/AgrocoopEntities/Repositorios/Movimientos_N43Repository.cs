@@ -21,14 +21,14 @@ namespace AgrocoopEntities
                 entidad, isAutomatic);
         }
 
-        public ClsEstado<Movimientos_N43> UpdateMovimientoVencimientos(Movimientos_N43 n43, cartera_pagos p, Asientos_cabecera c)
+        public ClsEstado<Movimientos_N43> UpdateMovimientoVencimientos(Movimientos_N43 n43, cartera_pagos pago, Asientos_cabecera asiento)
         {
-            n43.Fk_asientos_cabecera = c.Id;
+            n43.Fk_asientos_cabecera = asiento.Id;
             if (n43.ChangeTracker.State == ObjectState.Unchanged)
             {
                 n43.ChangeTracker.State = ObjectState.Modified;
             }
-            return GuardaTodo(new Entidad[] { c, p, n43 }, n43);
+            return GuardaTodo(new Entidad[] { asiento, pago, n43 }, n43);
         }
     }
 }

@@ -124,15 +124,15 @@ namespace AgrocoopEntities
             return db.Lista<Personas_direcciones>("`Fk_persona` = @p0 AND (@p1 OR NOT `Inactiva`)", CodigoPersona, incluirInactivas);
         }
 
-        public TarjetasPersonas GetPersonasTarjeta(string Busqueda, string sqlAND)
+        public TarjetasPersonas GetPersonasTarjeta(string busqueda, string sqlAND)
         {
-            return new TarjetasPersonas { Personas = db.Lista<Persona>(DataManager.Busqueda(db, "Persona", Busqueda, sqlAND), "%" + Busqueda + "%") };
+            return new TarjetasPersonas { Personas = db.Lista<Persona>(DataManager.Busqueda(db, "Persona", busqueda, sqlAND), "%" + busqueda + "%") };
         }
 
         public int? Persona_GetFormaPagoByCodigo(string codigo, bool cliente)
         {
             var forma = db.Escalar(string.Format("SELECT `Fk_forma_pago_{0}` FROM `Persona` WHERE `Codigo` = @p0", cliente ? "cliente" : "proveedor"), codigo);
-            return forma == null ? (int?)null : Convert.ToInt32(forma);
+            return forma == null ? null : Convert.ToInt32(forma);
         }
 
         public List<ContactoViewModel> Personas_GetContactos(IEnumerable<string> personas, List<int> listCargos, bool getEmail2)
