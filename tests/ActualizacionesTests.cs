@@ -11,7 +11,7 @@ using Xunit;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Job 2: el servicio se actualiza desde el servidor de actualizaciones, que aquí sirve un HttpListener
+    /// El servicio se actualiza desde el servidor de actualizaciones, que aquí sirve un HttpListener
     /// en las direcciones de los ajustes UnioGestioService*URL.
     /// </summary>
     [Collection("Servicio")]

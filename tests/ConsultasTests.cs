@@ -5,7 +5,7 @@ using Xunit;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Jobs 7 y 8: SQL libre y búsqueda general.
+    /// SQL libre y búsqueda general.
     /// </summary>
     [Collection("Servicio")]
     public class ConsultasTests

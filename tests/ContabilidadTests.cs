@@ -8,7 +8,7 @@ using Xunit;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Jobs 37 a 40: asientos, vencimientos, extractos del banco, integración contable.
+    /// Asientos, vencimientos, extractos del banco, integración contable.
     /// </summary>
     [Collection("Servicio")]
     public class ContabilidadTests
@@ -30,10 +30,10 @@ namespace AgrocoopServiceNetTcp.Tests
                 + "UNION ALL SELECT UUID(), `Id`, 430, 0, `Numero` * 20, NULL FROM `Asientos_cabecera`");
             decimal antes, ahora;
             var l = c.Asientos_Linea_GetByIdIncludesTotal(c.V_AsientosCabecera_GetByCuenta(out antes, out ahora, "430", Dia, Dia).Single().Id);
-            var o = l.Asientos_cabecera.Asientos_linea.Single(x => x != l);
-            l.Haber = o.Debe = 50;
-            l.ChangeTracker.State = o.ChangeTracker.State = ObjectState.Modified;
-            c.Asientos_linea_Update_Contrapartida(l, o);
+            var contrapartida = l.Asientos_cabecera.Asientos_linea.Single(x => x != l);
+            l.Haber = contrapartida.Debe = 50;
+            l.ChangeTracker.State = contrapartida.ChangeTracker.State = ObjectState.Modified;
+            c.Asientos_linea_Update_Contrapartida(l, contrapartida);
             var b = c.Asientos_Lineas_GetBalance(Dia, Dia, Dia.AddYears(-1), Dia);
             Assert.Equal(new[] { -20, -60, 50, 50, -70, 70m }, new[] { antes, ahora, b[1].Debe, b[1].Saldo, b[0].Saldo_acumulado, decimal.Parse(c.GetValoresAsientos("1", 'D', Dia.AddYears(-1), Dia, 1)) });
             Assert.Equal(new[] { true, true, false }, new[] { c.Asientos_cartera_ExistsNumAsiento(2024, 2), c.HasAsientoReferences(1), c.HasAsientoReferences(2) });

@@ -8,7 +8,7 @@ using Xunit;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Jobs 30 a 33: albaranes de cosecha, secciones y campañas, liquidaciones, fincas y productores.
+    /// Albaranes de cosecha, secciones y campañas, liquidaciones, fincas y productores.
     /// </summary>
     [Collection("Servicio")]
     public class CosechaTests

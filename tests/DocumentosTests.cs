@@ -13,7 +13,7 @@ using static AgrocoopDataDTOs.OperacionEspecial;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Jobs 17-24: documentos de venta y compra.
+    /// Documentos de venta y compra.
     /// </summary>
     [Collection("Servicio")]
     public class DocumentosTests

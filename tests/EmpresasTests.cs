@@ -5,7 +5,7 @@ using Xunit;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Job 4: las bases de datos de las empresas.
+    /// Las bases de datos de las empresas.
     /// </summary>
     [Collection("Servicio")]
     public class EmpresasTests

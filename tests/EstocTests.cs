@@ -9,7 +9,7 @@ using Xunit;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Jobs 25-29: compras de aceite (L1, L2) y vino (V1), una venta de L1 y una orden que gasta L2 en el vino V2.
+    /// Compras de aceite (L1, L2) y vino (V1), una venta de L1 y una orden que gasta L2 en el vino V2.
     /// </summary>
     [Collection("Servicio")]
     public class EstocTests

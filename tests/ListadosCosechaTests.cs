@@ -8,20 +8,20 @@ using static AgrocoopDataDTOs.ListadosEnum;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Job 48: listados de cosecha.
+    /// Listados de cosecha.
     /// </summary>
     [Collection("Servicio")]
-    public class Listados1CosechaTests
+    public class ListadosCosechaTests
     {
         private readonly IAgrocoopService c;
 
-        public Listados1CosechaTests(Servicio servicio)
+        public ListadosCosechaTests(Servicio servicio)
         {
             c = servicio.Empresa();
         }
 
         [Fact]
-        public void Job48Cosecha()
+        public void Cosecha()
         {
             c.EjecutarSql("SET sql_mode = ''; INSERT INTO Alb_liq (Serie, Numero, Fecha, Fk_persona, Fk_campaña) VALUES ('A', 1, NOW(), 'S1', 1), ('A', 2, NOW(), 'S2', 2);"
                 + "INSERT INTO Alb_liq_lin (Id, Serie, Numero, Cantidad) SELECT UUID(), Serie, Numero, 30 * Numero FROM Alb_liq; INSERT INTO Liquidaciones_lineas (Id, Fk_alb_liq_lin) SELECT UUID(), Id FROM Alb_liq_lin WHERE Numero = 1");

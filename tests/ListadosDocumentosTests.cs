@@ -7,20 +7,20 @@ using Xunit;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Job 47: listados de documentos de venta y compra.
+    /// Listados de documentos de venta y compra.
     /// </summary>
     [Collection("Servicio")]
-    public class Listados1DocumentosTests
+    public class ListadosDocumentosTests
     {
         private readonly IAgrocoopService c;
 
-        public Listados1DocumentosTests(Servicio servicio)
+        public ListadosDocumentosTests(Servicio servicio)
         {
             c = servicio.Empresa();
         }
 
         [Fact]
-        public void Job47Documentos()
+        public void Documentos()
         {
             c.EjecutarSql("INSERT INTO Persona (Codigo, Fk_retencion) VALUES ('A', 1), ('B', 1); INSERT INTO Retencione (Codigo, Porcentaje) VALUES (1, 15); INSERT INTO Fac_compra (Serie, Numero, Fecha, "
                 + "Fk_persona) VALUES ('C', 1, NOW(), 'A'), ('C', 2, NOW(), 'B'); INSERT INTO Fac_compra_lineas (Id, Serie, Numero, Linea, Cantidad, Importe) VALUES (UUID(), 'C', 1, 1, 1, 100), (UUID(), 'C', 2, 1, 1, 10)");

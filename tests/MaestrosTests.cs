@@ -9,14 +9,14 @@ using Xunit;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Jobs 11 a 16: datos maestros.
+    /// Datos maestros.
     /// </summary>
     [Collection("Servicio")]
     public class MaestrosTests
     {
         private readonly Servicio servicio;
 
-        private static readonly Guid d = Guid.NewGuid();
+        private static readonly Guid IdConocido = Guid.NewGuid();
 
         public MaestrosTests(Servicio servicio)
         {
@@ -30,14 +30,14 @@ namespace AgrocoopServiceNetTcp.Tests
             {
                 new Persona
                 {
-                    Codigo = "P", Fk_forma_pago_cliente = 3, Fk_retencion = 2, Fk_ivas_grupos_personas = 1, Fk_representante = "R", Personas_cuentas = new List<Personas_cuentas> { new Personas_cuentas { Id = d } },
-                    Personas_direcciones = new List<Personas_direcciones> { new Personas_direcciones { Id = d }, new Personas_direcciones { Id = Guid.NewGuid(), Inactiva = true } }
+                    Codigo = "P", Fk_forma_pago_cliente = 3, Fk_retencion = 2, Fk_ivas_grupos_personas = 1, Fk_representante = "R", Personas_cuentas = new List<Personas_cuentas> { new Personas_cuentas { Id = IdConocido } },
+                    Personas_direcciones = new List<Personas_direcciones> { new Personas_direcciones { Id = IdConocido }, new Personas_direcciones { Id = Guid.NewGuid(), Inactiva = true } }
                 },
                 new Persona { Codigo = "Q", Proveedor = true, Tarifa = 2 }, new Retencione { Codigo = 2, Porcentaje = 2, Aux_codigo = "a" },
                 new Articulo { Codigo = "A", Peso_teorico = 2, Fk_ivas_grupos_articulos = 2 },
                 new Iva { Codigo = 1, Porcentaje = 21 }, new Iva { Codigo = 2, Porcentaje = 21, Recargo = 5 }, new Iva { Codigo = 3 },
-                new Municipio { Codigo = d, Descripcion = "Z", Codigo_ine = "9" }, new Codigos_postales { Fk_municipio = d, Codigo_postal = "46600" },
-                new Campos_usuario { Codigo = 1, Tipo = 1, Campos_usuario_opciones = new List<Campos_usuario_opciones> { new Campos_usuario_opciones { Id = d } } }, new Campos_usuario { Codigo = 2 },
+                new Municipio { Codigo = IdConocido, Descripcion = "Z", Codigo_ine = "9" }, new Codigos_postales { Fk_municipio = IdConocido, Codigo_postal = "46600" },
+                new Campos_usuario { Codigo = 1, Tipo = 1, Campos_usuario_opciones = new List<Campos_usuario_opciones> { new Campos_usuario_opciones { Id = IdConocido } } }, new Campos_usuario { Codigo = 2 },
                 new Denom_origen_sellos { Codigo = 4, Fk_denom_origen = 7, Codigo_rvc = "R" }, new Dtos_grupos_articulo_persona { Fk_grupo_persona = 1, Fk_grupo_articulo = 2, Descuento = 3 }
             })
             {
@@ -53,9 +53,9 @@ namespace AgrocoopServiceNetTcp.Tests
         public void Personas()
         {
             var c = EmpresaConDatos();
-            Assert.Equal(d, c.GetDireccionesPersona("P", false).Single().Id);
+            Assert.Equal(IdConocido, c.GetDireccionesPersona("P", false).Single().Id);
             Assert.Equal(2, c.GetDireccionesPersona("P", true).Count);
-            Assert.Equal(d, c.Persona_GetByCodigoIncludeDireccionesCuentas("P").Personas_cuentas.Single().Id);
+            Assert.Equal(IdConocido, c.Persona_GetByCodigoIncludeDireccionesCuentas("P").Personas_cuentas.Single().Id);
             Assert.Equal(3, c.Persona_GetFormaPagoByCodigo("P", true));
             Assert.Equal("e", c.Personas_GetContactos(new[] { "P", "Q" }, new List<int> { 3 }, true).Single().Email2);
             Assert.Equal("Q", c.PersonasNombre_GetByTipoPersona(TipoPersona.Proveedor).Single().Codigo);
@@ -75,9 +75,9 @@ namespace AgrocoopServiceNetTcp.Tests
         public void Municipios()
         {
             var c = EmpresaConDatos();
-            Assert.Equal("Z", c.Municipio_getDescripcion(d));
-            Assert.Equal(d, c.Municipio_GetByPrimerCodigoPostal("46600").Codigo);
-            Assert.Equal(d, c.Municipio_GetByCodigoIne("9").Codigo);
+            Assert.Equal("Z", c.Municipio_getDescripcion(IdConocido));
+            Assert.Equal(IdConocido, c.Municipio_GetByPrimerCodigoPostal("46600").Codigo);
+            Assert.Equal(IdConocido, c.Municipio_GetByCodigoIne("9").Codigo);
         }
 
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Job 10: numeración de series, tablas y tipos de movimiento, y fechas de impresión.
+    /// Numeración de series, tablas y tipos de movimiento, y fechas de impresión.
     /// </summary>
     [Collection("Servicio")]
     public class NumeracionTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Job 9: cualquier tabla por su TipoObjeto.
+    /// Cualquier tabla por su TipoObjeto.
     /// </summary>
     [Collection("Servicio")]
     public class ObjetosTests

@@ -8,7 +8,7 @@ using static AgrocoopDataDTOs.OperacionEspecial;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Jobs 34-36: órdenes de producción y escandallos.
+    /// Órdenes de producción y escandallos.
     /// </summary>
     [Collection("Servicio")]
     public class ProduccionTests

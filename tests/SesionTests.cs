@@ -5,7 +5,7 @@ using Xunit;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Job 1: sesión y conexión.
+    /// Sesión y conexión.
     /// </summary>
     [Collection("Servicio")]
     public class SesionTests

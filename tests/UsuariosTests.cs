@@ -7,7 +7,7 @@ using Xunit;
 namespace AgrocoopServiceNetTcp.Tests
 {
     /// <summary>
-    /// Jobs 5 y 6: usuarios con sus empresas, y lo que cada uno guarda (notas, rejillas, actualizaciones).
+    /// Usuarios con sus empresas, y lo que cada uno guarda (notas, rejillas, actualizaciones).
     /// </summary>
     [Collection("Servicio")]
     public class UsuariosTests
